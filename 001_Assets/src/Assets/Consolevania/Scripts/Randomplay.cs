@@ -1,0 +1,61 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Randomplay : MonoBehaviour
+{
+	public int CB_NombreSon;
+
+	public AudioClip[] Son;
+
+	public float[] VolumeSon;
+
+	public GameObject CB_Pos;
+
+	private int Rand;
+
+	private float Timer;
+
+	private float TimerRand;
+
+	public Randomplay()
+	{
+		Son = new AudioClip[CB_NombreSon];
+		VolumeSon = new float[CB_NombreSon];
+	}
+
+	public virtual void Start()
+	{
+		Timer = 0f;
+		TimerRand = UnityEngine.Random.Range(0, 20);
+	}
+
+	public virtual void Update()
+	{
+		if (!(Timer < TimerRand))
+		{
+			Vector3 position = default(Vector3);
+			Rand = UnityEngine.Random.Range(0, CB_NombreSon);
+			if ((bool)CB_Pos)
+			{
+				position = CB_Pos.transform.position;
+			}
+			else
+			{
+				position = transform.position;
+			}
+			TimerRand = UnityEngine.Random.Range(0, 20);
+			Timer = 0f;
+			AudioClip[] array = Son;
+			AudioClip clip = array[RuntimeServices.NormalizeArrayIndex(array, Rand)];
+			float[] array2 = VolumeSon;
+			AudioSource.PlayClipAtPoint(clip, position, array2[RuntimeServices.NormalizeArrayIndex(array2, Rand)]);
+		}
+		Timer += Time.deltaTime;
+	}
+
+	public void Main()
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class AffichageNbrCompsotouche : MonoBehaviour
+{
+	public void Main()
+	{
+	}
+}

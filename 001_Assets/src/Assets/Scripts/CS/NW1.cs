@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public class g : UnityEngine.MonoBehaviour
+{
+    public void Update()
+    {
+
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+	[System.Serializable]
+	public enum CB_MENU{
+		eBCHAPITRES,
+		eBCREDITS,
+		eBJOUER,
+		eBOPTIONS,
+		eBCHAPITRE1,
+		eBCHAPITRE2,
+		eBCHAPITRE3,
+		eBCHAPITRE4,
+		eCREDITS,
+		eBRETOUR,
+		eBEXTRA,
+		eBVISIONEUSEPHOTO,
+		eBDROITE,
+		eBGAUCHE,
+		ePHOTO
+	}

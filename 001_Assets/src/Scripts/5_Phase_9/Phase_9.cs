@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public	class	Phase_9	: MonoBehaviour
+{
+	public	bool	_isInCage;
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+ 
+[System.Serializable]
+public class ScriptTriggerEchelleContainerP2 : MonoBehaviour
+{
+	public int Etat;
+	public void Awake ()
+	{
+		Etat = 0;
+	}
+	public void Start ()
+	{
+	}
+	public void OnTriggerStay ( Collider other  )
+	{
+		if (other.tag == "Player")
+		{
+			Etat = 1;
+		}
+	}
+	public void OnTriggerExit ()
+	{
+		Etat = 0;
+	}
+	public void Update ()
+	{
+	}
+	public void Main ()
+	{
+	}
+}

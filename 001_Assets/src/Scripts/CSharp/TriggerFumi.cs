@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+ 
+[System.Serializable]
+public class TriggerFumi : MonoBehaviour
+{
+	public int Etat;
+	public void Awake ()
+	{
+		Etat = 0;
+	}
+	public void Update ()
+	{
+	}
+	public void OnTriggerEnter ( Collider other  )
+	{
+		if (other.tag == "Player")
+		{
+			Etat = 1;
+		}
+	}
+	public void Main ()
+	{
+	}
+}

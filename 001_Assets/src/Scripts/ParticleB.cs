@@ -1,0 +1,40 @@
+using UnityEngine;
+
+[System.Serializable]
+		public	class	ParticleB	: MonoBehaviour
+{
+	public	GameObject cible;
+	public	GameObject particle;
+	public bool	ActiveP;
+	public	float _time;
+	public RaycastHit	hit;
+
+private float haster;
+private float mini;
+private Vector3 vecteur;
+
+public void	Start()
+{
+	haster	= 0;
+	mini	= 100000;
+	vecteur.x	= 0.0f;
+	vecteur.y	= 10.0f;
+	vecteur.z	= 0.0f;
+	ActiveP	= false;
+	_time	= 0.0f;
+}
+
+public void Update()
+{
+	haster	= transform.position.y - cible.transform.position.y;
+	if(haster < mini)
+		mini = haster;
+	particle.transform.position = transform.position;
+	particle.transform.position -= new Vector3(0, 0.7f, 0);
+	particle.particleEmitter.maxSize = 0;
+	if(!(haster > mini + 0.1f) && !(mini == _time))
+		particle.particleEmitter.maxSize = 2;
+	_time = haster;
+	print(haster);
+}
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class f : MonoBehaviour {
+
+	public void Update() {
+		UnityRuntimeServices.Invoke(GetComponent("CB_RandomMove"), "CB_RandomMovement", new object[0], typeof(MonoBehaviour));
+	}
+}

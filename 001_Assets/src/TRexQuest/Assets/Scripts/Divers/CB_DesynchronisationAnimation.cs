@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class CB_DesynchronisationAnimation : MonoBehaviour
+{
+	public string CB_NomAnimation;
+
+	public virtual void Start()
+	{
+		if ( (bool)(((Component)(this)).animation[CB_NomAnimation])	 ) {
+			((Component)(this)).animation[CB_NomAnimation].time = UnityEngine.Random.Range(0, ((Component)(this)).animation[CB_NomAnimation].length);
+			UnityEngine.Object.Destroy(((Component)(this)).GetComponent( typeof(CB_DesynchronisationAnimation) ));
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class CB_UpdateMeute : MonoBehaviour
+{
+	public static bool CB_PlayerEscape;
+
+	public virtual void OnGUI()
+	{
+	}
+
+	public virtual void OnTriggerExit( Collider other )
+	{
+		if ( ((Component)(other)).gameObject.tag == "Player" ) {
+			CB_PlayerEscape = true;
+			foreach ( Transform CB_Dino_Enfant in ((IEnumerable)(transform)) ) {
+				if ( ((bool)(RuntimeServices.ToBool(((Component)(CB_Dino_Enfant)).GetComponent( typeof(CB_IACompsognathus) ))))	 ) {
+					((CB_IACompsognathus)(((Component)(CB_Dino_Enfant)).GetComponent( typeof(CB_IACompsognathus) ))).CB_ReinitialisationCompsognathus();
+				}
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter( Collider other )
+	{
+		if ( ((Component)(other)).gameObject.tag == "Player" ) {
+			CB_PlayerEscape = false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,75 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+public class CB_IAParasaurolophus : MonoBehaviour
+{
+	private bool CB_JoueurRepere;
+
+	private bool CB_ChangementEtat;
+
+	private float CB_TimerChangementEtat;
+
+	private GameObject CB_Player;
+
+	public void Start()
+	{
+		bool flag = false;
+		CB_JoueurRepere = false;
+		CB_ChangementEtat = false;
+		CB_TimerChangementEtat = 0f;
+		CB_Player = GameObject.FindWithTag("Player");
+	}
+
+	public void CheckDistanceDinoPlayer()
+	{
+		CB_IAParasaurolophus cB_IAParasaurolophus;
+		cB_IAParasaurolophus = this;
+		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) cB_IAParasaurolophus.ParasaurolophusActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
+		{
+			CB_JoueurRepere = false;
+			CB_ChangementEtat = true;
+		}
+	}
+
+	public void Update()
+	{
+		CB_IAParasaurolophus cB_IAParasaurolophus;
+		cB_IAParasaurolophus = this;
+		cB_IAParasaurolophus.CheckDistanceDinoPlayer();
+		cB_IAParasaurolophus.StopFuite();
+		cB_IAParasaurolophus.ShootParasaurolophus();
+	}
+
+	public void ParasaurolophusActiveFuite()
+	{
+		RuntimeServices.SetProperty(GetComponent("Cage"), "vitesse", 10);
+		GetComponentInChildren<Animation>().Play("idle0");
+		CB_JoueurRepere = true;
+		CB_ChangementEtat = true;
+	}
+
+	public void StopFuite()
+	{
+		if (CB_ChangementEtat && !(CB_TimerChangementEtat < 3))
+		{
+			if (!CB_JoueurRepere)
+			{
+				RuntimeServices.SetProperty(GetComponent("Cage"), "vitesse", 4);
+				GetComponentInChildren<Animation>().Play("idle");
+				CB_TimerChangementEtat = 0f;
+				CB_ChangementEtat = false;
+			}
+		} else if (CB_ChangementEtat) CB_TimerChangementEtat += Time.deltaTime;
+	}
+
+	public void ShootParasaurolophus()
+	{
+		CB_IAParasaurolophus cB_IAParasaurolophus;
+		cB_IAParasaurolophus = this;
+		if (CB_Tir.CB_Cible == transform.gameObject) cB_IAParasaurolophus.ParasaurolophusActiveFuite();
+	}
+
+	public void Main()
+	{
+	}
+}

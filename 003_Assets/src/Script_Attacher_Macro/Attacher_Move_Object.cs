@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Attacher_Move_Object : MonoBehaviour {
+
+	public GameObject What_Move;
+	public GameObject Destination;
+	
+	
+	
+	
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+
+public class MovieJT : MonoBehaviour {
+	public bool Active;
+	public MovieTexture MovieSequence;
+	GameObject tmp;
+	GameObject tmp2;
+	GameObject tmp3;
+	Vector3 transform_localScale;
+	Vector3 transform_position;
+	Rect guiTexture_pixelInset;
+	float time;
+	public bool begin;
+	void Start() {
+		audio.clip = MovieSequence.audioClip;
+		tmp = GameObject.Find("DesactiveDuringMovie");
+		tmp2 = (GameObject)GameObject.Find("Hangar");
+		tmp3 = (GameObject)GameObject.Find("Import_Separation");
+		if(begin) {
+			GameObject.Find("DesactiveDuringMovie").SetActiveRecursively(false);
+		}
+	}
+	
+	void Update () {
+		if(Input.GetKey (KeyCode.Escape)) {
+			WWW MovieN = new WWW ("./scgrp1.unity3d");
+			MovieN.LoadUnityWeb();
+		}
+		if(Active) {
+			if(time == -1) {
+				GeneralLabo.StateGame = 4;
+				time = Time.time;
+				GameObject.Find("Hangar_Sol").audio.Stop ();
+				GameObject.Find("Mesh_Mur_separation").audio.Stop ();
+				GameObject.Find("Hangar").SetActiveRecursively(false);
+				GameObject.Find("Import_Separation").SetActiveRecursively(false);
+				GameObject.Find("Light").SetActiveRecursively(false);
+				Script_MusiqueHangar.Cinematic = true;
+				this.GetComponent<AudioSource>().Play ();
+			}
+			guiTexture.texture = MovieSequence;
+			transform.localScale = transform_localScale;
+			transform.position = transform_position;
+			guiTexture.pixelInset = guiTexture_pixelInset;
+			MovieSequence.Play();
+			
+		}
+		if(MovieSequence.isReadyToPlay)
+		{
+			guiTexture.enabled = true;
+			
+		}
+		if(begin) {
+			if((Time.time - time > 153 && Active) || Input.GetKey (KeyCode.Return)) {
+				GeneralLabo.StateGame = 1;
+				tmp.SetActiveRecursively(true);
+				tmp2.SetActiveRecursively(true);
+				tmp3.SetActiveRecursively(true);
+				Destroy(this.gameObject);
+			}
+		} else {
+			if(Time.time - time > 33 && Active) {
+				WWW MovieN = new WWW ("./scgrp1.unity3d");
+				MovieN.LoadUnityWeb();
+			}
+		}
+	}
+}
