@@ -32,6 +32,7 @@ Screen.fullScreen = true;
 		CB_Menu[7] = GameObject.Find("GUI_BoutonChapitres4");
 		
 		CB_Menu[9] = GameObject.Find("GUI_BoutonRetour");
+		CB_Menu[10] = GameObject.Find("GUI_BoutonExtra");
 		
 		CB_Menu[8] = GameObject.Find("GUI_Credits");
 		CB_Menu[11] = GameObject.Find("GUI_BoutonVisioneusePhoto");
