@@ -32,6 +32,9 @@ namespace UnityEngine
 		/// <summary>Host: names of the sounds started this scene, in order.</summary>
 		public static List<string> Sounds = new List<string>();
 
+		/// <summary>Host: every object of the scene, active or not.</summary>
+		public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
+
 		/// <summary>Host: a fresh, empty scene that is loading (no Awake until the first step).</summary>
 		public static void NewScene()
 		{
