@@ -177,6 +177,7 @@ namespace UnityEngine
 		public static string TextField(Rect position, string text) { Record("TextField", position, text); return text; }
 		public static string TextField(Rect position, string text, GUIStyle style) { Record("TextField", position, text); return text; }
 		public static string TextField(Rect position, string text, int maxLength) { Record("TextField", position, text); return text; }
+		public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { Record("TextField", position, text); return text; }
 		static bool Pressed(string kind, Rect r, object what)
 		{
 			Record(kind, r, what);
@@ -425,7 +426,9 @@ namespace UnityEngine
 		public float length = 1f, frameRate = 30f;
 		public WrapMode wrapMode;
 	}
-	public class AnimationState
+	/// <summary>A reference to an engine-held state: true while it exists.</summary>
+	public class TrackedReference { public static implicit operator bool(TrackedReference r) { return !ReferenceEquals(r, null); } }
+	public class AnimationState : TrackedReference
 	{
 		public string name;
 		public AnimationClip clip;

@@ -8,7 +8,7 @@ public class Charge : MonoBehaviour {
 	public bool on = false;
 	public object aPosOrigine = null;
 	public object aRotOrigine = null;
-	public int nexxtime = 0;
+	public float nexxtime = 0;
 	public int once = 0;
 	public int PlayerIsIn = 0;
 	public object played = null;

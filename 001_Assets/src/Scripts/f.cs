@@ -6,6 +6,6 @@ using UnityScript.Lang;
 public class f : MonoBehaviour {
 
 	public void Update() {
-		UnityRuntimeServices.Invoke(GetComponent("CB_RandomMove"), "CB_RandomMovement", new object[0], typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(GetComponent("CB_RandomMove"), "Update", new object[0], typeof(MonoBehaviour));
 	}
 }

@@ -42,7 +42,7 @@ public class Demo1 : MonoBehaviour
             InGame.ActiveCam("Main Camera");
             InGame.ControlLandevikInGame(true);
             InGame.ActiveGO(InGame.HUD, true);
-            InGame.LandevikInGame.GetComponent<CB_DegatCompsognathus>().CB_CompteurNombreMorsure = 0;
+            CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
             InGame.LandevikInGame.GetComponent<CB_DegatCompsognathus>().enabled = true;
         }
     }

@@ -30,7 +30,7 @@ public class helico : global::UnityEngine.MonoBehaviour
                 child = ((global::UnityEngine.Transform)RuntimeServices.Coerce(children.Current, typeof(global::UnityEngine.Transform)));
                 ((global::UnityEngine.Component)((global::UnityEngine.Transform)child)).gameObject.active = ((bool)((object)true));
                 UnityRuntimeServices.Update(children, ((object)child));
-                UnityRuntimeServices.Invoke(((global::UnityEngine.Component)((global::UnityEngine.Transform)child)).GetComponent("helicosp"), "" + ((object)"Activation"), new System.Object[] {
+                UnityRuntimeServices.Invoke(((global::UnityEngine.Component)((global::UnityEngine.Transform)child)).GetComponent("helicosp"), "" + ((object)"Start"), new System.Object[] {
                 }, typeof(global::UnityEngine.MonoBehaviour));
                 UnityRuntimeServices.Update(children, ((object)child));
                 ((global::UnityEngine.Component)((global::UnityEngine.Transform)child)).transform.position = ((global::UnityEngine.Vector3)this.target.position);

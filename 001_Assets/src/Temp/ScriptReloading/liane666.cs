@@ -74,7 +74,7 @@ public class liane666 : global::UnityEngine.MonoBehaviour
             }
             else if (RuntimeServices.ToBool(isStopped) && global::UnityEngine.Input.GetKey(global::UnityEngine.KeyCode.A))
             {
-                UnityRuntimeServices.Invoke(((global::UnityEngine.Component)((global::UnityEngine.Transform)this.liane)).GetComponent("Rename"), "" + ((object)"Rename"), new System.Object[] {
+                UnityRuntimeServices.Invoke(((global::UnityEngine.Component)((global::UnityEngine.Transform)this.liane)).GetComponent("Rename"), "" + ((object)"af"), new System.Object[] {
                 }, typeof(global::UnityEngine.MonoBehaviour));
                 UnityRuntimeServices.Invoke(((global::UnityEngine.Component)((global::UnityEngine.Transform)((global::UnityEngine.Component)this).transform)).GetComponent("SplineInterpolator"), "" + ((object)"Reset"), new System.Object[] {
                 }, typeof(global::UnityEngine.MonoBehaviour));

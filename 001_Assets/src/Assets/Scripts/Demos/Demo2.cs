@@ -239,7 +239,7 @@ public class Demo2 : MonoBehaviour
 			
 			Etat = 11;
 			
-			LandevikInGame.GetComponent<CB_DegatCompsognathus>().CB_CompteurNombreMorsure = 0;
+			CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
 			LandevikInGame.GetComponent<CB_DegatCompsognathus>().enabled = true;
 			
 		}

@@ -167,7 +167,7 @@ public class Demo3 : MonoBehaviour
 			
 			Etat = 6;
 			
-			LandevikInGame.GetComponent<CB_DegatCompsognathus>().CB_CompteurNombreMorsure = 0;
+			CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
 			LandevikInGame.GetComponent<CB_DegatCompsognathus>().enabled = true;
 		}
 		

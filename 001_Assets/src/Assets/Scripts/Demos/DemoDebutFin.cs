@@ -74,7 +74,7 @@ public class DemoDebutFin : MonoBehaviour
 			ControlLandevikInGame(true);
 			ActiveCam("Main Camera");
 			
-			LandevikInGame.GetComponent<CB_DegatCompsognathus>().CB_CompteurNombreMorsure = 0;
+			CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
 			LandevikInGame.GetComponent<CB_DegatCompsognathus>().enabled = true;
 			
 		}

@@ -80,7 +80,7 @@ public class DemoFin : MonoBehaviour
 			
 			this.enabled = false;
 			
-			LandevikInGame.GetComponent<CB_DegatCompsognathus>().CB_CompteurNombreMorsure = 0;
+			CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
 			LandevikInGame.GetComponent<CB_DegatCompsognathus>().enabled = true;
 			
 			

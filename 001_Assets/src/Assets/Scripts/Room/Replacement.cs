@@ -14,7 +14,7 @@ public class Replacement : MonoBehaviour
 	
 	//nouveau
 	public Transform DemoCam;
-	public int DemoTime=0;
+	public float DemoTime=0;
 	public Transform Bouton;
 	public Transform MainCam;
 	

@@ -36,7 +36,7 @@ public class ScriptCameraMonteeContainer : MonoBehaviour
 			((helicosp)GameObject.Find("helico").GetComponent("helicosp")).atterrissage=false;
 			((Behaviour)GameObject.Find("helico").GetComponent("helicosp")).enabled=false;
 			((ScriptMonteeHelico)GameObject.Find("TriggerMonteeHelico").GetComponent("ScriptMonteeHelico")).decollage=true;
-			((CB_ModeVision)GameObject.FindWithTag("Player").GetComponent("CB_ModeVision")).booleenTRex = true;
+			CB_ModeVision.booleenTRex = true;
 			active=false;
 			
 			var posX = GameObject.Find("PfMonteeContainer").transform.position;

@@ -16,7 +16,7 @@ public class ScriptAttaqueConso : MonoBehaviour
 			((Behaviour)GetComponent("CagePromenade")).enabled = false;
 			((ComeToMe)GetComponent("ComeToMe")).target = katy.transform.position;
 			((Behaviour)GetComponent("ComeToMe")).enabled = true;
-			((ComeToMe)GetComponent("ComeToMe")).posVerrouille=true;
+			((ComeToMe)GetComponent("ComeToMe")).posVerrouillee=true;
 			((Animation)GetComponent("Animation")).Play("Attaque");
 		}
 	}
