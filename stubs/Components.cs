@@ -525,7 +525,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f, time, minDistance = 1f, maxDistance = 500f, panLevel = 1f, spread, dopplerLevel = 1f;
+		public float volume = 1f, pitch = 1f, time, minVolume, maxVolume = 1f, minDistance = 1f, maxDistance = 500f, panLevel = 1f, spread, dopplerLevel = 1f;
 		public bool loop, mute, playOnAwake = true, ignoreListenerVolume, bypassEffects;
 		public int priority = 128;
 		public AudioRolloffMode rolloffMode;

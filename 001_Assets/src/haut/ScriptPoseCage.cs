@@ -51,7 +51,7 @@ public class ScriptPoseCage : MonoBehaviour
                 (triggerMonteeHelico.GetComponent("ScriptMonteeHelico") as dynamic).enabled = false;
                 (katy.GetComponent("ScriptEnregistrement") as dynamic).phaseDeJeu = 2;
                 CameraPoseCage.active = true;
-                (katy.GetComponent("CB_ModeVision") as dynamic).booleenTRex = false;
+                CB_ModeVision.booleenTRex = false;
                 myTimer = Time.time + 5;
                 myTimer2 = Time.time + 2;
             }
