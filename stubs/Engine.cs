@@ -153,6 +153,9 @@ namespace UnityEngine
 		public bool isDone { get { return true; } }
 		public float progress { get { return 1f; } }
 		public string error { get { return null; } }
+		MovieTexture movieTexture;
+		/// <summary>The movie at the url (its duration is the host's to give).</summary>
+		public MovieTexture movie { get { return movieTexture ?? (movieTexture = new MovieTexture { name = Path.GetFileNameWithoutExtension(url) }); } }
 		/// <summary>Asks the host to load a Unity Web player file (recorded in Host.LevelRequests).</summary>
 		public void LoadUnityWeb() { Host.LevelRequests.Add(url); Debug.Log("LoadUnityWeb " + url); }
 	}

@@ -568,8 +568,8 @@ public class GamePinceScript : MonoBehaviour {
 		
 		if(PJDialog_Ennemy.PJDialog_Active == false)
 		{
-			RadioGamePAd.PJDialog_CallID = _PJDialog_CallID;
-			RadioGamePAd.PJDialog_ListDialogIndex = _PJDialog_Index;
+			RadioGamePad.PJDialog_CallID = _PJDialog_CallID;
+			RadioGamePad.PJDialog_ListDialogIndex = _PJDialog_Index;
 			GameObject.Find("GestionPJ").GetComponent<PJDialog_Ennemy>().PJDialog_Activate();
 		}
 	}
