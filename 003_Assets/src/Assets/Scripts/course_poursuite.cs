@@ -162,13 +162,13 @@ public class course_poursuite :  MonoBehaviour {
 					break ;
 				case 5 :
 					// lance animation qte loupe puis passe state 6
-					anim.animation.Play("qte1 reussi") ;
+					anim.animation.Play("qte1 loupe") ;
 					state = 6 ;
 					break ;
 				
 				case 6 :
 					// attend la fin de l'animation qte loupe puis passe state = 2
-					if( !anim.animation.IsPlaying("qte1 reussi"))
+					if( !anim.animation.IsPlaying("qte1 loupe"))
 					{
 						state = 2 ;	
 					} 
