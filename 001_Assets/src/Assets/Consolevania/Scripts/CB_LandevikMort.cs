@@ -27,7 +27,6 @@ public class CB_LandevikMort : MonoBehaviour
 				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), CB_TextureGameOver);
 			}
 			transform.position = CB_FindNearestCheckpoint.CB_NearestCheckpoint.transform.position;
-			CB_Timer += Time.deltaTime;
 		}
 		if (CB_Timer > CB_TimeAffichageTextureGameOver)
 		{
@@ -38,6 +37,7 @@ public class CB_LandevikMort : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (CB_LandevikGameOver && CB_Timer < CB_TimeAffichageTextureGameOver) CB_Timer += Time.deltaTime;
 	}
 
 	public void Main()
