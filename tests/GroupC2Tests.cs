@@ -82,6 +82,30 @@ public class GroupC2Tests : Scene
 	}
 
 	[Fact]
+	public void C8_EventWithoutObjectiveKeepsTheTargetStaysWhenNotAskedAndOpensOnlyOnce()
+	{
+		Hud();
+		MiniMap map = Shape("Objectif", Vector3.zero).gameObject.AddComponent<MiniMap>();
+		map.cible = player;
+		Obj("Text objectif", Vector3.zero).AddComponent<TextMesh>().text = "avant";
+		ActiverTexteEvent a = Event(Obj("Event", Vector3.zero).transform, "A", "", "", false);
+		a.destroy = false;
+		Host.Step();
+		Host.Trigger(a.gameObject, "OnTriggerEnter", player.collider);
+		Host.Step();
+		Assert.True(Drew("A parle"));
+		Tap("return");
+		Assert.False(Drew("A parle"));
+		Assert.NotNull(GameObject.Find("A"));
+		Assert.Equal("avant", GameObject.Find("Text objectif").GetComponent<TextMesh>().text);
+		Assert.Same(player, map.cible);
+		Host.Trigger(a.gameObject, "OnTriggerEnter", player.collider);
+		Host.Step();
+		Assert.False(Drew("A parle"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void C8_GunPickUpShowsItsFloatingTextRemovesTheGunAndHidesItOnLeaving()
 	{
 		Hud();
@@ -162,6 +186,12 @@ public class GroupC2Tests : Scene
 		trex.transform.position = new Vector3(-10, 0, 10);
 		Host.Step();
 		Assert.Equal(new Vector3(6, 0.1f, 4), m.transform.localPosition);
+		MiniMap perso = Shape("PosPerso", Vector3.zero, carte).gameObject.AddComponent<MiniMap>();
+		perso.cible = trex; perso.objectif = perso.Perso = true;
+		trex.transform.eulerAngles = new Vector3(0, 90, 0);
+		Host.Run(0.5f);
+		Assert.Equal(0.02f + 29 * 0.08f / 60, perso.transform.localScale.x, 4);
+		Assert.Equal(90f, perso.transform.localEulerAngles.y, 2);
 		m.cible = null;
 		Host.Step();
 		Assert.False(m.renderer.enabled);
