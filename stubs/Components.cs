@@ -315,6 +315,7 @@ namespace UnityEngine
 				tmin = Mathf.Max(tmin, t1); tmax = Mathf.Min(tmax, t2);
 				if (tmin > tmax) return false;
 			}
+			if (tmin <= 0) return false; // a ray starting inside a collider does not detect it (Unity's documented rule)
 			distance = Vector3.Distance(ray.origin, transform.TransformPoint(center + o + d * tmin));
 			return true;
 		}
@@ -334,7 +335,8 @@ namespace UnityEngine
 			float t = -b - Mathf.Sqrt(disc);
 			if (t < 0) t = -b + Mathf.Sqrt(disc);
 			if (t < 0) return false;
-			distance = q <= 0 ? 0 : t;
+			if (q <= 0) return false; // starts inside: not detected
+			distance = t;
 			return true;
 		}
 	}

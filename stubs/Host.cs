@@ -104,6 +104,10 @@ namespace UnityEngine
 			target.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
 		}
 
+		/// <summary>Host: makes an object (with its children) a prefab: an asset outside the scene, not found nor run, that Instantiate copies.</summary>
+		public static T Prefab<T>(T o) where T : Object { Unlist(o as GameObject ?? ((Component)(Object)o).gameObject); return o; }
+		static void Unlist(GameObject g) { objects.Remove(g); foreach (Transform c in g.transform.children) Unlist(c.gameObject); }
+
 		static List<Behaviour> Live() { return objects.Where(g => g.isActive && !g.destroyed).SelectMany(g => g.components).OfType<Behaviour>().Where(b => !b.destroyed && b.awoken).ToList(); }
 		static bool Alive(Component c) { return c != null && !c.destroyed && c.owner != null && c.owner.isActive && !c.owner.destroyed; }
 

@@ -11,7 +11,7 @@ public partial class Player_Camera {
 		{
 			Vector3 CameraA = PlayerTarget.transform.position + Vector3.up*UpCercle;
 			Angle = AngleRotateOnPlayer * (Mathf.PI / 180);
-			Vector3 Direction = new Vector3(Mathf.Cos(Angle), 0, Mathf.Sin(Angle));
+			Vector3 Direction = new Vector3(Mathf.Sin(Angle), 0, -Mathf.Cos(Angle)); // derrière le personage, là où AdjusteCameraRotation (lacet -AngleRotateOnPlayer) regarde vers lui
 			float Distance = Mathf.Max(AdjustDistanceWithRaycast(CameraA, Direction, DistanceCercle), DistanceWithPointA);
 			PosCamera = CameraA + Direction * Distance;
 		}

@@ -242,6 +242,10 @@ public class Player_Controller : MonoBehaviour {
 			(animation).CrossFade("Stand02");
 			break;
 			
+			case PlayerStat.Stand03:
+			(animation).CrossFade("Stand03");
+			break;
+			
 			case PlayerStat.Stand04:
 			(animation).CrossFade("Stand04");
 			break;
