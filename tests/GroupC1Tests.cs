@@ -134,13 +134,14 @@ public class GroupC1Tests : Scene
 		Host.Run(2.1f);
 		Assert.True(p.animation.IsPlaying("Stand03"));
 		pc.AudioInLaboratoire = true;
+		p.layer = 0; // the lab's ray starts inside his own controller, which it does not detect
 		GameObject sol = new GameObject("Sol") { tag = "Metal" };
 		sol.transform.position = new Vector3(0, -1.1f, 0);
 		sol.AddComponent<BoxCollider>().size = new Vector3(10, 0.2f, 10);
 		p.transform.position = Vector3.up;
 		Input.Press("z"); Host.Step();
 		Assert.Equal("metal", p.audio.clip.name);
-		pc.AudioInLaboratoire = false;
+		pc.AudioInLaboratoire = false; p.layer = 2;
 		GameObject riviere = new GameObject("RIVIERE");
 		riviere.AddComponent<BoxCollider>().size = new Vector3(10, 2.4f, 10);
 		p.transform.position = Vector3.up;
