@@ -40,7 +40,7 @@ public class ScriptEnregistrement : MonoBehaviour
 			((MiniMap)Objectif_2.transform.GetComponent("MiniMap")).cible = GameObject.Find("Objectif_4");
 			GameObject.Find("PrefabHelicoContainer").transform.position = new Vector3( 0, 0, 0 );
 		}
-		if(estEnregistre==1 && Input.GetMouseButtonDown(0) && CB_ModeVision.CB_ModeShootActive == false)
+		else if(estEnregistre==1 && Input.GetMouseButtonDown(0) && CB_ModeVision.CB_ModeShootActive == false)
 		{
 			AudioSource.PlayClipAtPoint((AudioClip)((ScriptCriBaby)baby.GetComponent("ScriptCriBaby")).cri,transform.position);
 			enLecture=1;

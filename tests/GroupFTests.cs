@@ -1,0 +1,233 @@
+// Group F: the first prototype flow (zones, radio, helicopter, cage, cry, liana, trap) and the arena room.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GroupFTests : Scene
+{
+	GameObject P, Heli, Cont, CamAtt, CamExp, CamMontee, CamPose, Maman, Baby;
+	ScriptEnregistrement E;
+
+	static GameObject Go(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
+	{
+		GameObject g = new GameObject(name); g.transform.position = new Vector3(x, y, z); g.tag = tag; return g;
+	}
+	static T Add<T>(GameObject g, bool on = true) where T : Behaviour { T c = g.AddComponent<T>(); c.enabled = on; return c; }
+	static void Near(Vector3 a, Vector3 b) { Assert.True(Vector3.Distance(a, b) < 0.01f, a + " != " + b); }
+	static void Enter(GameObject g, GameObject who) { Host.Trigger(g, "OnTriggerEnter", who.collider); }
+	static Animation Anim(GameObject g, params string[] clips)
+	{
+		Animation a = g.AddComponent<Animation>();
+		foreach (string c in clips) a.AddClip(new AnimationClip { length = 1f }, c);
+		return a;
+	}
+	/// <summary>A path object carrying the spline pair (off until a script turns it on), its nodes below a root.</summary>
+	static GameObject Path(string name, float secs, params Vector3[] nodes)
+	{
+		GameObject root = Go(name + "Nodes"), g = Go(name);
+		for (int i = 0; i < nodes.Length; i++) { GameObject n = Go("n" + i); n.transform.position = nodes[i]; n.transform.parent = root.transform; }
+		g.transform.position = nodes[0];
+		SplineController c = Add<SplineController>(g, false); c.SplineRoot = root; c.Duration = secs;
+		Add<SplineInterpolator>(g, false);
+		return g;
+	}
+
+	/// <summary>The prototype level: the player Landevik with the recorder, radio and glasses, the HUD, texts, helicopter and cameras.</summary>
+	void Proto()
+	{
+		CB_ModeVision.CB_ModeShootActive = false; CB_ModeVision.booleenTRex = false;
+		GameObject hud = Go("HUD"); Add<CB_HUDGeneral>(hud, false); Add<Minimap2>(hud, false);
+		P = Go("Landevik", 0, 0, 0, "Player"); P.AddComponent<CharacterController>();
+		E = P.AddComponent<ScriptEnregistrement>(); E.phaseDeJeu = -1;
+		P.AddComponent<ScriptContactHelico>(); P.AddComponent<ScriptPoseLunettes>(); Add<CB_Tir>(P, false);
+		Go("kati", 0, 0, 0, "KatiMesh"); Go("lunette", 0, 0, 0, "LunetteMesh"); Go("fusil", 0, 0, 0, "fusilMesh");
+		for (int i = 1; i <= 4; i++) Add<SetTexteEvent>(Go("DummyTexte" + i), false);
+		Go("Objectif").AddComponent<MiniMap>().gameObject.AddComponent<MeshRenderer>();
+		for (int i = 2; i <= 4; i++) Go("Objectif_" + i, i * 10, 0, i * 10);
+		Maman = Go("MamanTRex", 0, 0, 110); Add<CagePromenade>(Maman, false); Maman.AddComponent<ComeToMe>();
+		Baby = Go("BabyTRex", 50, 0, 0);
+		Go("DummyCentrePhase2", 300, 0, 300); Go("containerPos"); Go("Conteneur seul");
+		Cont = Go("PrefabHelicoContainer", 500, 100, 500);
+		Go("HelicoPath", 0, 50, 0);
+		Path("AtterrissagePath", 4, new Vector3(0, 200, 0), new Vector3(100, 150, 0), new Vector3(200, 100, 0));
+		CamAtt = Go("CameraAtterrissage"); CamAtt.AddComponent<ScriptCameraAtterrissage>();
+		Heli = Go("helico", 0, 80, 0); Heli.AddComponent<helicosp>().camAtterrissage = CamAtt;
+		CamExp = Go("CameraHelicoExploration"); CamExp.AddComponent<ScriptCameraExploration>();
+		CamMontee = Go("CameraMonteeContainer"); CamMontee.AddComponent<ScriptCameraMonteeContainer>();
+		Anim(Go("PfMonteeContainer"), "idle");
+		Path("DecollagePath", 4, new Vector3(0, 100, 0), new Vector3(0, 300, 400));
+		GameObject montee = Go("TriggerMonteeHelico"); montee.AddComponent<ScriptMonteeHelico>(); Add<SetTexteEvent>(montee, false);
+		CamPose = Go("CameraPoseCage"); CamPose.AddComponent<ScriptCameraPoseCage>();
+		Path("PoseCagePath", 4, new Vector3(0, 150, 0), new Vector3(600, 80, 600));
+		Go("ObjectifPiege", 700, 20, 700);
+		Go("TriggerPoseCage").AddComponent<ScriptPoseCage>().CameraPoseCage = CamPose;
+		GameObject expl = Go("TriggerExploration"); expl.AddComponent<ScriptTriggerExploration>().camHelico = CamExp;
+		Add<SetTexteEvent>(expl, false); Add<ActiverTexteEvent>(expl, false);
+		GameObject zone = Go("TriggerEntreeZone"); zone.AddComponent<ScriptTriggerEntreeZone>(); zone.AddComponent<ScriptEntreeZone>(); Add<SetTexteEvent>(zone);
+	}
+
+	static bool On(string text) { return GameObject.Find(text).GetComponent<SetTexteEvent>().enabled; }
+
+	[Fact]
+	public void F1_ZonesSetPhaseAimMinimapAndFlyExplorationCamera10s()
+	{
+		Proto();
+		Host.Step();
+		Assert.False(CamExp.active);
+		Enter(GameObject.Find("TriggerEntreeZone"), P);
+		Assert.Equal(0, E.phaseDeJeu);
+		Host.Run(1);
+		Enter(GameObject.Find("TriggerExploration"), P);
+		Assert.Equal("Objectif_2", GameObject.Find("Objectif").GetComponent<MiniMap>().cible.name);
+		Assert.True(CamExp.active);
+		Host.Run(5);
+		Near(new Vector3(0, 15, -33), CamExp.transform.position); // helicopter on HelicoPath (0,50,0), mother (0,0,110)
+		Assert.Equal(0, E.phaseDeJeu);
+		Host.Run(5.1f);
+		Assert.False(CamExp.active);
+		Assert.Equal(1, E.phaseDeJeu);
+		GameObject zone = GameObject.Find("TriggerEntreeZone");
+		Tap("return");
+		Assert.False(zone.GetComponent<SetTexteEvent>().enabled);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void F2_RadioTextsFollowPhaseReturnHidesThemPhase1OrdersLanding()
+	{
+		Proto();
+		E.phaseDeJeu = 0;
+		Host.Step();
+		Assert.True(On("DummyTexte1"));
+		E.phaseDeJeu = 1; Host.Step();
+		Assert.False(On("DummyTexte1")); Assert.True(On("DummyTexte2"));
+		Assert.True(P.GetComponent<ScriptContactHelico>().isContacted);
+		Assert.True(Heli.GetComponent<helicosp>().atterrissage);
+		Assert.Equal("AtterrissagePath", GameObject.Find("HUD").GetComponent<Minimap2>().objectif.name);
+		E.phaseDeJeu = 2; Host.Step();
+		Assert.True(On("DummyTexte3")); Assert.False(On("DummyTexte2"));
+		E.phaseDeJeu = 3; Host.Step();
+		Assert.True(On("DummyTexte4")); Assert.False(On("DummyTexte3"));
+		Tap("return");
+		Assert.False(On("DummyTexte4"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void F3_HelicoBringsHelicopterToPlayerItFollowsHimThenLandsAlongPathWithCamera10s()
+	{
+		Proto();
+		P.transform.position = new Vector3(10, 0, 0);
+		GameObject group = Go("Helicos"); group.AddComponent<helico>();
+		Heli.transform.parent = group.transform; Heli.active = false;
+		Go("HelicoSplines");
+		Host.Step();
+		Assert.True(Heli.active);
+		Assert.Equal(new Vector3(10, 0, 0), Heli.transform.position);
+		Assert.Same(P.transform, Heli.GetComponent<helicosp>().target);
+		Host.Step();
+		Assert.Null(GameObject.Find("HelicoSplines"));
+		Assert.Equal(new Vector3(0, 50, 0), Heli.transform.position);
+		P.transform.position = new Vector3(15, 0, 3);
+		Host.Step();
+		Assert.Equal(new Vector3(5, 50, 3), Heli.transform.position);
+		E.phaseDeJeu = 1;
+		Host.Step();
+		Assert.True(CamAtt.active);
+		Host.Run(5);
+		Assert.Equal(Vector3.zero, Heli.transform.position);
+		Assert.Equal(new Vector3(200, 100, 0), Cont.transform.position);
+		Host.Run(4.5f);
+		Assert.True(CamAtt.active);
+		Host.Run(1);
+		Assert.False(CamAtt.active);
+		// helico's Find("HelicoSplines") meets nothing once the splines are off: Unity logs it every frame
+		Assert.All(Host.Errors, e => Assert.StartsWith("helico.Update: NullReferenceException", e));
+	}
+
+	[Fact]
+	public void F4_BoardingAfterContactThenTakeOffCarriesPlayer()
+	{
+		Proto();
+		GameObject trig = GameObject.Find("TriggerMonteeHelico");
+		Host.Step();
+		Enter(trig, P);
+		Assert.False(CamMontee.active);
+		E.phaseDeJeu = 1; Host.Step();
+		Enter(trig, P);
+		Assert.True(CamMontee.active);
+		Assert.False(P.GetComponent<CB_Tir>().booleenMunitionTRex);
+		Host.Step();
+		GameObject pf = GameObject.Find("PfMonteeContainer");
+		Assert.Equal(1237.14f, pf.transform.position.x);
+		Assert.True(pf.animation.IsPlaying("idle"));
+		Host.Run(5);
+		Assert.False(CamMontee.active);
+		Assert.True(trig.GetComponent<ScriptMonteeHelico>().decollage);
+		Assert.False(Heli.GetComponent<helicosp>().enabled);
+		Assert.True(CB_ModeVision.booleenTRex);
+		Assert.Equal(-1178, pf.transform.position.y);
+		Host.Run(4.5f);
+		Assert.Equal(new Vector3(0, 300, 400), Cont.transform.position);
+		Assert.Equal(new Vector3(0, 307, 400), P.transform.position);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void F5_AfterFivePterosaursPhase2ContainerAndPlayerRideThenPlayerSetAtTrap()
+	{
+		Proto();
+		ScriptPoseCage pose = GameObject.Find("TriggerPoseCage").GetComponent<ScriptPoseCage>();
+		E.phaseDeJeu = 1;
+		Host.Step();
+		pose.compteurPtero = 5;
+		Enter(pose.gameObject, P);
+		Assert.False(Heli.GetComponent<helicosp>().atterrissage);
+		Host.Step();
+		Assert.Equal(2, E.phaseDeJeu);
+		Assert.True(CamPose.active);
+		Assert.Equal("Objectif_3", GameObject.Find("Objectif").GetComponent<MiniMap>().cible.name);
+		Assert.Equal(new Vector3(300, 0, 300), Baby.transform.position);
+		Assert.Equal("BabyTRex", GameObject.Find("TriggerExploration").GetComponent<ActiverTexteEvent>().Objectif);
+		Assert.False(GameObject.Find("TriggerMonteeHelico").GetComponent<ScriptMonteeHelico>().enabled);
+		Host.Run(2);
+		Assert.Equal(Cont.transform.position + new Vector3(0, 7, 0), P.transform.position);
+		Host.Run(3);
+		Assert.Equal(new Vector3(700, 30, 700), P.transform.position);
+		Assert.False(CamPose.active);
+		Assert.Equal(0, pose.myTimer);
+		Assert.Empty(Host.Errors);
+	}
+
+	void CryingBaby()
+	{
+		ScriptCriBaby b = Baby.AddComponent<ScriptCriBaby>(); b.cri = new AudioClip { name = "cri" }; b.delaiCri = 5;
+		Add<CagePromenade>(Baby, false).centre = GameObject.Find("DummyCentrePhase2"); Anim(Baby, "cri", "marche");
+		E.phaseDeJeu = 2;
+	}
+
+	[Fact]
+	public void F6_ClickNearCryingBabyRecordsNextClickPlaysBackAndMotherComes()
+	{
+		Proto(); CryingBaby();
+		GameObject roger = Go("Roger"); roger.AddComponent<RogerSound>().cri = new AudioClip { name = "roger" };
+		Host.Run(5.1f);
+		Assert.True(Baby.GetComponent<ScriptCriBaby>().entrainDeCrier);
+		Assert.Single(Host.Sounds, "cri");
+		Host.Click(10, 10); Host.Step();
+		Assert.Equal(3, E.phaseDeJeu);
+		Assert.Equal(1, E.estEnregistre);
+		Assert.Equal("Objectif_4", GameObject.Find("Objectif").GetComponent<MiniMap>().cible.name);
+		Assert.Equal(Vector3.zero, Cont.transform.position);
+		Assert.Single(Host.Sounds, "cri");
+		Host.Click(10, 10); Host.Step();
+		Assert.Equal(2, Host.Sounds.Count(s => s == "cri"));
+		Assert.Equal(1, E.enLecture);
+		Assert.True(Maman.GetComponent<ComeToMe>().enabled);
+		Host.Run(1);
+		Assert.True(Maman.transform.position.z < 50);
+		Enter(roger, P);
+		Assert.Equal("roger", Host.Sounds.Last());
+		Assert.Empty(Host.Errors);
+	}
+}
