@@ -230,4 +230,107 @@ public class GroupFTests : Scene
 		Assert.Equal("roger", Host.Sounds.Last());
 		Assert.Empty(Host.Errors);
 	}
+
+	GameObject Liana, Bones, Head;
+
+	/// <summary>A liana with its spline (2 s), its camera, its bones (Rename) and its head holding the rope; the player who grabs it.</summary>
+	T Liane<T>(string name, string head) where T : MonoBehaviour
+	{
+		P = Go("Landevik", 0, 0, 0, "Player"); P.AddComponent<CharacterController>(); Anim(P, "liane");
+		Go("CamLiane");
+		Bones = Go("Bones"); Bones.AddComponent<Rename>();
+		GameObject root = Go("root"); root.transform.parent = Bones.transform;
+		foreach (string b in new[] { "b0", "b1", "b2" }) Go(b).transform.parent = root.transform;
+		Head = Go(head, 0, 40, 0); Head.AddComponent<ropeliane>();
+		GameObject nodes = Go("LianeNodes");
+		foreach (int i in new[] { 0, 1, 2 }) { GameObject n = Go("n" + i, i * 10, 10, 0); n.transform.parent = nodes.transform; }
+		Liana = Go(name, 0, 10, 0);
+		T l = Liana.AddComponent<T>();
+		RuntimeServicesSet(l, "Nom_cam", "CamLiane"); RuntimeServicesSet(l, "Nom_liane", "Bones"); RuntimeServicesSet(l, "Nom_teteliane", head);
+		Liana.AddComponent<SplineController>().SplineRoot = nodes; Liana.GetComponent<SplineController>().Duration = 2;
+		Add<SplineInterpolator>(Liana, false); Liana.AddComponent<MeshRenderer>();
+		return l;
+	}
+	static void RuntimeServicesSet(object o, string f, object v) { Boo.Lang.Runtime.RuntimeServices.SetProperty(o, f, v); }
+	void Grab() { Input.Press("a"); Host.Trigger(Liana, "OnTriggerStay", P.collider); }
+
+	[Fact]
+	public void F7_HoldingAInTriggerSwingsPlayerReleaseDropsHimAndLianaGoesBackEndRestartsSwing()
+	{
+		liane666 l = Liane<liane666>("Liane2", "teteliane2");
+		GameObject test = Go("TriggerAnim"); test.AddComponent<ScriptTestAnimLiane>();
+		Anim(Go("scene_contrex_test1"), "animLiane"); Camera one = Add<Camera>(Go("CameraONE"), false);
+		Host.Step();
+		Assert.Null(GameObject.Find("CamLiane"));
+		Grab();
+		Assert.True(l.IsOn);
+		Assert.True(Liana.GetComponent<SplineInterpolator>().enabled);
+		Assert.False(Liana.renderer.enabled);
+		Assert.True(P.animation.IsPlaying("liane"));
+		Host.Run(1);
+		Vector3 at = Liana.transform.position, was = P.transform.position;
+		Host.Step();
+		Near(at, P.transform.position);
+		Assert.True(at.x > 5);
+		Near(was, Head.GetComponent<LineRenderer>().positions[1]); // the rope's Update runs before the liana's
+		Near(Head.transform.position, Head.GetComponent<LineRenderer>().positions[0]);
+		Host.Run(1.1f);
+		Assert.Equal(new[] { "b2", "b1", "b0" }, Bones.transform.Find("root").Cast<Transform>().Select(t => t.name));
+		Assert.False(Liana.GetComponent<SplineInterpolator>().IsStopped);
+		Assert.True(Liana.transform.position.x < 5);
+		Input.Release("a"); Host.Step();
+		Vector3 dropped = P.transform.position;
+		Host.Run(0.5f);
+		Assert.False(l.IsOn);
+		Assert.Equal(dropped, P.transform.position);
+		Assert.Equal(new Vector3(0, 10, 0), Liana.transform.position);
+		Assert.True(Liana.renderer.enabled);
+		Assert.Same(Liana.transform, Head.GetComponent<ropeliane>().target);
+		Enter(test, P);
+		Assert.True(GameObject.Find("scene_contrex_test1").animation.IsPlaying("animLiane"));
+		Assert.True(one.enabled);
+		Assert.Empty(Host.Errors);
+	}
+
+	/// <summary>The trap: the liana Tarzan with the trap script, the mother at its first node, the container and the places.</summary>
+	AnimPiegeTrex Trap()
+	{
+		Liane<liane>("Tarzan", "teteliane");
+		AnimPiegeTrex t = Liana.AddComponent<AnimPiegeTrex>();
+		E = P.AddComponent<ScriptEnregistrement>(); E.phaseDeJeu = 3;
+		Maman = Go("MamanTRex", 0, 0, 10); Maman.AddComponent<ComeToMe>();
+		Anim(Go("container_trex"), "demo");
+		Go("containerPos", 0, 50, 0); Go("Cache", -999, 0, 0); Go("RespKaty", 1, 2, 3); Go("RespTrex", 4, 5, 6); Go("camcont", 0, 0, 0, "CamCont");
+		return t;
+	}
+
+	[Fact]
+	public void F8_PlayerOnLianaNearMotherDropsContainerPhase4ThenAllPutBackRopeDestroyed()
+	{
+		AnimPiegeTrex t = Trap();
+		GameObject cont = GameObject.Find("container_trex");
+		Host.Step();
+		Assert.False(cont.active);
+		Assert.False(t.Cam.active);
+		Grab(); Host.Step();
+		Assert.True(t.done);
+		Assert.Equal(4, E.phaseDeJeu);
+		Assert.True(cont.active);
+		Assert.Equal(new Vector3(0, 50, 0), cont.transform.position);
+		Assert.True(cont.animation.IsPlaying("demo"));
+		Assert.Equal(new Vector3(-999, 0, 0), Maman.transform.position);
+		Assert.False(Maman.GetComponent<ComeToMe>().enabled);
+		Assert.True(t.Cam.active);
+		Assert.NotNull(Head.GetComponent<LineRenderer>());
+		Host.Run(1.1f);
+		Assert.Equal(new Vector3(1, 2, 3), P.transform.position);
+		Assert.Equal(new Vector3(-999, 0, 0), cont.transform.position);
+		Assert.Equal(new Vector3(4, 5, 6), Maman.transform.position);
+		Assert.False(t.Cam.active);
+		Assert.False(Liana.active);
+		Assert.Null(Head.GetComponent<LineRenderer>());
+		Assert.Null(Head.GetComponent<ropeliane>().target);
+		Assert.Empty(Host.Errors);
+	}
 }
+
