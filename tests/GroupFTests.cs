@@ -332,5 +332,127 @@ public class GroupFTests : Scene
 		Assert.Null(Head.GetComponent<ropeliane>().target);
 		Assert.Empty(Host.Errors);
 	}
+
+	GameObject Trex, Cam;
+
+	static void Skin(string name, string tag) { Go(name, 0, 0, 0, tag).AddComponent<SkinnedMeshRenderer>(); }
+
+	/// <summary>The arena room: the arena trigger, the T-rex with its scripts, the player, the cameras, the demo meshes, three rock bases.</summary>
+	void Arena(bool dodge)
+	{
+		CB_LandevikMort.CB_LandevikGameOver = false;
+		GameObject arena = Go("Arene", 0, 0, 0, "Arene"); arena.AddComponent<IsIn>(); Add<AudioSource>(arena, false).clip = new AudioClip { name = "arene" };
+		P = Go("Landevik", 0, 0, 0, "Player"); P.AddComponent<CharacterController>(); P.AddComponent<AudioSource>(); Anim(P, "esquive_2");
+		P.AddComponent<Player_Controller>(); P.AddComponent<IsAlive>(); P.AddComponent<Esquive>().on = dodge;
+		Trex = Go("TREX", 0, 0, 100, "TREX");
+		Anim(Trex, "Course", "Course_Croque", "Marche", "Marche_Regard_Gauche", "Course_Croque_Chute");
+		Trex.AddComponent<Charge>(); Trex.AddComponent<Attaque>(); Trex.AddComponent<Replacement>(); Trex.AddComponent<SmoothLookAt>().target = P.transform; Trex.AddComponent<TrexLife>();
+		Cam = Go("Camera", 0, 10, -20, "MainCamera"); Cam.AddComponent<Camera>(); Cam.AddComponent<Player_Camera>().PlayerTarget = P; Cam.AddComponent<SmoothLookAt>().target = Trex.transform;
+		Go("CameraDemo").AddComponent<CamDemo>();
+		GameObject qte = Go("QTE_TREX_KATI"); qte.AddComponent<QTE_Trex>(); Anim(qte, "Croque", "Esquive");
+		Skin("kati", "KatiMesh"); Skin("lunette", "LunetteMesh"); Skin("fusil", "fusilMesh"); Skin("trex", "TrexMesh");
+		Skin("dtrex", "DemoMeshTrex"); Skin("dkati", "DemoMeshKati"); Skin("dlunette", "DemoMeshLunette"); Skin("dfusil", "DemoMeshFusil");
+		Add<CB_Bouton_trex>(Go("BouleQTE", 0, 0, 0, "BouleQTE"), false);
+		Add<SplineInterpolator>(Go("TrexPath", 0, 0, 0, "TrexPath"));
+		Go("Retour", 0, 0, 0, "Retour"); Go("Respawn", -50, 0, 0);
+		Anim(Go("Eboulis", 0, 0, 0, "ebouli"), "chute");
+		Go("CamEboulis", 0, 0, 0, "Cam").AddComponent<GestionCam>().rate = 3;
+		for (int i = 1; i <= 3; i++)
+		{
+			GameObject b = Go("base" + i, 200 * i, 0, 0, "base" + i); b.AddComponent<BaseOn>();
+			Go("CamEbouli" + i, 200 * i, 20, -20).transform.parent = b.transform; Go("Ebouli" + i, 200 * i, 30, 0).transform.parent = b.transform;
+			Go("Resp" + i, 200 * i, 0, -30);
+		}
+	}
+
+	[Fact]
+	public void F9_TrexChargesAtItsTimeBitesOnContactPlayerRespawnsTrexWalksBackAndChargesAgain()
+	{
+		Arena(false);
+		Charge c = Trex.GetComponent<Charge>();
+		Host.Step();
+		Enter(GameObject.Find("Arene"), P);
+		Assert.Equal(1, GameObject.Find("Arene").GetComponent<IsIn>().PlayerIn);
+		Assert.True(GameObject.Find("Arene").audio.enabled);
+		Host.Run(4.9f);
+		Assert.False(c.on);
+		Assert.Equal(new Vector3(0, 0, 100), GameObject.FindWithTag("Retour").transform.position);
+		Host.Run(0.2f);
+		Assert.True(c.on);
+		Assert.False(Cam.GetComponent<Player_Camera>().enabled);
+		Assert.True(Cam.GetComponent<SmoothLookAt>().on);
+		Assert.True(GameObject.Find("BouleQTE").GetComponent<CB_Bouton_trex>().enabled);
+		Assert.Equal(0, P.GetComponent<Player_Controller>().SpeedTurn);
+		Host.Run(3);
+		Assert.True(GameObject.Find("QTE_TREX_KATI").active);
+		Assert.True(GameObject.Find("CameraDemo").active);
+		Assert.False(c.enabled);
+		Assert.Equal(-50, P.transform.position.x); // at Respawn (then falls with the controller's gravity)
+		Assert.True(CB_LandevikMort.CB_LandevikGameOver);
+		Assert.Equal(5, P.GetComponent<IsAlive>().vie);
+		Host.Run(5.5f);
+		Assert.Null(GameObject.Find("QTE_TREX_KATI"));
+		Assert.Null(GameObject.Find("CameraDemo"));
+		Assert.True(Cam.GetComponent<Player_Camera>().enabled);
+		Assert.True(Trex.animation.IsPlaying("Marche"));
+		Host.Run(8);
+		Assert.True(c.enabled);
+		Assert.False(c.on);
+		Assert.True(Trex.GetComponent<Attaque>().on);
+		Assert.True(Trex.transform.position.z > 98);
+		Assert.InRange(c.nexxtime, Time.time, Time.time + 20);
+		Host.Run(c.nexxtime - Time.time + 0.1f);
+		Assert.True(c.on);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void F9_OnARockBaseTheChargingTrexFallsWithTheRockfallAndLosesALifeAtZeroScMovie()
+	{
+		Arena(true);
+		TrexLife life = Trex.GetComponent<TrexLife>();
+		P.transform.position = new Vector3(200, 0, 0);
+		Trex.transform.position = new Vector3(200, 0, 100);
+		Host.Step();
+		Assert.Null(GameObject.FindWithTag("ebouli"));
+		Enter(GameObject.Find("Arene"), P);
+		Host.Run(5.1f);
+		Assert.True(Trex.GetComponent<Charge>().on);
+		Assert.False(Trex.GetComponent<Attaque>().on);
+		Host.Run(2);
+		Assert.True(GameObject.FindWithTag("Cam").GetComponent<GestionCam>().on);
+		Assert.Equal(new Vector3(200, 20, -20), GameObject.FindWithTag("Cam").transform.position);
+		Assert.True(P.animation.IsPlaying("esquive_2"));
+		Assert.Equal(new Vector3(200, 0, -30), P.transform.position);
+		Host.Run(1);
+		Assert.Equal(2, life.vie);
+		Assert.True(GameObject.FindWithTag("ebouli").animation.IsPlaying("chute"));
+		Assert.Equal(new Vector3(200, 30, 0), GameObject.FindWithTag("ebouli").transform.position);
+		Host.Run(2);
+		Assert.True(Trex.GetComponent<Replacement>().on);
+		Assert.Null(GameObject.FindWithTag("Cam"));
+		Assert.Empty(Host.LevelRequests);
+		life.vie = 0; Host.Step();
+		Assert.Equal(true, life.JeuFini);
+		Assert.Contains("scMovie", Host.LevelRequests);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void F9_FollowAndLookAtCamerasTrackTheirTargets()
+	{
+		GameObject t = Go("target", 0, 0, 50);
+		t.transform.eulerAngles = new Vector3(0, 90, 0);
+		GameObject follow = Go("follow"); follow.AddComponent<SmoothFollow>().target = t.transform;
+		GameObject look = Go("look", 10, 0, 0); SmoothLookAt la = look.AddComponent<SmoothLookAt>(); la.target = t.transform; la.on = true;
+		GameObject me = Go("me"); FollowMe f = me.AddComponent<FollowMe>(); f.target = t.transform; f.on = true;
+		GameObject parent = Go("parent", 5, 5, 5); GameObject child = Go("child", 8, 8, 8); child.transform.parent = parent.transform; child.AddComponent<Refreshpos>();
+		Host.Run(3);
+		Assert.True(Vector3.Distance(new Vector3(-10, 5, 50), follow.transform.position) < 0.1f);
+		Assert.True(Vector3.Angle(look.transform.forward, t.transform.position - look.transform.position) < 1);
+		Assert.True(Vector3.Distance(me.transform.position, t.transform.position) < 1.01f);
+		Near(new Vector3(5, 8, 5), child.transform.position);
+		Assert.Empty(Host.Errors);
+	}
 }
 
