@@ -472,7 +472,6 @@ namespace UnityEngine
 			AnimationState s = this[name];
 			if (s == null) { Debug.Log("The animation state " + name + " could not be played because it couldn't be found!"); return false; }
 			foreach (AnimationState o in states) if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) { o.enabled = false; o.time = 0; }
-			if (!s.enabled) s.time = 0;
 			s.enabled = true; s.weight = 1;
 			return true;
 		}

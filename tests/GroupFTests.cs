@@ -44,9 +44,10 @@ public class GroupFTests : Scene
 		for (int i = 1; i <= 4; i++) Add<SetTexteEvent>(Go("DummyTexte" + i), false);
 		Go("Objectif").AddComponent<MiniMap>().gameObject.AddComponent<MeshRenderer>();
 		for (int i = 2; i <= 4; i++) Go("Objectif_" + i, i * 10, 0, i * 10);
-		Maman = Go("MamanTRex", 0, 0, 110); Add<CagePromenade>(Maman, false); Maman.AddComponent<ComeToMe>();
+		GameObject centre = Go("DummyCentrePhase2", 300, 0, 300);
+		Maman = Go("MamanTRex", 0, 0, 110); Add<CagePromenade>(Maman, false).centre = centre; Maman.AddComponent<ComeToMe>();
 		Baby = Go("BabyTRex", 50, 0, 0);
-		Go("DummyCentrePhase2", 300, 0, 300); Go("containerPos"); Go("Conteneur seul");
+		Go("containerPos"); Go("Conteneur seul");
 		Cont = Go("PrefabHelicoContainer", 500, 100, 500);
 		Go("HelicoPath", 0, 50, 0);
 		Path("AtterrissagePath", 4, new Vector3(0, 200, 0), new Vector3(100, 150, 0), new Vector3(200, 100, 0));
@@ -453,6 +454,60 @@ public class GroupFTests : Scene
 		Assert.True(Vector3.Distance(me.transform.position, t.transform.position) < 1.01f);
 		Near(new Vector3(5, 8, 5), child.transform.position);
 		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void F4_F5_F6_Rules_OldBoardingTimer10s_FourPterosaursFarClickAndDistantPDoNothing_PNearMotherCallsHer()
+	{
+		Proto(); CryingBaby();
+		ScriptPoseCage pose = GameObject.Find("TriggerPoseCage").GetComponent<ScriptPoseCage>();
+		GameObject old = Go("AnimMontee"); old.AddComponent<ScriptAnimeMonteeContainer>();
+		Baby.transform.position = new Vector3(90, 0, 0);
+		Host.Run(5.1f);
+		Assert.False(old.active);
+		Assert.True(Baby.GetComponent<ScriptCriBaby>().entrainDeCrier);
+		Host.Click(10, 10); Host.Step();
+		Assert.Equal(0, E.estEnregistre);
+		Baby.transform.position = new Vector3(50, 0, 0); Host.Click(10, 10); Host.Step();
+		Assert.Equal(1, E.estEnregistre);
+		Maman.transform.position = new Vector3(0, 0, 130); Tap("p");
+		Assert.True(E.enabled);
+		Maman.transform.position = new Vector3(0, 0, 110); Tap("p");
+		Assert.False(E.enabled);
+		Assert.True(Maman.GetComponent<ComeToMe>().enabled);
+		E.phaseDeJeu = 1; Host.Step();
+		old.active = true; pose.compteurPtero = 4; Enter(pose.gameObject, P);
+		Host.Run(9.9f);
+		Assert.Equal(1, E.phaseDeJeu);
+		Assert.True(old.active);
+		Host.Run(0.2f);
+		Assert.False(old.active);
+		Assert.True(GameObject.Find("TriggerMonteeHelico").GetComponent<ScriptMonteeHelico>().decollage);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void F9_Rules_NearArenaStartsChargeFarStopsIt_LifeZeroRespawns_ReleveStandsUpThenReplaces()
+	{
+		Arena(false);
+		NewBehaviourScript n = P.AddComponent<NewBehaviourScript>();
+		Go("resp", 7, 0, 7, "respawn");
+		Trex.animation.AddClip(new AnimationClip { length = 2f }, "Chute");
+		Releve r = Trex.AddComponent<Releve>(); r.rate = 4;
+		Host.Step();
+		Assert.True(Trex.GetComponent<Charge>().on);
+		P.transform.position = new Vector3(100, 0, 100); Host.Step();
+		Assert.False(Trex.GetComponent<Charge>().on);
+		n.vie = 0; Host.Step();
+		Assert.Equal(new Vector3(7, 0, 7), P.transform.position);
+		Assert.Equal(0, n.ok);
+		r.on = true; Host.Step();
+		Assert.True(Trex.animation.IsPlaying("Chute"));
+		Assert.Equal(-1, Trex.animation["Chute"].speed);
+		Host.Run(1);
+		Assert.True(Trex.GetComponent<Replacement>().on);
+		Assert.False(r.on);
+		Assert.Equal(1, Trex.animation["Chute"].speed);
 	}
 }
 
