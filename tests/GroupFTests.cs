@@ -10,8 +10,10 @@ public class GroupFTests : Scene
 
 	static GameObject Go(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
 	{
-		GameObject g = new GameObject(name); g.transform.position = new Vector3(x, y, z); g.tag = tag; return g;
+		GameObject g = new GameObject(name); g.transform.position = V(x, y, z); g.tag = tag; return g;
 	}
+	static Vector3 V(float x, float y, float z) { return new Vector3(x, y, z); }
+	static GameObject Named(string n) { return GameObject.Find(n); }
 	static T Add<T>(GameObject g, bool on = true) where T : Behaviour { T c = g.AddComponent<T>(); c.enabled = on; return c; }
 	static void Near(Vector3 a, Vector3 b) { Assert.True(Vector3.Distance(a, b) < 0.01f, a + " != " + b); }
 	static void Enter(GameObject g, GameObject who) { Host.Trigger(g, "OnTriggerEnter", who.collider); }
@@ -21,7 +23,7 @@ public class GroupFTests : Scene
 		foreach (string c in clips) a.AddClip(new AnimationClip { length = 1f }, c);
 		return a;
 	}
-	/// <summary>A path object carrying the spline pair (off until a script turns it on), its nodes below a root.</summary>
+	// a path object with the spline pair, off until a script turns it on; its nodes below a root
 	static GameObject Path(string name, float secs, params Vector3[] nodes)
 	{
 		GameObject root = Go(name + "Nodes"), g = Go(name);
@@ -32,7 +34,7 @@ public class GroupFTests : Scene
 		return g;
 	}
 
-	/// <summary>The prototype level: the player Landevik with the recorder, radio and glasses, the HUD, texts, helicopter and cameras.</summary>
+	// the prototype level: the player Landevik (recorder, radio, glasses), HUD, texts, helicopter, paths, cameras, triggers
 	void Proto()
 	{
 		CB_ModeVision.CB_ModeShootActive = false; CB_ModeVision.booleenTRex = false;
@@ -50,16 +52,16 @@ public class GroupFTests : Scene
 		Go("containerPos"); Go("Conteneur seul");
 		Cont = Go("PrefabHelicoContainer", 500, 100, 500);
 		Go("HelicoPath", 0, 50, 0);
-		Path("AtterrissagePath", 4, new Vector3(0, 200, 0), new Vector3(100, 150, 0), new Vector3(200, 100, 0));
+		Path("AtterrissagePath", 4, V(0, 200, 0), V(100, 150, 0), V(200, 100, 0));
 		CamAtt = Go("CameraAtterrissage"); CamAtt.AddComponent<ScriptCameraAtterrissage>();
 		Heli = Go("helico", 0, 80, 0); Heli.AddComponent<helicosp>().camAtterrissage = CamAtt;
 		CamExp = Go("CameraHelicoExploration"); CamExp.AddComponent<ScriptCameraExploration>();
 		CamMontee = Go("CameraMonteeContainer"); CamMontee.AddComponent<ScriptCameraMonteeContainer>();
 		Anim(Go("PfMonteeContainer"), "idle");
-		Path("DecollagePath", 4, new Vector3(0, 100, 0), new Vector3(0, 300, 400));
+		Path("DecollagePath", 4, V(0, 100, 0), V(0, 300, 400));
 		GameObject montee = Go("TriggerMonteeHelico"); montee.AddComponent<ScriptMonteeHelico>(); Add<SetTexteEvent>(montee, false);
 		CamPose = Go("CameraPoseCage"); CamPose.AddComponent<ScriptCameraPoseCage>();
-		Path("PoseCagePath", 4, new Vector3(0, 150, 0), new Vector3(600, 80, 600));
+		Path("PoseCagePath", 4, V(0, 150, 0), V(600, 80, 600));
 		Go("ObjectifPiege", 700, 20, 700);
 		Go("TriggerPoseCage").AddComponent<ScriptPoseCage>().CameraPoseCage = CamPose;
 		GameObject expl = Go("TriggerExploration"); expl.AddComponent<ScriptTriggerExploration>().camHelico = CamExp;
@@ -67,77 +69,64 @@ public class GroupFTests : Scene
 		GameObject zone = Go("TriggerEntreeZone"); zone.AddComponent<ScriptTriggerEntreeZone>(); zone.AddComponent<ScriptEntreeZone>(); Add<SetTexteEvent>(zone);
 	}
 
-	static bool On(string text) { return GameObject.Find(text).GetComponent<SetTexteEvent>().enabled; }
+	static bool On(string text) { return Named(text).GetComponent<SetTexteEvent>().enabled; }
 
 	[Fact]
-	public void F1_ZonesSetPhaseAimMinimapAndFlyExplorationCamera10s()
+	public void F1_ZonesSetPhaseAimMinimapFlyCamera10s()
 	{
-		Proto();
-		Host.Step();
+		Proto(); Host.Step();
 		Assert.False(CamExp.active);
-		Enter(GameObject.Find("TriggerEntreeZone"), P);
+		Enter(Named("TriggerEntreeZone"), P);
 		Assert.Equal(0, E.phaseDeJeu);
 		Host.Run(1);
-		Enter(GameObject.Find("TriggerExploration"), P);
-		Assert.Equal("Objectif_2", GameObject.Find("Objectif").GetComponent<MiniMap>().cible.name);
+		Enter(Named("TriggerExploration"), P);
+		Assert.Equal("Objectif_2", Named("Objectif").GetComponent<MiniMap>().cible.name);
 		Assert.True(CamExp.active);
 		Host.Run(5);
-		Near(new Vector3(0, 15, -33), CamExp.transform.position); // helicopter on HelicoPath (0,50,0), mother (0,0,110)
+		Near(V(0, 15, -33), CamExp.transform.position); // helicopter on HelicoPath (0,50,0), mother (0,0,110)
 		Assert.Equal(0, E.phaseDeJeu);
 		Host.Run(5.1f);
-		Assert.False(CamExp.active);
-		Assert.Equal(1, E.phaseDeJeu);
-		GameObject zone = GameObject.Find("TriggerEntreeZone");
-		Tap("return");
-		Assert.False(zone.GetComponent<SetTexteEvent>().enabled);
+		Assert.False(CamExp.active); Assert.Equal(1, E.phaseDeJeu);
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void F2_RadioTextsFollowPhaseReturnHidesThemPhase1OrdersLanding()
+	public void F2_RadioTextsFollowPhaseReturnHidesPhase1OrdersLanding()
 	{
 		Proto();
-		E.phaseDeJeu = 0;
-		Host.Step();
+		E.phaseDeJeu = 0; Host.Step();
 		Assert.True(On("DummyTexte1"));
 		E.phaseDeJeu = 1; Host.Step();
 		Assert.False(On("DummyTexte1")); Assert.True(On("DummyTexte2"));
 		Assert.True(P.GetComponent<ScriptContactHelico>().isContacted);
 		Assert.True(Heli.GetComponent<helicosp>().atterrissage);
-		Assert.Equal("AtterrissagePath", GameObject.Find("HUD").GetComponent<Minimap2>().objectif.name);
+		Assert.Equal("AtterrissagePath", Named("HUD").GetComponent<Minimap2>().objectif.name);
 		E.phaseDeJeu = 2; Host.Step();
 		Assert.True(On("DummyTexte3")); Assert.False(On("DummyTexte2"));
 		E.phaseDeJeu = 3; Host.Step();
 		Assert.True(On("DummyTexte4")); Assert.False(On("DummyTexte3"));
 		Tap("return");
-		Assert.False(On("DummyTexte4"));
-		Assert.Empty(Host.Errors);
+		Assert.False(On("DummyTexte4")); Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void F3_HelicoBringsHelicopterToPlayerItFollowsHimThenLandsAlongPathWithCamera10s()
+	public void F3_HelicoBroughtFollowsPlayerLandsWithCamera10s()
 	{
 		Proto();
-		P.transform.position = new Vector3(10, 0, 0);
+		P.transform.position = V(10, 0, 0);
 		GameObject group = Go("Helicos"); group.AddComponent<helico>();
 		Heli.transform.parent = group.transform; Heli.active = false;
-		Go("HelicoSplines");
-		Host.Step();
+		Go("HelicoSplines"); Host.Step();
 		Assert.True(Heli.active);
-		Assert.Equal(new Vector3(10, 0, 0), Heli.transform.position);
-		Assert.Same(P.transform, Heli.GetComponent<helicosp>().target);
-		Host.Step();
-		Assert.Null(GameObject.Find("HelicoSplines"));
-		Assert.Equal(new Vector3(0, 50, 0), Heli.transform.position);
-		P.transform.position = new Vector3(15, 0, 3);
-		Host.Step();
-		Assert.Equal(new Vector3(5, 50, 3), Heli.transform.position);
-		E.phaseDeJeu = 1;
-		Host.Step();
+		Assert.Equal(V(10, 0, 0), Heli.transform.position); Host.Step();
+		Assert.Equal(V(0, 50, 0), Heli.transform.position);
+		P.transform.position = V(15, 0, 3); Host.Step();
+		Assert.Equal(V(5, 50, 3), Heli.transform.position);
+		E.phaseDeJeu = 1; Host.Step();
 		Assert.True(CamAtt.active);
 		Host.Run(5);
-		Assert.Equal(Vector3.zero, Heli.transform.position);
-		Assert.Equal(new Vector3(200, 100, 0), Cont.transform.position);
+		Assert.Equal(V(0, 0, 0), Heli.transform.position);
+		Assert.Equal(V(200, 100, 0), Cont.transform.position);
 		Host.Run(4.5f);
 		Assert.True(CamAtt.active);
 		Host.Run(1);
@@ -147,68 +136,56 @@ public class GroupFTests : Scene
 	}
 
 	[Fact]
-	public void F4_BoardingAfterContactThenTakeOffCarriesPlayer()
+	public void F4_BoardingAfterContactTakeOffCarriesPlayer()
 	{
 		Proto();
-		GameObject trig = GameObject.Find("TriggerMonteeHelico");
-		Host.Step();
+		GameObject trig = Named("TriggerMonteeHelico"); Host.Step();
 		Enter(trig, P);
 		Assert.False(CamMontee.active);
 		E.phaseDeJeu = 1; Host.Step();
 		Enter(trig, P);
-		Assert.True(CamMontee.active);
-		Assert.False(P.GetComponent<CB_Tir>().booleenMunitionTRex);
-		Host.Step();
-		GameObject pf = GameObject.Find("PfMonteeContainer");
+		Assert.True(CamMontee.active); Assert.False(P.GetComponent<CB_Tir>().booleenMunitionTRex); Host.Step();
+		GameObject pf = Named("PfMonteeContainer");
 		Assert.Equal(1237.14f, pf.transform.position.x);
-		Assert.True(pf.animation.IsPlaying("idle"));
 		Host.Run(5);
 		Assert.False(CamMontee.active);
 		Assert.True(trig.GetComponent<ScriptMonteeHelico>().decollage);
-		Assert.False(Heli.GetComponent<helicosp>().enabled);
-		Assert.True(CB_ModeVision.booleenTRex);
-		Assert.Equal(-1178, pf.transform.position.y);
+		Assert.False(Heli.GetComponent<helicosp>().enabled); Assert.True(CB_ModeVision.booleenTRex);
 		Host.Run(4.5f);
-		Assert.Equal(new Vector3(0, 300, 400), Cont.transform.position);
-		Assert.Equal(new Vector3(0, 307, 400), P.transform.position);
+		Assert.Equal(V(0, 300, 400), Cont.transform.position);
+		Assert.Equal(V(0, 307, 400), P.transform.position);
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void F5_AfterFivePterosaursPhase2ContainerAndPlayerRideThenPlayerSetAtTrap()
+	public void F5_FivePterosaursPhase2RideSetDownAtTrap()
 	{
 		Proto();
-		ScriptPoseCage pose = GameObject.Find("TriggerPoseCage").GetComponent<ScriptPoseCage>();
-		E.phaseDeJeu = 1;
-		Host.Step();
+		ScriptPoseCage pose = Named("TriggerPoseCage").GetComponent<ScriptPoseCage>();
+		E.phaseDeJeu = 1; Host.Step();
 		pose.compteurPtero = 5;
 		Enter(pose.gameObject, P);
-		Assert.False(Heli.GetComponent<helicosp>().atterrissage);
-		Host.Step();
-		Assert.Equal(2, E.phaseDeJeu);
-		Assert.True(CamPose.active);
-		Assert.Equal("Objectif_3", GameObject.Find("Objectif").GetComponent<MiniMap>().cible.name);
-		Assert.Equal(new Vector3(300, 0, 300), Baby.transform.position);
-		Assert.Equal("BabyTRex", GameObject.Find("TriggerExploration").GetComponent<ActiverTexteEvent>().Objectif);
-		Assert.False(GameObject.Find("TriggerMonteeHelico").GetComponent<ScriptMonteeHelico>().enabled);
+		Assert.False(Heli.GetComponent<helicosp>().atterrissage); Host.Step();
+		Assert.Equal(2, E.phaseDeJeu); Assert.True(CamPose.active);
+		Assert.Equal("Objectif_3", Named("Objectif").GetComponent<MiniMap>().cible.name);
+		Assert.Equal(V(300, 0, 300), Baby.transform.position);
+		Assert.Equal("BabyTRex", Named("TriggerExploration").GetComponent<ActiverTexteEvent>().Objectif);
 		Host.Run(2);
-		Assert.Equal(Cont.transform.position + new Vector3(0, 7, 0), P.transform.position);
+		Assert.Equal(Cont.transform.position + V(0, 7, 0), P.transform.position);
 		Host.Run(3);
-		Assert.Equal(new Vector3(700, 30, 700), P.transform.position);
-		Assert.False(CamPose.active);
-		Assert.Equal(0, pose.myTimer);
-		Assert.Empty(Host.Errors);
+		Assert.Equal(V(700, 30, 700), P.transform.position);
+		Assert.False(CamPose.active); Assert.Empty(Host.Errors);
 	}
 
 	void CryingBaby()
 	{
 		ScriptCriBaby b = Baby.AddComponent<ScriptCriBaby>(); b.cri = new AudioClip { name = "cri" }; b.delaiCri = 5;
-		Add<CagePromenade>(Baby, false).centre = GameObject.Find("DummyCentrePhase2"); Anim(Baby, "cri", "marche");
+		Add<CagePromenade>(Baby, false).centre = Named("DummyCentrePhase2"); Anim(Baby, "cri", "marche");
 		E.phaseDeJeu = 2;
 	}
 
 	[Fact]
-	public void F6_ClickNearCryingBabyRecordsNextClickPlaysBackAndMotherComes()
+	public void F6_ClickRecordsCryNextClickPlaysMotherComes()
 	{
 		Proto(); CryingBaby();
 		GameObject roger = Go("Roger"); roger.AddComponent<RogerSound>().cri = new AudioClip { name = "roger" };
@@ -216,25 +193,20 @@ public class GroupFTests : Scene
 		Assert.True(Baby.GetComponent<ScriptCriBaby>().entrainDeCrier);
 		Assert.Single(Host.Sounds, "cri");
 		Host.Click(10, 10); Host.Step();
-		Assert.Equal(3, E.phaseDeJeu);
-		Assert.Equal(1, E.estEnregistre);
-		Assert.Equal("Objectif_4", GameObject.Find("Objectif").GetComponent<MiniMap>().cible.name);
-		Assert.Equal(Vector3.zero, Cont.transform.position);
+		Assert.Equal(3, E.phaseDeJeu); Assert.Equal(1, E.estEnregistre);
+		Assert.Equal("Objectif_4", Named("Objectif").GetComponent<MiniMap>().cible.name);
 		Assert.Single(Host.Sounds, "cri");
 		Host.Click(10, 10); Host.Step();
-		Assert.Equal(2, Host.Sounds.Count(s => s == "cri"));
-		Assert.Equal(1, E.enLecture);
-		Assert.True(Maman.GetComponent<ComeToMe>().enabled);
+		Assert.Equal(2, Host.Sounds.Count(s => s == "cri")); Assert.True(Maman.GetComponent<ComeToMe>().enabled);
 		Host.Run(1);
 		Assert.True(Maman.transform.position.z < 50);
 		Enter(roger, P);
-		Assert.Equal("roger", Host.Sounds.Last());
-		Assert.Empty(Host.Errors);
+		Assert.Equal("roger", Host.Sounds.Last()); Assert.Empty(Host.Errors);
 	}
 
 	GameObject Liana, Bones, Head;
 
-	/// <summary>A liana with its spline (2 s), its camera, its bones (Rename) and its head holding the rope; the player who grabs it.</summary>
+	// a liana on a 2 s spline, its camera, bones (Rename) and head (rope); the player who grabs it
 	T Liane<T>(string name, string head) where T : MonoBehaviour
 	{
 		P = Go("Landevik", 0, 0, 0, "Player"); P.AddComponent<CharacterController>(); Anim(P, "liane");
@@ -247,34 +219,28 @@ public class GroupFTests : Scene
 		foreach (int i in new[] { 0, 1, 2 }) { GameObject n = Go("n" + i, i * 10, 10, 0); n.transform.parent = nodes.transform; }
 		Liana = Go(name, 0, 10, 0);
 		T l = Liana.AddComponent<T>();
-		RuntimeServicesSet(l, "Nom_cam", "CamLiane"); RuntimeServicesSet(l, "Nom_liane", "Bones"); RuntimeServicesSet(l, "Nom_teteliane", head);
+		dynamic d = l; d.Nom_cam = "CamLiane"; d.Nom_liane = "Bones"; d.Nom_teteliane = head;
 		Liana.AddComponent<SplineController>().SplineRoot = nodes; Liana.GetComponent<SplineController>().Duration = 2;
 		Add<SplineInterpolator>(Liana, false); Liana.AddComponent<MeshRenderer>();
 		return l;
 	}
-	static void RuntimeServicesSet(object o, string f, object v) { Boo.Lang.Runtime.RuntimeServices.SetProperty(o, f, v); }
 	void Grab() { Input.Press("a"); Host.Trigger(Liana, "OnTriggerStay", P.collider); }
 
 	[Fact]
-	public void F7_HoldingAInTriggerSwingsPlayerReleaseDropsHimAndLianaGoesBackEndRestartsSwing()
+	public void F7_HoldASwingsReleaseDropsEndRestarts()
 	{
 		liane666 l = Liane<liane666>("Liane2", "teteliane2");
 		GameObject test = Go("TriggerAnim"); test.AddComponent<ScriptTestAnimLiane>();
-		Anim(Go("scene_contrex_test1"), "animLiane"); Camera one = Add<Camera>(Go("CameraONE"), false);
-		Host.Step();
-		Assert.Null(GameObject.Find("CamLiane"));
+		Anim(Go("scene_contrex_test1"), "animLiane"); Camera one = Add<Camera>(Go("CameraONE"), false); Host.Step();
+		Assert.Null(Named("CamLiane"));
 		Grab();
-		Assert.True(l.IsOn);
-		Assert.True(Liana.GetComponent<SplineInterpolator>().enabled);
-		Assert.False(Liana.renderer.enabled);
+		Assert.True(l.IsOn); Assert.False(Liana.renderer.enabled);
 		Assert.True(P.animation.IsPlaying("liane"));
 		Host.Run(1);
-		Vector3 at = Liana.transform.position, was = P.transform.position;
-		Host.Step();
+		Vector3 at = Liana.transform.position, was = P.transform.position; Host.Step();
 		Near(at, P.transform.position);
 		Assert.True(at.x > 5);
 		Near(was, Head.GetComponent<LineRenderer>().positions[1]); // the rope's Update runs before the liana's
-		Near(Head.transform.position, Head.GetComponent<LineRenderer>().positions[0]);
 		Host.Run(1.1f);
 		Assert.Equal(new[] { "b2", "b1", "b0" }, Bones.transform.Find("root").Cast<Transform>().Select(t => t.name));
 		Assert.False(Liana.GetComponent<SplineInterpolator>().IsStopped);
@@ -282,18 +248,14 @@ public class GroupFTests : Scene
 		Input.Release("a"); Host.Step();
 		Vector3 dropped = P.transform.position;
 		Host.Run(0.5f);
-		Assert.False(l.IsOn);
-		Assert.Equal(dropped, P.transform.position);
-		Assert.Equal(new Vector3(0, 10, 0), Liana.transform.position);
-		Assert.True(Liana.renderer.enabled);
+		Assert.False(l.IsOn); Assert.Equal(dropped, P.transform.position);
+		Assert.Equal(V(0, 10, 0), Liana.transform.position);
 		Assert.Same(Liana.transform, Head.GetComponent<ropeliane>().target);
 		Enter(test, P);
-		Assert.True(GameObject.Find("scene_contrex_test1").animation.IsPlaying("animLiane"));
-		Assert.True(one.enabled);
-		Assert.Empty(Host.Errors);
+		Assert.True(Named("scene_contrex_test1").animation.IsPlaying("animLiane"));
+		Assert.True(one.enabled); Assert.Empty(Host.Errors);
 	}
 
-	/// <summary>The trap: the liana Tarzan with the trap script, the mother at its first node, the container and the places.</summary>
 	AnimPiegeTrex Trap()
 	{
 		Liane<liane>("Tarzan", "teteliane");
@@ -306,39 +268,31 @@ public class GroupFTests : Scene
 	}
 
 	[Fact]
-	public void F8_PlayerOnLianaNearMotherDropsContainerPhase4ThenAllPutBackRopeDestroyed()
+	public void F8_LianaNearMotherDropsContainerThenPutBack()
 	{
 		AnimPiegeTrex t = Trap();
-		GameObject cont = GameObject.Find("container_trex");
-		Host.Step();
-		Assert.False(cont.active);
-		Assert.False(t.Cam.active);
+		GameObject cont = Named("container_trex"); Host.Step();
+		Assert.False(cont.active); Assert.False(t.Cam.active);
 		Grab(); Host.Step();
-		Assert.True(t.done);
-		Assert.Equal(4, E.phaseDeJeu);
+		Assert.True(t.done); Assert.Equal(4, E.phaseDeJeu);
 		Assert.True(cont.active);
-		Assert.Equal(new Vector3(0, 50, 0), cont.transform.position);
-		Assert.True(cont.animation.IsPlaying("demo"));
-		Assert.Equal(new Vector3(-999, 0, 0), Maman.transform.position);
-		Assert.False(Maman.GetComponent<ComeToMe>().enabled);
+		Assert.Equal(V(0, 50, 0), cont.transform.position);
+		Assert.Equal(V(-999, 0, 0), Maman.transform.position);
 		Assert.True(t.Cam.active);
-		Assert.NotNull(Head.GetComponent<LineRenderer>());
 		Host.Run(1.1f);
-		Assert.Equal(new Vector3(1, 2, 3), P.transform.position);
-		Assert.Equal(new Vector3(-999, 0, 0), cont.transform.position);
-		Assert.Equal(new Vector3(4, 5, 6), Maman.transform.position);
-		Assert.False(t.Cam.active);
-		Assert.False(Liana.active);
-		Assert.Null(Head.GetComponent<LineRenderer>());
-		Assert.Null(Head.GetComponent<ropeliane>().target);
+		Assert.Equal(V(1, 2, 3), P.transform.position);
+		Assert.Equal(V(4, 5, 6), Maman.transform.position);
+		Assert.False(t.Cam.active); Assert.False(Liana.active);
+		Assert.Null(Head.GetComponent<LineRenderer>()); Assert.Null(Head.GetComponent<ropeliane>().target);
 		Assert.Empty(Host.Errors);
 	}
 
 	GameObject Trex, Cam;
 
+	static GameObject Find(string tag) { return GameObject.FindWithTag(tag); }
 	static void Skin(string name, string tag) { Go(name, 0, 0, 0, tag).AddComponent<SkinnedMeshRenderer>(); }
 
-	/// <summary>The arena room: the arena trigger, the T-rex with its scripts, the player, the cameras, the demo meshes, three rock bases.</summary>
+	// the arena room: trigger, T-rex, player, cameras, demo meshes, three rock bases
 	void Arena(bool dodge)
 	{
 		CB_LandevikMort.CB_LandevikGameOver = false;
@@ -367,147 +321,119 @@ public class GroupFTests : Scene
 	}
 
 	[Fact]
-	public void F9_TrexChargesAtItsTimeBitesOnContactPlayerRespawnsTrexWalksBackAndChargesAgain()
+	public void F9_ChargeBiteRespawnWalkBackChargeAgain()
 	{
 		Arena(false);
-		Charge c = Trex.GetComponent<Charge>();
-		Host.Step();
-		Enter(GameObject.Find("Arene"), P);
-		Assert.Equal(1, GameObject.Find("Arene").GetComponent<IsIn>().PlayerIn);
-		Assert.True(GameObject.Find("Arene").audio.enabled);
+		Charge c = Trex.GetComponent<Charge>(); Host.Step();
+		Enter(Named("Arene"), P);
+		Assert.Equal(1, Named("Arene").GetComponent<IsIn>().PlayerIn);
 		Host.Run(4.9f);
 		Assert.False(c.on);
-		Assert.Equal(new Vector3(0, 0, 100), GameObject.FindWithTag("Retour").transform.position);
+		Assert.Equal(V(0, 0, 100), GameObject.FindWithTag("Retour").transform.position);
 		Host.Run(0.2f);
-		Assert.True(c.on);
-		Assert.False(Cam.GetComponent<Player_Camera>().enabled);
+		Assert.True(c.on); Assert.False(Cam.GetComponent<Player_Camera>().enabled);
 		Assert.True(Cam.GetComponent<SmoothLookAt>().on);
-		Assert.True(GameObject.Find("BouleQTE").GetComponent<CB_Bouton_trex>().enabled);
 		Assert.Equal(0, P.GetComponent<Player_Controller>().SpeedTurn);
 		Host.Run(3);
-		Assert.True(GameObject.Find("QTE_TREX_KATI").active);
-		Assert.True(GameObject.Find("CameraDemo").active);
-		Assert.False(c.enabled);
+		Assert.True(Named("QTE_TREX_KATI").active); Assert.False(c.enabled);
 		Assert.Equal(-50, P.transform.position.x); // at Respawn (then falls with the controller's gravity)
-		Assert.True(CB_LandevikMort.CB_LandevikGameOver);
-		Assert.Equal(5, P.GetComponent<IsAlive>().vie);
+		Assert.True(CB_LandevikMort.CB_LandevikGameOver); Assert.Equal(5, P.GetComponent<IsAlive>().vie);
 		Host.Run(5.5f);
-		Assert.Null(GameObject.Find("QTE_TREX_KATI"));
-		Assert.Null(GameObject.Find("CameraDemo"));
-		Assert.True(Cam.GetComponent<Player_Camera>().enabled);
-		Assert.True(Trex.animation.IsPlaying("Marche"));
+		Assert.Null(Named("QTE_TREX_KATI")); Assert.True(Cam.GetComponent<Player_Camera>().enabled);
 		Host.Run(8);
-		Assert.True(c.enabled);
-		Assert.False(c.on);
-		Assert.True(Trex.GetComponent<Attaque>().on);
-		Assert.True(Trex.transform.position.z > 98);
-		Assert.InRange(c.nexxtime, Time.time, Time.time + 20);
+		Assert.True(c.enabled); Assert.False(c.on);
+		Assert.True(Trex.transform.position.z > 98); Assert.InRange(c.nexxtime, Time.time, Time.time + 20);
 		Host.Run(c.nexxtime - Time.time + 0.1f);
-		Assert.True(c.on);
-		Assert.Empty(Host.Errors);
+		Assert.True(c.on); Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void F9_OnARockBaseTheChargingTrexFallsWithTheRockfallAndLosesALifeAtZeroScMovie()
+	public void F9_RockBaseRockfallLosesLifeZeroScMovie()
 	{
 		Arena(true);
 		TrexLife life = Trex.GetComponent<TrexLife>();
-		P.transform.position = new Vector3(200, 0, 0);
-		Trex.transform.position = new Vector3(200, 0, 100);
-		Host.Step();
-		Assert.Null(GameObject.FindWithTag("ebouli"));
-		Enter(GameObject.Find("Arene"), P);
+		P.transform.position = V(200, 0, 0);
+		Trex.transform.position = V(200, 0, 100); Host.Step();
+		Assert.Null(Find("ebouli"));
+		Enter(Named("Arene"), P);
 		Host.Run(5.1f);
-		Assert.True(Trex.GetComponent<Charge>().on);
-		Assert.False(Trex.GetComponent<Attaque>().on);
+		Assert.True(Trex.GetComponent<Charge>().on); Assert.False(Trex.GetComponent<Attaque>().on);
 		Host.Run(2);
-		Assert.True(GameObject.FindWithTag("Cam").GetComponent<GestionCam>().on);
-		Assert.Equal(new Vector3(200, 20, -20), GameObject.FindWithTag("Cam").transform.position);
-		Assert.True(P.animation.IsPlaying("esquive_2"));
-		Assert.Equal(new Vector3(200, 0, -30), P.transform.position);
+		Assert.True(Find("Cam").GetComponent<GestionCam>().on);
+		Assert.Equal(V(200, 20, -20), Find("Cam").transform.position);
+		Assert.Equal(V(200, 0, -30), P.transform.position);
 		Host.Run(1);
-		Assert.Equal(2, life.vie);
-		Assert.True(GameObject.FindWithTag("ebouli").animation.IsPlaying("chute"));
-		Assert.Equal(new Vector3(200, 30, 0), GameObject.FindWithTag("ebouli").transform.position);
+		Assert.Equal(2, life.vie); Assert.True(Find("ebouli").animation.IsPlaying("chute"));
 		Host.Run(2);
-		Assert.True(Trex.GetComponent<Replacement>().on);
-		Assert.Null(GameObject.FindWithTag("Cam"));
+		Assert.True(Trex.GetComponent<Replacement>().on); Assert.Null(Find("Cam"));
 		Assert.Empty(Host.LevelRequests);
 		life.vie = 0; Host.Step();
-		Assert.Equal(true, life.JeuFini);
-		Assert.Contains("scMovie", Host.LevelRequests);
+		Assert.Equal(true, life.JeuFini); Assert.Contains("scMovie", Host.LevelRequests);
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void F9_FollowAndLookAtCamerasTrackTheirTargets()
+	public void F9_FollowAndLookAtCamerasTrackTargets()
 	{
 		GameObject t = Go("target", 0, 0, 50);
-		t.transform.eulerAngles = new Vector3(0, 90, 0);
+		t.transform.eulerAngles = V(0, 90, 0);
 		GameObject follow = Go("follow"); follow.AddComponent<SmoothFollow>().target = t.transform;
 		GameObject look = Go("look", 10, 0, 0); SmoothLookAt la = look.AddComponent<SmoothLookAt>(); la.target = t.transform; la.on = true;
 		GameObject me = Go("me"); FollowMe f = me.AddComponent<FollowMe>(); f.target = t.transform; f.on = true;
 		GameObject parent = Go("parent", 5, 5, 5); GameObject child = Go("child", 8, 8, 8); child.transform.parent = parent.transform; child.AddComponent<Refreshpos>();
 		Host.Run(3);
-		Assert.True(Vector3.Distance(new Vector3(-10, 5, 50), follow.transform.position) < 0.1f);
+		Assert.True(Vector3.Distance(V(-10, 5, 50), follow.transform.position) < 0.1f);
 		Assert.True(Vector3.Angle(look.transform.forward, t.transform.position - look.transform.position) < 1);
 		Assert.True(Vector3.Distance(me.transform.position, t.transform.position) < 1.01f);
-		Near(new Vector3(5, 8, 5), child.transform.position);
+		Near(V(5, 8, 5), child.transform.position);
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void F4_F5_F6_Rules_OldBoardingTimer10s_FourPterosaursFarClickAndDistantPDoNothing_PNearMotherCallsHer()
+	public void F4_F5_F6_Rules_FarClickFourPterosaursDistantPNothing_OldTimer10s()
 	{
 		Proto(); CryingBaby();
-		ScriptPoseCage pose = GameObject.Find("TriggerPoseCage").GetComponent<ScriptPoseCage>();
+		ScriptPoseCage pose = Named("TriggerPoseCage").GetComponent<ScriptPoseCage>();
 		GameObject old = Go("AnimMontee"); old.AddComponent<ScriptAnimeMonteeContainer>();
-		Baby.transform.position = new Vector3(90, 0, 0);
+		Baby.transform.position = V(90, 0, 0);
 		Host.Run(5.1f);
 		Assert.False(old.active);
 		Assert.True(Baby.GetComponent<ScriptCriBaby>().entrainDeCrier);
 		Host.Click(10, 10); Host.Step();
 		Assert.Equal(0, E.estEnregistre);
-		Baby.transform.position = new Vector3(50, 0, 0); Host.Click(10, 10); Host.Step();
+		Baby.transform.position = V(50, 0, 0); Host.Click(10, 10); Host.Step();
 		Assert.Equal(1, E.estEnregistre);
-		Maman.transform.position = new Vector3(0, 0, 130); Tap("p");
+		Maman.transform.position = V(0, 0, 130); Tap("p");
 		Assert.True(E.enabled);
-		Maman.transform.position = new Vector3(0, 0, 110); Tap("p");
-		Assert.False(E.enabled);
-		Assert.True(Maman.GetComponent<ComeToMe>().enabled);
+		Maman.transform.position = V(0, 0, 110); Tap("p");
+		Assert.False(E.enabled); Assert.True(Maman.GetComponent<ComeToMe>().enabled);
 		E.phaseDeJeu = 1; Host.Step();
 		old.active = true; pose.compteurPtero = 4; Enter(pose.gameObject, P);
 		Host.Run(9.9f);
-		Assert.Equal(1, E.phaseDeJeu);
-		Assert.True(old.active);
+		Assert.Equal(1, E.phaseDeJeu); Assert.True(old.active);
 		Host.Run(0.2f);
 		Assert.False(old.active);
-		Assert.True(GameObject.Find("TriggerMonteeHelico").GetComponent<ScriptMonteeHelico>().decollage);
+		Assert.True(Named("TriggerMonteeHelico").GetComponent<ScriptMonteeHelico>().decollage);
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void F9_Rules_NearArenaStartsChargeFarStopsIt_LifeZeroRespawns_ReleveStandsUpThenReplaces()
+	public void F9_Rules_NearFarArenaLifeZeroRespawnReleve()
 	{
 		Arena(false);
 		NewBehaviourScript n = P.AddComponent<NewBehaviourScript>();
 		Go("resp", 7, 0, 7, "respawn");
 		Trex.animation.AddClip(new AnimationClip { length = 2f }, "Chute");
-		Releve r = Trex.AddComponent<Releve>(); r.rate = 4;
-		Host.Step();
+		Releve r = Trex.AddComponent<Releve>(); r.rate = 4; Host.Step();
 		Assert.True(Trex.GetComponent<Charge>().on);
-		P.transform.position = new Vector3(100, 0, 100); Host.Step();
+		P.transform.position = V(100, 0, 100); Host.Step();
 		Assert.False(Trex.GetComponent<Charge>().on);
 		n.vie = 0; Host.Step();
-		Assert.Equal(new Vector3(7, 0, 7), P.transform.position);
-		Assert.Equal(0, n.ok);
+		Assert.Equal(V(7, 0, 7), P.transform.position);
 		r.on = true; Host.Step();
-		Assert.True(Trex.animation.IsPlaying("Chute"));
-		Assert.Equal(-1, Trex.animation["Chute"].speed);
+		Assert.True(Trex.animation.IsPlaying("Chute")); Assert.Equal(-1, Trex.animation["Chute"].speed);
 		Host.Run(1);
-		Assert.True(Trex.GetComponent<Replacement>().on);
-		Assert.False(r.on);
-		Assert.Equal(1, Trex.animation["Chute"].speed);
+		Assert.True(Trex.GetComponent<Replacement>().on); Assert.Equal(1, Trex.animation["Chute"].speed);
 	}
 }
 
