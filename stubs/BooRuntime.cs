@@ -307,8 +307,8 @@ namespace Boo.Lang.Runtime
 		{
 			if (value == null) throw new NullReferenceException("Cannot unbox null to int.");
 			if (value is int i) return i;
-			if (value is float f) return (int)f;
-			if (value is double d) return (int)d;
+			if (value is float f) return System.Convert.ToInt32(f); // as Boo: IConvertible.ToInt32 rounds to the nearest
+			if (value is double d) return System.Convert.ToInt32(d);
 			if (value is bool b) return b ? 1 : 0;
 			return (int)ConvertTo(value, typeof(int));
 		}
