@@ -182,7 +182,7 @@ public class TrexLandevikLiane : global::UnityEngine.MonoBehaviour
                 RuntimeServices.SetProperty(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("DemoDebutFin")).GetComponent("DemoDebutFin"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
                 ((global::UnityEngine.Behaviour)this).enabled = ((bool)((object)false));
                 ((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("Anim_liane")).active = ((bool)((object)false));
-                RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "" + ((object)"CB_CompteurNombreMorsure"), ((object)0));
+                CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
                 RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
             }
         }

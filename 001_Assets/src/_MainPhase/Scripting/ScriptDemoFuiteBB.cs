@@ -58,7 +58,7 @@ public class ScriptDemoFuiteBB : MonoBehaviour
 			InGame.ControlLandevikInGame(true);
 			InGame.ActiveGO(InGame.HUD, true);
 			Etat = 1;
-			RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "CB_CompteurNombreMorsure", 0);
+			CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
 			RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "enabled", true);
 		}
 	}

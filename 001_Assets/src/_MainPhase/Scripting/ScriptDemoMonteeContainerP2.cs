@@ -47,7 +47,7 @@ public class ScriptDemoMonteeContainerP2 : MonoBehaviour
 			InGame.ControlLandevikInGame(true);
 			InGame.ActiveGO(InGame.HUD, true);
 			Etat = 1;
-			RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "CB_CompteurNombreMorsure", 0);
+			CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
 			RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "enabled", true);
 		}
 	}

@@ -14,6 +14,7 @@ public class VideoDeFin : MonoBehaviour {
 		Active = true;
 		this.audio.clip = MovieSequence.audioClip;
 		time = -1;
+		transform_localScale = transform.localScale; transform_position = transform.position; guiTexture_pixelInset = guiTexture.pixelInset;
 		
 	}
 
