@@ -128,12 +128,12 @@ public class CB_IACompsognathus : MonoBehaviour
 					AudioSource.PlayClipAtPoint(CB_SonGriffe, transform.position);
 				}
 			}
-			else if (Vector3.Distance(transform.position, CB_Player.transform.position) < 1.5f && !GetComponent<Animation>().IsPlaying("Attaque'"))
+			else if (Vector3.Distance(transform.position, CB_Player.transform.position) < 1.5f && !GetComponent<Animation>().IsPlaying("Attaque"))
 			{
 				GetComponent<Animation>().Play("Attaque");
 				CB_JoueurAPortee = true;
 			}
-			else if (!GetComponent<Animation>().IsPlaying("Attaque'") && !CB_JoueurAPortee)
+			else if (!GetComponent<Animation>().IsPlaying("Attaque") && !CB_JoueurAPortee)
 			{
 				transform.position = Vector3.Lerp(transform.position, CB_Player.transform.position, CB_VitesseAttaque);
 				transform.LookAt(CB_Player.transform.position);
