@@ -9,7 +9,6 @@ public class ScriptFuiteConso : MonoBehaviour
 
     public void Start()
     {
-        enabled = false;
         katy = GameObject.FindWithTag("Player");
         baby = GameObject.Find("BabyTRex");
     }

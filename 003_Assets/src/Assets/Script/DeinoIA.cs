@@ -21,6 +21,8 @@ public class DeinoIA : MonoBehaviour
 		return _Distance;
 	}
 	
+	void Start () { Controller = GetComponent<CharacterController>(); }
+	
 	void Update () 
 	{	
 		Adjute = transform.position + transform.forward * 8;

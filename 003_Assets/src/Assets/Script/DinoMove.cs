@@ -23,10 +23,13 @@ public class DinoMove : MonoBehaviour {
 		if (TargetMove == null) {
 			if (DinoType == 1) { // TRex
 				transform.position = SavePos;
+				NumberPoint = 'A';
+				TargetMove = GameObject.Find("Sphere" + NumberPoint);
 				Start();
 			}
 			else { // Raptor
 				Destroy(gameObject);
+				return;
 			}
 		}
 		
