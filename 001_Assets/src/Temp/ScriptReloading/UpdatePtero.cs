@@ -23,7 +23,6 @@ public class UpdatePtero : global::UnityEngine.MonoBehaviour
         if (this.Shooted)
         {
             RuntimeServices.SetProperty(((global::UnityEngine.Component)this).GetComponent("ComeToMe"), "" + ((object)"nom"), ((object)"Landevik"));
-            RuntimeServices.SetProperty(((global::UnityEngine.Component)this).GetComponent("CageAerienne"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)false)));
             RuntimeServices.SetProperty(((global::UnityEngine.Component)this).GetComponent("ComeToMe"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
             RuntimeServices.SetProperty(((global::UnityEngine.Component)this).GetComponent("ComeToMe"), "" + ((object)"target"), ((object)(((global::UnityEngine.Component)this).transform.position - 2 * (((global::UnityEngine.GameObject)this.katy).transform.position - ((global::UnityEngine.Component)this).transform.position))));
             this.Shooted = ((bool)((object)false));
