@@ -354,7 +354,7 @@ namespace UnityEngine
 		}
 	}
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-	/// <summary>Moves its object as asked; there is no ground to collide with, so isGrounded is the host's to say (true by default).</summary>
+	/// <summary>Moves its object as asked; there is no ground to collide with, so isGrounded is the host's to say (true by default): while grounded, the ground holds it up.</summary>
 	public class CharacterController : CapsuleCollider
 	{
 		public bool isGrounded = true;
@@ -363,6 +363,7 @@ namespace UnityEngine
 		public CollisionFlags collisionFlags;
 		public CollisionFlags Move(Vector3 motion)
 		{
+			if (isGrounded && motion.y < 0) motion.y = 0;
 			transform.position += motion;
 			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
 			return collisionFlags = isGrounded ? CollisionFlags.Below : CollisionFlags.None;

@@ -121,7 +121,7 @@ namespace UnityEngine
 		{
 			string dir = Path.Combine("Assets", "Resources");
 			if (!Directory.Exists(dir)) return null;
-			string file = Directory.GetFiles(dir, name + ".*").FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == name);
+			string file = Directory.GetFiles(dir, name + ".*").FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(name));
 			if (file == null) return null;
 			if (Sound.Contains(Path.GetExtension(file).ToLowerInvariant())) return new AudioClip { name = name };
 			return new Texture2D(0, 0) { name = name };
@@ -154,8 +154,8 @@ namespace UnityEngine
 		public float progress { get { return 1f; } }
 		public string error { get { return null; } }
 		MovieTexture movieTexture;
-		/// <summary>The movie at the url (its duration is the host's to give).</summary>
-		public MovieTexture movie { get { return movieTexture ?? (movieTexture = new MovieTexture { name = Path.GetFileNameWithoutExtension(url) }); } }
+		/// <summary>The movie at the url (its duration is the host's to give); one on the network is not ready to play (nothing is downloaded).</summary>
+		public MovieTexture movie { get { return movieTexture ?? (movieTexture = new MovieTexture { name = Path.GetFileNameWithoutExtension(url), isReadyToPlay = !url.Contains("://") }); } }
 		/// <summary>Asks the host to load a Unity Web player file (recorded in Host.LevelRequests).</summary>
 		public void LoadUnityWeb() { Host.LevelRequests.Add(url); Debug.Log("LoadUnityWeb " + url); }
 	}

@@ -20,8 +20,8 @@ public class VoixAlarme_Script : MonoBehaviour {
 				{
 					if(!audio.isPlaying)
 						audio.PlayOneShot(audio.clip);
+					timer = Time.time;
 				}
-				timer = Time.time;
 			}
 		}
 	}

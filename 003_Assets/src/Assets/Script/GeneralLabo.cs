@@ -34,6 +34,13 @@ public class GeneralLabo : MonoBehaviour {
 	
 	public static int StateGame = 1;
 	
+	void Start () {
+		LightHangar = GameObject.Find("LightHangar"); LightCouloire = GameObject.Find("LightCouloire"); Giro = GameObject.Find("Giro");
+		TargetPlayer = GameObject.FindGameObjectWithTag("Player"); WithShadowObject = GameObject.Find("WithShadowObject");
+		LightHardShadowLabo = GameObject.Find("LightHardShadowLabo"); LightHardShadowLabo2 = GameObject.Find("LightHardShadowLabo2");
+		Labo = GameObject.Find("Labo"); Hangar1 = GameObject.Find("Hangar1"); Hangar2 = GameObject.Find("Hangar2"); CouloirMesh = GameObject.Find("CouloirMesh");
+	}
+	
 	// Update is called once per frame
 	void Update () {
 		

@@ -270,6 +270,7 @@ public class GamePinceScript : MonoBehaviour {
 	void CheckNextStep()
 	{
 		Vector3 DirStep = Vector3.zero;
+		if(ActualStep < 0) return;
 
 		if(ChangeValue == true)
 		{
@@ -350,7 +351,7 @@ public class GamePinceScript : MonoBehaviour {
 	
 	float tLerp;
 	
-	bool joyUp;
+	bool joyUp = true;
 	bool joyDown;
 	
 	bool Stepleft;

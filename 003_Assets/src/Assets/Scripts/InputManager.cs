@@ -1,16 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// couche d'entrée : les boutons et axes de UnityEngine.Input, plus des états de boutons posés par le code
-// (SetButtonState ; un nom vide pose l'état de tous les boutons)
+// couche d'entrée de la console de la pince : ses boutons (GetButton vrai tant que le bouton est relâché,
+// comme ses contacts au repos ; GetButtonDown quand il s'enfonce), son axe, et l'état (voyant) posé par le code
+// pour chaque bouton (SetButtonState ; un nom vide pose l'état de tous les boutons)
 public static class InputManager {
 	
 	static Dictionary<string, bool> ButtonStates = new Dictionary<string, bool>();
 	
 	public static bool GetButton(string _Name)
 	{
-		bool State;
-		return Input.GetButton(_Name) || (ButtonStates.TryGetValue(_Name, out State) && State);
+		return !Input.GetButton(_Name);
 	}
 	
 	public static bool GetButtonDown(string _Name)

@@ -6,10 +6,10 @@ public class MovieJT : MonoBehaviour {
 	GameObject tmp;
 	GameObject tmp2;
 	GameObject tmp3;
-	Vector3 transform_localScale;
-	Vector3 transform_position;
+	Vector3 transform_localScale = new Vector3(1, 1, 1);
+	Vector3 transform_position = new Vector3(0.5f, 0.5f, 0);
 	Rect guiTexture_pixelInset;
-	float time;
+	float time = -1;
 	public bool begin;
 	void Start() {
 		audio.clip = MovieSequence.audioClip;

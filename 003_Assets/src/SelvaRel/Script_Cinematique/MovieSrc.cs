@@ -9,8 +9,8 @@ public class MovieSrc : MonoBehaviour {
 	public Texture2D Tuto_Page3;
 	WWW test;
 	public static int Cinematique =1;
-	Vector3 transform_localScale;
-	Vector3 transform_position;
+	Vector3 transform_localScale = new Vector3(1, 1, 1);
+	Vector3 transform_position = new Vector3(0.5f, 0.5f, 0);
 	Rect guiTexture_pixelInset;
 	float time;
 
