@@ -231,7 +231,7 @@ public class GroupGTests : Scene
 		W<CharacterController>(deyno.gameObject); A(deyno.gameObject, "Saut", "Course"); S(deyno.gameObject, "deyno_cri");
 		qte = W<QTE2_3>(O("QTE_2_3", -180, 45, 50)); qte.VitreBriser = O("VitreBrisee", 0, -50, 0);
 		Material[] g = M("g2", "g3", "g4"); qte.Glass2 = g[0]; qte.Glass3 = g[1]; qte.Glass4 = g[2];
-		W<QTE_Generique>(qte.gameObject).Texture_QTE = T("qte");
+		W<QTE_Generique>(qte.gameObject).Texture_QTE = T("qte"); W<qte_Labo_Passerelle>(A(O("QTE01_Piaf_v2")).gameObject);
 		Host.Run(8);
 		At(-190, 45, 46); Host.Run(0.5f);
 	}
@@ -240,7 +240,7 @@ public class GroupGTests : Scene
 	public void G6_PromptsWonRunPCGlassInThreeStagesPushIronBar()
 	{
 		DeynoScene();
-		Assert.True(P(pl) == new Vector3(-190, 45, 43.5f) && !Player_Controller.CanMove && Drew("qte"));
+		Assert.True(P(pl) == new Vector3(-190, 45, 43.5f) && !Player_Controller.CanMove && Drew("qte") && F("QTE01_Piaf_v2").animation.wrapMode == WrapMode.Once);
 		Host.Click(512, 384); Step2();
 		Assert.True(dino.IsPlaying("PCsucces") && Player_Controller.CanMove);
 		Renderer vitre = F("vitre1").renderer;
