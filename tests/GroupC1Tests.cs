@@ -8,7 +8,7 @@ public class GroupC1Tests : Scene
 	public GroupC1Tests()
 	{
 		Player_Controller.CanMove = true; Player_Controller.StopAnimatio = false;
-		Player_Camera.CameraType = 1; Player_Camera.AngleRotateOnPlayer = 0; Player_Camera.LerpOnCamera = true;
+		Player_Camera.CameraType = 1; Player_Camera.AngleRotateOnPlayer = 0; Player_Camera.LerpOnCamera = true; Player_Camera.Smooth = 20;
 		Player_Camera.ActiveMouseForRotate = true; Player_Camera.DirectFirstPersonne = Vector3.zero;
 		CB_ModeVision.CB_ModeVisionActive = CB_ModeVision.CB_ModeShootActive = CB_ModeVision.CB_ModeJumelleActive = CB_ModeVision.booleenTRex = false;
 		CB_Tir.CB_Cible = null;
@@ -67,7 +67,7 @@ public class GroupC1Tests : Scene
 		Host.Step();
 		Vector3 at = p.transform.position;
 		Input.Press("z"); Host.Run(1);
-		Near(at + new Vector3(0, -40, 3), p.transform.position, 0.1f);
+		Near(at + new Vector3(0, 0, 3), p.transform.position, 0.1f);
 		Assert.True(p.animation.IsPlaying("Run"));
 		Assert.True(p.audio.isPlaying); Assert.Equal("sable", p.audio.clip.name); Assert.Equal(1.3f, p.audio.pitch);
 		at = p.transform.position;
@@ -94,6 +94,10 @@ public class GroupC1Tests : Scene
 		Near(new Vector3(3, 0, 0), Vector3.Scale(p.transform.position - at, new Vector3(1, 0, 1)), 0.1f);
 		Host.Step(); Host.Step();
 		Assert.False(p.audio.isPlaying);
+		p.GetComponent<CharacterController>().isGrounded = false;
+		at = p.transform.position; Host.Run(0.5f);
+		Near(-20, p.transform.position.y - at.y, 0.1f);
+		Assert.True(p.animation.IsPlaying("InAir"));
 		Assert.Empty(Host.LevelRequests);
 		Tap("escape");
 		Assert.Contains("scMenu", Host.LevelRequests);
