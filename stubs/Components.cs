@@ -333,9 +333,7 @@ namespace UnityEngine
 			distance = 0;
 			if (disc < 0) return false;
 			float t = -b - Mathf.Sqrt(disc);
-			if (t < 0) t = -b + Mathf.Sqrt(disc);
-			if (t < 0) return false;
-			if (q <= 0) return false; // starts inside: not detected
+			if (q <= 0 || t < 0) return false; // starts inside (not detected) or the sphere is behind
 			distance = t;
 			return true;
 		}
