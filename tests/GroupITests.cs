@@ -1,4 +1,4 @@
-// Group I: decoration and small scripts (weather and light, splashes and dust, trails, sounds).
+// Group I: decoration and small scripts (weather and light, splashes and dust, trails, sounds), one test a job.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -27,77 +27,118 @@ public class GroupITests : Scene
 		return g;
 	}
 
-	static GameObject Lit(string name, bool on)
+	static GameObject Lit(string name)
 	{
 		GameObject g = new GameObject(name);
-		g.AddComponent<MeshRenderer>().enabled = on;
+		g.AddComponent<MeshRenderer>().enabled = false;
 		return g;
 	}
 
-	[Fact]
-	public void I1_LightningFlashesWithItsSoundThenShrinksBackAndFollowsItsAnchor()
+	static GameObject Flash(string name)
 	{
-		Random.seed = 7;
-		At("Landevik", 0, 0, 0).tag = "Player";
-		GameObject suivre = At("Suivre", 0, 0, 0);
-		GameObject ad = Lit("Eclair", false), nuage = Lit("Nuage", false), flash = new GameObject("Flash");
-		ad.transform.localScale = new Vector3(0.5f, 1, 1);
-		flash.AddComponent<Light>().enabled = false;
+		GameObject g = new GameObject(name);
+		g.AddComponent<Light>().enabled = false;
+		return g;
+	}
+
+	static int Traces() { return Host.Objects.Count(g => g.name == "Trace(Clone)"); }
+
+	// Weather and light
+
+	static CB_Eclair Orage()
+	{
 		CB_Eclair eclair = Make<CB_Eclair>("Orage");
 		eclair.transform.position = new Vector3(0, 50, 0);
-		Material m0 = new Material(), m1 = new Material();
-		eclair.ad = ad; eclair.CB_Nuage = nuage; eclair.CB_Flash = flash; eclair.CB_Suivre = suivre;
-		eclair.CB_Material = new[] { m0, m1 };
+		eclair.ad = Lit("Eclair"); eclair.CB_Nuage = Lit("Nuage"); eclair.CB_Flash = Flash("Flash"); eclair.CB_Suivre = At("Suivre", 0, 0, 0);
+		eclair.ad.transform.localScale = new Vector3(0.5f, 1, 1);
+		eclair.CB_Material = new[] { new Material(), new Material() };
 		eclair.CB_Son = new AudioClip { name = "tonnerre" };
-		Host.Step();
-		suivre.transform.position = new Vector3(10, 0, 0);
-		Host.Step();
-		Assert.Equal(new Vector3(10, 50, 0), eclair.transform.position);
-		for (int i = 0; i < 30000 && !ad.renderer.enabled; i++) Host.Step();
-		Assert.True(nuage.renderer.enabled && flash.light.enabled && !RenderSettings.fog);
-		Assert.Contains("tonnerre", Host.Sounds);
+		Random.seed = 7;
+		return eclair;
+	}
+
+	static void Strike(CB_Eclair eclair) { for (int i = 0; i < 30000 && !eclair.ad.renderer.enabled; i++) Host.Step(); }
+
+	[Fact]
+	public void I_Eclair_StrikesAtRandomWithThunderThenShrinksBackToRest()
+	{
+		CB_Eclair eclair = Orage();
+		RenderSettings.fog = true;
+		Strike(eclair);
+		Assert.True(eclair.CB_Nuage.renderer.enabled && eclair.CB_Flash.light.enabled && !RenderSettings.fog);
+		Assert.Equal(new[] { "tonnerre" }, Host.Sounds);
 		int frames = 0;
-		for (; frames < 30 && ad.renderer.material != m1; frames++) Host.Step();
+		for (; frames < 30 && eclair.ad.renderer.material != eclair.CB_Material[1]; frames++) Host.Step();
 		Assert.InRange(frames, 11, 14);
 		Host.Step(); Host.Step();
-		Assert.False(ad.renderer.enabled || nuage.renderer.enabled || flash.light.enabled);
+		Assert.False(eclair.ad.renderer.enabled || eclair.CB_Nuage.renderer.enabled || eclair.CB_Flash.light.enabled);
 		Assert.True(RenderSettings.fog);
-		Assert.Same(m0, ad.renderer.material);
-		Assert.Equal(0.5f, ad.transform.localScale.x);
-
-		GameObject ecl = Lit("EclairLocal", false), nuage2 = Lit("Nuage2", false), flash2 = new GameObject("Flash2");
-		flash2.AddComponent<Light>().enabled = false;
-		EclairLocalise local = Make<EclairLocalise>("Local");
-		local.CB_Eclair = ecl; local.CB_Nuage = nuage2; local.CB_Flash = flash2;
-		local.CB_Material = new[] { m0, m1 };
-		Host.Step();
-		Assert.True(ecl.renderer.enabled && nuage2.renderer.enabled && flash2.light.enabled);
-		Host.Run(0.3f);
-		Assert.False(ecl.renderer.enabled || flash2.light.enabled);
-		Assert.Equal(0.2f, ecl.transform.localScale.x);
+		Assert.Same(eclair.CB_Material[0], eclair.ad.renderer.material);
+		Assert.Equal(0.5f, eclair.ad.transform.localScale.x);
 	}
 
 	[Fact]
-	public void I2_RainAndSpotSitOnTheTerrainAndFootSplashesOnlyAtTheLowestPoint()
+	public void I_Eclair_FollowsItsAnchorAtRestButHoldsStillWhileStriking()
+	{
+		CB_Eclair eclair = Orage();
+		Host.Step();
+		eclair.CB_Suivre.transform.position = new Vector3(10, 0, 0);
+		Host.Step();
+		Assert.Equal(new Vector3(10, 50, 0), eclair.transform.position);
+		Strike(eclair);
+		eclair.CB_Suivre.transform.position = new Vector3(20, 0, 0);
+		for (int i = 0; i < 30 && eclair.ad.renderer.material != eclair.CB_Material[1]; i++) Host.Step();
+		Host.Step();
+		Assert.Equal(10, eclair.transform.position.x);
+		Host.Step(); Host.Step();
+		Assert.Equal(20, eclair.transform.position.x);
+	}
+
+	[Fact]
+	public void I_EclairLocalise_FlashesOnceWithThunderAtTheListenerThenGoesOut()
+	{
+		InGame.ListenerInGame = At("ListenerArene", 0, 0, 0);
+		EclairLocalise local = Make<EclairLocalise>("Local");
+		local.CB_Eclair = Lit("EclairLocal"); local.CB_Nuage = Lit("Nuage"); local.CB_Flash = Flash("Flash");
+		local.CB_Material = new[] { new Material(), new Material() };
+		local.CB_Son = new AudioClip { name = "tonnerre" };
+		Host.Step();
+		Assert.True(local.CB_Eclair.renderer.enabled && local.CB_Nuage.renderer.enabled && local.CB_Flash.light.enabled && !RenderSettings.fog);
+		Assert.Equal(new[] { "tonnerre" }, Host.Sounds);
+		Host.Run(0.3f);
+		Assert.False(local.CB_Eclair.renderer.enabled || local.CB_Nuage.renderer.enabled || local.CB_Flash.light.enabled);
+		Assert.True(RenderSettings.fog);
+		Assert.Equal(0.2f, local.CB_Eclair.transform.localScale.x);
+		Host.Run(1);
+		Assert.False(local.CB_Eclair.renderer.enabled);
+		Assert.Single(Host.Sounds);
+	}
+
+	[Fact]
+	public void I_particulepluie_EmitsOnTheTerrainBelowItsCloudsAndStaysWhereNoTerrainIs()
 	{
 		Ground("Terrain", 0, 20);
 		particulepluie pluie = Emitter("Pluie").AddComponent<particulepluie>();
+		pluie.particleEmitter.emit = false;
+		pluie.transform.rotation = Quaternion.Euler(0, 40, 0);
 		pluie.pluie = At("Nuages", 5, 30, 5);
-		CB_HelicoSpot spot = Make<CB_HelicoSpot>("Spot");
-		spot.transform.position = new Vector3(1, 20, 1);
-		spot.HeightLightDependingLand = 2;
-		CB_HelicoSpot loin = Make<CB_HelicoSpot>("SpotLoin");
-		loin.transform.position = new Vector3(100, 20, 100);
-		At("Landevik", 0, 3, 0);
-		GameObject cible = At("Sol", 0, 0, 0), particle = Emitter("Eclaboussure");
-		ParticleB pied = Make<ParticleB>("Pied");
-		pied.cible = cible; pied.particle = particle;
-		pied.transform.position = new Vector3(0, 1, 0);
+		Host.Step();
+		Assert.True(pluie.particleEmitter.emit);
+		Assert.Equal(new Vector3(5, 0, 5), pluie.transform.position);
+		Assert.Equal(0, pluie.transform.rotation.y);
+		pluie.pluie.transform.position = new Vector3(100, 30, 100);
 		Host.Step();
 		Assert.Equal(new Vector3(5, 0, 5), pluie.transform.position);
-		Assert.True(pluie.particleEmitter.emit);
-		Assert.Equal(2, spot.transform.position.y);
-		Assert.Equal(13, loin.transform.position.y);
+	}
+
+	[Fact]
+	public void I_ParticleB_SplashesOnlyAsTheFootComesDownToItsLowest()
+	{
+		GameObject particle = Emitter("Eclaboussure");
+		ParticleB pied = Make<ParticleB>("Pied");
+		pied.cible = At("Sol", 0, 0, 0); pied.particle = particle;
+		pied.transform.position = new Vector3(0, 1, 0);
+		Host.Step();
 		Assert.Equal(2, particle.particleEmitter.maxSize);
 		Assert.Equal(new Vector3(0, 0.3f, 0), particle.transform.position);
 		Host.Step();
@@ -111,7 +152,23 @@ public class GroupITests : Scene
 	}
 
 	[Fact]
-	public void I3_ArcSwingsItsMiddlePointAndPlotsTheBezierCurve()
+	public void I_CB_DesynchronisationAnimation_StartsItsAnimationAtARandomPhaseOnlyWhereItHasIt()
+	{
+		Animation anim = new GameObject("Brachio").AddComponent<Animation>();
+		anim.AddClip(new AnimationClip { length = 2 }, "Idle");
+		anim.gameObject.AddComponent<CB_DesynchronisationAnimation>().CB_NomAnimation = "Idle";
+		CB_DesynchronisationAnimation sans = Make<CB_DesynchronisationAnimation>("SansAnim");
+		sans.gameObject.AddComponent<Animation>();
+		sans.CB_NomAnimation = "Idle";
+		Random.seed = 3;
+		Host.Step();
+		Assert.Null(anim.GetComponent<CB_DesynchronisationAnimation>());
+		Assert.InRange(anim["Idle"].time, 0.02f, 2);
+		Assert.NotNull(sans.GetComponent<CB_DesynchronisationAnimation>());
+	}
+
+	[Fact]
+	public void I_ArcBehaviour_SwingsItsMiddlePointAndBezierPlotsTheCurve()
 	{
 		GameObject arc = new GameObject("Arc");
 		LineRenderer line = arc.AddComponent<LineRenderer>();
@@ -131,140 +188,262 @@ public class GroupITests : Scene
 	}
 
 	[Fact]
-	public void I4_UnLightSwitchesItsObjectOffAndAnimationsStartOutOfStep()
+	public void I_UnLight_SwitchesItsObjectOff()
 	{
 		UnLight off = Make<UnLight>("Lumiere");
-		Animation anim = new GameObject("Brachio").AddComponent<Animation>();
-		anim.AddClip(new AnimationClip { length = 2 }, "Idle");
-		anim.gameObject.AddComponent<CB_DesynchronisationAnimation>().CB_NomAnimation = "Idle";
-		CB_DesynchronisationAnimation sans = Make<CB_DesynchronisationAnimation>("SansAnim");
-		sans.gameObject.AddComponent<Animation>();
-		sans.CB_NomAnimation = "Idle";
 		Host.Step();
 		Assert.False(off.gameObject.active);
-		Assert.Null(anim.GetComponent<CB_DesynchronisationAnimation>());
-		Assert.InRange(anim["Idle"].time, 0, 2);
-		Assert.NotNull(sans.GetComponent<CB_DesynchronisationAnimation>());
 	}
 
 	[Fact]
-	public void I5_DinosaurFootSplashesInTheRiverUnlessTheJeepStopsIt()
+	public void I_CB_HelicoSpot_HoldsAboveTheTerrainOrAboveLandevikWhereNoGroundIs()
+	{
+		Ground("Terrain", 0, 20);
+		At("Landevik", 0, 3, 0);
+		CB_HelicoSpot spot = Make<CB_HelicoSpot>("Spot");
+		spot.transform.position = new Vector3(1, 20, 1);
+		spot.HeightLightDependingLand = 2;
+		CB_HelicoSpot loin = Make<CB_HelicoSpot>("SpotLoin");
+		loin.transform.position = new Vector3(100, 20, 100);
+		Host.Step();
+		Assert.Equal(new Vector3(1, 2, 1), spot.transform.position);
+		Assert.Equal(new Vector3(100, 13, 100), loin.transform.position);
+	}
+
+	// Splashes and dust
+
+	[Fact]
+	public void I_footDeino_SplashesInTheRiverAsTheFootComesDownButNotWhileItRests()
 	{
 		Ground("RIVIERE", 0);
-		GameObject cible = At("Sol", 0, 0, 0), pSteg = Emitter("SplashSteg"), pDeino = Emitter("SplashDeino");
-		footSteg steg = Make<footSteg>("Steg");
-		steg.cible = cible; steg.particle = pSteg; steg.transform.position = new Vector3(0, 1, 0);
+		GameObject p = Emitter("SplashDeino");
 		footDeino deino = Make<footDeino>("Deino");
-		deino.cible = cible; deino.particle = pDeino; deino.transform.position = new Vector3(50, 1, 0);
+		deino.cible = At("Sol", 0, 0, 0); deino.particle = p; deino.transform.position = new Vector3(0, 1, 0);
 		Host.Step();
-		Assert.Equal(2, pSteg.particleEmitter.maxSize);
-		Assert.Equal(2, pDeino.particleEmitter.maxSize);
+		Assert.Equal(2, p.particleEmitter.maxSize);
 		Host.Step();
-		Assert.Equal(2, pSteg.particleEmitter.maxSize);
-		Assert.Equal(0, pDeino.particleEmitter.maxSize);
-
-		stop2 s2 = Make<stop2>("Stop2"); s2.jeep = steg.gameObject; s2.transform.position = new Vector3(3, 0, 1);
-		stopDeino sd = Make<stopDeino>("StopDeino"); sd.jeep = deino.gameObject; sd.transform.position = new Vector3(51, 0, 1);
-		deino.transform.position = new Vector3(50, 0.9f, 0);
-		Host.Step(); Host.Step();
-		Assert.False(steg.move || deino.move);
-		Assert.Equal(0, pSteg.particleEmitter.maxSize);
-		Assert.Equal(0, pDeino.particleEmitter.maxSize);
-		s2.transform.position = new Vector3(5, 0, 0);
+		Assert.Equal(0, p.particleEmitter.maxSize);
+		deino.transform.position = new Vector3(0, 1.1f, 0);
 		Host.Step();
-		Assert.True(steg.move);
+		Assert.Equal(2, p.particleEmitter.maxSize);
+		deino.transform.position = new Vector3(0, 1.5f, 0);
+		Host.Step();
+		Assert.Equal(0, p.particleEmitter.maxSize);
 	}
 
 	[Fact]
-	public void I6_JeepSpattersInTheRiverUnlessStoppedAndSprayFollowsTheJeep()
+	public void I_footSteg_SplashesAtItsLowestInTheRiverOnly()
 	{
-		Ground("RIVIERE", 0);
-		GameObject[] jets = Enumerable.Range(0, 5).Select(i => Emitter("Jet" + i)).ToArray();
+		Ground("RIVIERE", 0, 20);
+		GameObject p = Emitter("SplashSteg");
+		footSteg steg = Make<footSteg>("Steg");
+		steg.cible = At("Sol", 0, 0, 0); steg.particle = p; steg.transform.position = new Vector3(0, 1, 0);
+		Host.Step(); Host.Step();
+		Assert.Equal(2, p.particleEmitter.maxSize);
+		Assert.Equal(new Vector3(0, 0.3f, 0), p.transform.position);
+		steg.transform.position = new Vector3(0, 1.5f, 0);
+		Host.Step();
+		Assert.Equal(0, p.particleEmitter.maxSize);
+		steg.transform.position = new Vector3(50, 1, 0);
+		Host.Step();
+		Assert.Equal(0, p.particleEmitter.maxSize);
+	}
+
+	static ifSpatters Jeep(GameObject[] jets)
+	{
 		ifSpatters jeep = Make<ifSpatters>("Jeep");
 		jeep.transform.position = new Vector3(0, 1, 0);
 		jeep.transform.rotation = Quaternion.Euler(0, 30, 0);
 		jeep.Droite = jets[0]; jeep.Gauche = jets[1]; jeep.ADroite = jets[2]; jeep.AGauche = jets[3]; jeep.Fumee = jets[4];
-		JeepSpatters suit = Make<JeepSpatters>("Spray"); suit.JeepAnimated = jeep.gameObject;
-		jsJeepSpatters suit2 = Make<jsJeepSpatters>("Spray2"); suit2.JeepAnimated = jeep.gameObject;
+		return jeep;
+	}
+
+	[Fact]
+	public void I_ifSpatters_SpraysFromAllWheelsInTheRiverOnly()
+	{
+		Ground("RIVIERE", 0, 20);
+		Ground("Terrain", -1);
+		GameObject[] jets = Enumerable.Range(0, 5).Select(i => Emitter("Jet" + i)).ToArray();
+		ifSpatters jeep = Jeep(jets);
 		Host.Step();
 		Assert.All(jets, j => Assert.True(j.particleEmitter.emit));
-		Assert.Equal(jeep.transform.position, suit.transform.position);
-		Assert.Equal(jeep.transform.rotation, suit2.transform.rotation);
-		stop1 stop = Make<stop1>("Stop1"); stop.jeep = jeep.gameObject; stop.transform.position = new Vector3(6, 0, -6);
-		Host.Step(); Host.Step();
+		jeep.transform.position = new Vector3(50, 1, 0);
+		Host.Step();
 		Assert.All(jets, j => Assert.False(j.particleEmitter.emit));
 	}
 
+	[Theory]
+	[InlineData(typeof(JeepSpatters))]
+	[InlineData(typeof(jsJeepSpatters))]
+	public void I_JeepSpatters_jsJeepSpatters_FollowTheJeep(System.Type script)
+	{
+		GameObject jeep = At("Jeep", 3, 1, 4), spray = new GameObject("Spray");
+		jeep.transform.rotation = Quaternion.Euler(0, 30, 0);
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(spray.AddComponent(script), "JeepAnimated", jeep);
+		Host.Step();
+		Assert.Equal(new Vector3(3, 1, 4), spray.transform.position);
+		Assert.Equal(jeep.transform.rotation, spray.transform.rotation);
+	}
+
 	[Fact]
-	public void I7_LandevikFeetSplashOnlyWhileWalkingInTheRiver()
+	public void I_stop2_StopsTheStegosaurSplashNearItAndLetsItGoAway()
 	{
 		Ground("RIVIERE", 0);
-		GameObject cible = At("Landevik", 0, 0, 0), p1 = Emitter("P1"), p2 = Emitter("P2");
+		GameObject p = Emitter("SplashSteg");
+		footSteg steg = Make<footSteg>("Steg");
+		steg.cible = At("Sol", 0, 0, 0); steg.particle = p; steg.transform.position = new Vector3(0, 1, 0);
+		stop2 stop = Make<stop2>("Stop2"); stop.jeep = steg.gameObject; stop.transform.position = new Vector3(3, 0, 1);
+		Host.Step(); Host.Step();
+		Assert.False(steg.move);
+		Assert.Equal(0, p.particleEmitter.maxSize);
+		stop.transform.position = new Vector3(5, 0, 0);
+		Host.Step(); Host.Step();
+		Assert.True(steg.move);
+		Assert.Equal(2, p.particleEmitter.maxSize);
+	}
+
+	[Fact]
+	public void I_stopDeino_StopsTheDeinonychusSplashNearItAndLetsItGoAway()
+	{
+		Ground("RIVIERE", 0);
+		footDeino deino = Make<footDeino>("Deino");
+		deino.cible = At("Sol", 0, 0, 0); deino.particle = Emitter("SplashDeino"); deino.transform.position = new Vector3(0, 1, 0);
+		stopDeino stop = Make<stopDeino>("StopDeino"); stop.jeep = deino.gameObject; stop.transform.position = new Vector3(1, 0, 1);
+		Host.Step();
+		Assert.False(deino.move);
+		stop.transform.position = new Vector3(3, 0, 0);
+		Host.Step();
+		Assert.True(deino.move);
+	}
+
+	[Fact]
+	public void I_stop1_StopsTheJeepSpraysWithinSevenMetres()
+	{
+		Ground("RIVIERE", 0);
+		GameObject[] jets = Enumerable.Range(0, 5).Select(i => Emitter("Jet" + i)).ToArray();
+		ifSpatters jeep = Jeep(jets);
+		stop1 stop = Make<stop1>("Stop1"); stop.jeep = jeep.gameObject; stop.transform.position = new Vector3(6, 0, -6);
+		Host.Step(); Host.Step();
+		Assert.All(jets, j => Assert.False(j.particleEmitter.emit));
+		stop.transform.position = new Vector3(8, 0, 0);
+		Host.Step(); Host.Step();
+		Assert.True(jeep.move);
+		Assert.All(jets, j => Assert.True(j.particleEmitter.emit));
+	}
+
+	[Fact]
+	public void I_particleOnFoot_SplashesWhileTheFootIsAtItsLowest()
+	{
+		GameObject p = Emitter("P");
+		particleOnFoot foot = Make<particleOnFoot>("Pied"); foot.cible = At("Landevik", 0, 0, 0); foot.particle = p;
+		Host.Step(); Host.Step();
+		Assert.Equal(2, p.particleEmitter.maxSize);
+		Assert.Equal(new Vector3(0, -0.7f, 0), p.transform.position);
+		foot.transform.position = new Vector3(0, 1, 0);
+		Host.Step();
+		Assert.Equal(0, p.particleEmitter.maxSize);
+	}
+
+	[Fact]
+	public void I_jsParticleFootLandevik_SplashesOnlyWhileLandevikWalksOrRunsInTheRiver()
+	{
+		GameObject riviere = Ground("RIVIERE", 0);
+		GameObject cible = At("Landevik", 0, 0, 0), p = Emitter("P");
 		Animation anim = cible.AddComponent<Animation>();
 		anim.playAutomatically = false;
 		anim.AddClip(new AnimationClip { length = 1, wrapMode = WrapMode.Loop }, "Walk");
-		particleOnFoot foot = Make<particleOnFoot>("Pied"); foot.cible = cible; foot.particle = p1;
-		jsParticleFootLandevik foot2 = Make<jsParticleFootLandevik>("Pied2"); foot2.cible = cible; foot2.particle = p2;
+		anim.AddClip(new AnimationClip { length = 1, wrapMode = WrapMode.Loop }, "Idle");
+		jsParticleFootLandevik foot = Make<jsParticleFootLandevik>("Pied"); foot.cible = cible; foot.particle = p;
 		Host.Step();
-		Assert.Equal(2, p1.particleEmitter.maxSize);
-		Assert.Equal(0, p2.particleEmitter.maxSize);
+		Assert.Equal(0, p.particleEmitter.maxSize);
 		anim.Play("Walk");
 		Host.Step();
-		Assert.Equal(0.8f, p2.particleEmitter.maxSize);
-		foot.transform.position = foot2.transform.position = new Vector3(0, 1, 0);
+		Assert.Equal(0.8f, p.particleEmitter.maxSize);
+		foot.transform.position = new Vector3(0, 1, 0);
 		Host.Step();
-		Assert.Equal(0, p1.particleEmitter.maxSize);
-		Assert.Equal(0, p2.particleEmitter.maxSize);
+		Assert.Equal(0, p.particleEmitter.maxSize);
+		foot.transform.position = Vector3.zero;
+		riviere.name = "Terrain";
+		Host.Step();
+		Assert.Equal(0, p.particleEmitter.maxSize);
 	}
 
 	[Fact]
-	public void I8_HelicopterDustOfZone1StopsHighAndGrowsLow()
+	public void I_jsHelicoZone1_RaisesDustBelowTheHelicopterUntilItFliesTooHigh()
 	{
 		Ground("Terrain", 0);
-		GameObject helico = At("Helico", 0, 45, 0);
-		jsHelicoZone1 z1 = Emitter("Poussiere1").AddComponent<jsHelicoZone1>(); z1.helico = helico;
-		jsHelico22Zone1 z2 = Emitter("Poussiere2").AddComponent<jsHelico22Zone1>(); z2.helico = helico;
+		GameObject helico = At("Helico", 3, 45, 3);
+		jsHelicoZone1 dust = Emitter("Poussiere").AddComponent<jsHelicoZone1>(); dust.helico = helico;
+		dust.particleEmitter.emit = false;
 		Host.Step();
-		Assert.True(z1.particleEmitter.emit);
-		Assert.Equal(0, z2.particleEmitter.maxSize);
-		helico.transform.position = new Vector3(0, 30, 0);
-		Host.Step();
-		Assert.Equal(15, z2.particleEmitter.maxSize);
+		Assert.True(dust.particleEmitter.emit);
+		Assert.Equal(new Vector3(3, 0, 3), dust.transform.position);
 		helico.transform.position = new Vector3(0, 50, 0);
 		Host.Step();
-		Assert.False(z1.particleEmitter.emit);
+		Assert.False(dust.particleEmitter.emit);
+		helico.transform.position = new Vector3(0, 30, 0);
+		Host.Step();
+		Assert.False(dust.particleEmitter.emit);
 	}
 
 	[Fact]
-	public void I9_WheelTracksAndFootprintTrailsAreLaidAndRemoved()
+	public void I_jsHelico22Zone1_GrowsTheDustOnlyWhenTheHelicopterIsLow()
 	{
 		Ground("Terrain", 0);
-		GameObject trace = At("Trace", 0, -50, 0);
+		GameObject helico = At("Helico", 3, 45, 3);
+		jsHelico22Zone1 dust = Emitter("Poussiere").AddComponent<jsHelico22Zone1>(); dust.helico = helico;
+		Host.Step();
+		Assert.Equal(0, dust.particleEmitter.maxSize);
+		Assert.Equal(new Vector3(3, 0, 3), dust.transform.position);
+		helico.transform.position = new Vector3(0, 30, 0);
+		Host.Step();
+		Assert.Equal(15, dust.particleEmitter.maxSize);
+	}
+
+	[Fact]
+	public void I_trace_roue_LaysATrackUnderEachWheelEveryDelay()
+	{
+		Ground("Terrain", 0);
 		trace_roue roues = Make<trace_roue>("Jeep");
 		roues.roue_D = At("RoueD", 1, 0.5f, 0); roues.roue_G = At("RoueG", -1, 0.5f, 0);
-		roues.trace_de_roue = trace; roues.delay = 0.5f;
-		Host.Run(0.55f);
+		roues.trace_de_roue = At("Trace", 0, -50, 0); roues.delay = 0.5f;
+		Host.Run(0.45f);
+		Assert.Equal(0, Traces());
+		Host.Run(0.1f);
 		GameObject[] traces = Host.Objects.Where(g => g.name == "Trace(Clone)").ToArray();
-		Assert.Equal(2, traces.Length);
-		Assert.Contains(traces, t => t.transform.position == new Vector3(1, 0.1f, 0));
-		Host.NewScene();
+		Assert.Equal(new[] { new Vector3(1, 0.1f, 0), new Vector3(-1, 0.1f, 0) }, traces.Select(t => t.transform.position));
+		Host.Run(0.5f);
+		Assert.Equal(4, Traces());
+	}
 
+	// Trails and animation speeds
+
+	[Fact]
+	public void I_ScriptWorkingTrace_LeavesFootprintsOnTheGroundAndLaterRemovesTheOldest()
+	{
 		Ground("Terrain", 0);
-		trace = At("Trace", 0, -50, 0);
 		ScriptWorkingTrace pas = Make<ScriptWorkingTrace>("Landevik");
 		pas.transform.position = new Vector3(4, 2, 4);
-		pas.trace = trace;
-		for (int i = 0; i < 200; i++) Host.Step();
+		pas.trace = At("Trace", 0, -50, 0);
+		for (int i = 0; i < 199; i++) Host.Step();
+		Assert.Equal(0, Traces());
+		Host.Step();
 		Assert.Equal(new Vector3(4, 0, 4), GameObject.Find("Trace(Clone)").transform.position);
 		for (int i = 0; i < 1200; i++) Host.Step();
-		int before = Host.Objects.Count(g => g.name == "Trace(Clone)");
+		int before = Traces();
 		for (int i = 0; i < 60; i++) Host.Step();
-		Assert.Equal(before, Host.Objects.Count(g => g.name == "Trace(Clone)"));
+		Assert.Equal(before, Traces());
+	}
 
+	[Fact]
+	public void I_ScriptTrace_ShowsAndSettlesAMomentAfterItLands()
+	{
 		ScriptTrace marque = Make<ScriptTrace>("Marque");
 		marque.gameObject.AddComponent<MeshRenderer>().enabled = false;
 		marque.gameObject.AddComponent<Rigidbody>();
 		marque.gameObject.AddComponent<SphereCollider>();
+		Host.Run(1);
+		Assert.False(marque.renderer.enabled);
 		marque.SendMessage("OnCollisionEnter");
 		Host.Run(0.2f);
 		Assert.False(marque.renderer.enabled);
@@ -275,40 +454,70 @@ public class GroupITests : Scene
 	}
 
 	[Fact]
-	public void I10_AnimationSpeedsAreSpreadAndSoundsPlayAtTheirTimes()
+	public void I_ScriptRandomSpeedAnimations_GivesAllItsAnimationsOneRandomSpeed()
 	{
 		Animation troupeau = new GameObject("Troupeau").AddComponent<Animation>();
 		troupeau.AddClip(new AnimationClip(), "Walk");
 		troupeau.AddClip(new AnimationClip(), "Eat");
-		troupeau.gameObject.AddComponent<ScriptRandomSpeedAnimations>();
+		ScriptRandomSpeedAnimations s = troupeau.gameObject.AddComponent<ScriptRandomSpeedAnimations>();
+		Random.seed = 5;
+		Host.Step();
+		Assert.All(troupeau.Cast<AnimationState>(), a => Assert.Equal(0.95f + s.myRand, a.speed));
+		Assert.InRange(s.myRand, 0.001f, 0.1f);
+	}
 
+	// Sounds
+
+	[Fact]
+	public void I_Randomplay_PlaysOneOfItsSoundsAfterEachRandomWait()
+	{
 		Randomplay ambiance = Make<Randomplay>("Ambiance");
 		ambiance.CB_NombreSon = 2;
 		ambiance.Son = new[] { new AudioClip { name = "oiseau" }, new AudioClip { name = "insecte" } };
 		ambiance.VolumeSon = new[] { 1f, 0.5f };
+		Random.seed = 11;
+		Host.Run(60);
+		Assert.InRange(Host.Sounds.Count, 3, 100);
+		Assert.Equal(new[] { "insecte", "oiseau" }, Host.Sounds.Distinct().OrderBy(s => s));
+	}
 
+	[Fact]
+	public void I_Sound_AnimChasmosaure_CriesAndShakesItsCageAtTheEndAnimationTimes()
+	{
 		GameObject chasmo = new GameObject("Chasmosaure");
 		chasmo.AddComponent<Animation>().AddClip(new AnimationClip { length = 13 }, "End");
+		chasmo.animation.playAutomatically = false;
 		chasmo.AddComponent<AudioSource>();
 		Sound_AnimChasmosaure sons = chasmo.AddComponent<Sound_AnimChasmosaure>();
 		sons.Cri = new AudioClip { name = "cri" }; sons.BruitDeCage = new AudioClip { name = "cage" };
 		sons.BruitCageDetruite = new AudioClip { name = "detruite" }; sons.BruitCollisionCage = new AudioClip { name = "choc" };
+		Host.Run(3);
+		Assert.Empty(Host.Sounds);
+		chasmo.animation.Play("End");
+		Host.Run(1.1f);
+		Assert.Empty(Host.Sounds);
+		Host.Run(11);
+		Assert.Equal(new[] { "cri", "choc", "cri", "cage", "cage", "detruite", "detruite" }, Host.Sounds);
+	}
 
+	[Fact]
+	public void I_Script_BaiesV_PlaysItsSoundOnceWhenTheAnimationStarts()
+	{
 		GameObject baies = new GameObject("Baies");
 		baies.AddComponent<Animation>().AddClip(new AnimationClip { length = 2 }, "Cueillir");
-		AudioSource sonBaies = baies.AddComponent<AudioSource>();
-		sonBaies.playOnAwake = false;
-		sonBaies.clip = new AudioClip { name = "baies", length = 5 };
+		baies.animation.playAutomatically = false;
+		AudioSource son = baies.AddComponent<AudioSource>();
+		son.playOnAwake = false;
+		son.clip = new AudioClip { name = "baies", length = 1 };
 		baies.AddComponent<Script_BaiesV>();
-
-		Host.Step();
-		Assert.All(troupeau.Cast<AnimationState>(), s => Assert.InRange(s.speed, 0.95f, 1.05f));
-		chasmo.animation.Play("End");
+		Host.Run(1);
+		Assert.Empty(Host.Sounds);
 		baies.animation.Play("Cueillir");
-		Host.Run(12);
-		Assert.Equal(new[] { "baies", "cri", "choc", "cri", "cage", "cage", "detruite", "detruite" },
-			Host.Sounds.Where(s => s != "oiseau" && s != "insecte").ToArray());
-		Host.Run(20);
-		Assert.Contains(Host.Sounds, s => s == "oiseau" || s == "insecte");
+		Host.Step();
+		Assert.Equal(new[] { "baies" }, Host.Sounds);
+		Host.Run(3);
+		baies.animation.Play("Cueillir");
+		Host.Run(1);
+		Assert.Single(Host.Sounds);
 	}
 }
