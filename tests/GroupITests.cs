@@ -43,6 +43,16 @@ public class GroupITests : Scene
 
 	static int Traces() { return Host.Objects.Count(g => g.name == "Trace(Clone)"); }
 
+	/// <summary>A foot script one metre above the ground point "Sol", with its splash emitter, as a creature's scene holds it.</summary>
+	static T Foot<T>() where T : Component
+	{
+		T foot = Make<T>(typeof(T).Name);
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(foot, "cible", At("Sol", 0, 0, 0));
+		Boo.Lang.Runtime.RuntimeServices.SetProperty(foot, "particle", Emitter("Splash"));
+		foot.transform.position = new Vector3(0, 1, 0);
+		return foot;
+	}
+
 	// Weather and light
 
 	static CB_Eclair Orage()
@@ -134,10 +144,8 @@ public class GroupITests : Scene
 	[Fact]
 	public void I_ParticleB_SplashesOnlyAsTheFootComesDownToItsLowest()
 	{
-		GameObject particle = Emitter("Eclaboussure");
-		ParticleB pied = Make<ParticleB>("Pied");
-		pied.cible = At("Sol", 0, 0, 0); pied.particle = particle;
-		pied.transform.position = new Vector3(0, 1, 0);
+		ParticleB pied = Foot<ParticleB>();
+		GameObject particle = pied.particle;
 		Host.Step();
 		Assert.Equal(2, particle.particleEmitter.maxSize);
 		Assert.Equal(new Vector3(0, 0.3f, 0), particle.transform.position);
@@ -216,9 +224,8 @@ public class GroupITests : Scene
 	public void I_footDeino_SplashesInTheRiverAsTheFootComesDownButNotWhileItRests()
 	{
 		Ground("RIVIERE", 0);
-		GameObject p = Emitter("SplashDeino");
-		footDeino deino = Make<footDeino>("Deino");
-		deino.cible = At("Sol", 0, 0, 0); deino.particle = p; deino.transform.position = new Vector3(0, 1, 0);
+		footDeino deino = Foot<footDeino>();
+		GameObject p = deino.particle;
 		Host.Step();
 		Assert.Equal(2, p.particleEmitter.maxSize);
 		Host.Step();
@@ -235,9 +242,8 @@ public class GroupITests : Scene
 	public void I_footSteg_SplashesAtItsLowestInTheRiverOnly()
 	{
 		Ground("RIVIERE", 0, 20);
-		GameObject p = Emitter("SplashSteg");
-		footSteg steg = Make<footSteg>("Steg");
-		steg.cible = At("Sol", 0, 0, 0); steg.particle = p; steg.transform.position = new Vector3(0, 1, 0);
+		footSteg steg = Foot<footSteg>();
+		GameObject p = steg.particle;
 		Host.Step(); Host.Step();
 		Assert.Equal(2, p.particleEmitter.maxSize);
 		Assert.Equal(new Vector3(0, 0.3f, 0), p.transform.position);
@@ -289,9 +295,8 @@ public class GroupITests : Scene
 	public void I_stop2_StopsTheStegosaurSplashNearItAndLetsItGoAway()
 	{
 		Ground("RIVIERE", 0);
-		GameObject p = Emitter("SplashSteg");
-		footSteg steg = Make<footSteg>("Steg");
-		steg.cible = At("Sol", 0, 0, 0); steg.particle = p; steg.transform.position = new Vector3(0, 1, 0);
+		footSteg steg = Foot<footSteg>();
+		GameObject p = steg.particle;
 		stop2 stop = Make<stop2>("Stop2"); stop.jeep = steg.gameObject; stop.transform.position = new Vector3(3, 0, 1);
 		Host.Step(); Host.Step();
 		Assert.False(steg.move);
@@ -306,8 +311,7 @@ public class GroupITests : Scene
 	public void I_stopDeino_StopsTheDeinonychusSplashNearItAndLetsItGoAway()
 	{
 		Ground("RIVIERE", 0);
-		footDeino deino = Make<footDeino>("Deino");
-		deino.cible = At("Sol", 0, 0, 0); deino.particle = Emitter("SplashDeino"); deino.transform.position = new Vector3(0, 1, 0);
+		footDeino deino = Foot<footDeino>();
 		stopDeino stop = Make<stopDeino>("StopDeino"); stop.jeep = deino.gameObject; stop.transform.position = new Vector3(1, 0, 1);
 		Host.Step();
 		Assert.False(deino.move);
