@@ -539,7 +539,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip, float volumeScale) { if (clip != null) Host.Sounds.Add(clip.name); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1f); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { if (clip != null) Host.Sounds.Add(clip.name); }
-		internal override void OnAwake() { if (playOnAwake && enabled) Play(); }
+		internal override void OnEnabled() { if (playOnAwake) Play(); }
 		internal void Advance(float dt)
 		{
 			if (!playing || clip == null) return;

@@ -70,7 +70,7 @@ namespace UnityEngine
 			{
 				if (isActive == value) return;
 				isActive = value;
-				if (value) { Host.AwakeObject(this); foreach (Behaviour b in components.OfType<Behaviour>().ToList()) if (b.enabled) Host.Message(b, "OnEnable", null); }
+				if (value) { List<Behaviour> awake = components.OfType<Behaviour>().Where(b => b.awoken).ToList(); Host.AwakeObject(this); foreach (Behaviour b in awake) if (b.enabled) Host.Message(b, "OnEnable", null); }
 				else foreach (Behaviour b in components.OfType<Behaviour>().ToList()) if (b.enabled) Host.Message(b, "OnDisable", null);
 			}
 		}
@@ -173,6 +173,7 @@ namespace UnityEngine
 		public bool active { get { return owner.active; } set { owner.active = value; } }
 		public bool CompareTag(string t) { return owner.tag == t; }
 		internal virtual void OnAwake() { }
+		internal virtual void OnEnabled() { }
 		internal virtual void OnCloned() { }
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }

@@ -325,8 +325,9 @@ public class GroupFTests : Scene
 	{
 		Arena(false);
 		Charge c = Trex.GetComponent<Charge>(); Host.Step();
+		Assert.DoesNotContain("arene", Host.Sounds);
 		Enter(Named("Arene"), P);
-		Assert.Equal(1, Named("Arene").GetComponent<IsIn>().PlayerIn);
+		Assert.Equal(1, Named("Arene").GetComponent<IsIn>().PlayerIn); Assert.Contains("arene", Host.Sounds); // the arena music
 		Host.Run(4.9f);
 		Assert.False(c.on);
 		Assert.Equal(V(0, 0, 100), GameObject.FindWithTag("Retour").transform.position);
