@@ -161,8 +161,9 @@ namespace UnityEngine
 		/// <summary>Calls a method by name on a component as a message; returns whether it had one.</summary>
 		internal static bool Message(Component c, string method, object value)
 		{
-			if (method == "OnEnable" && !c.destroyed) c.OnEnabled();
-			if (!(c is MonoBehaviour) || c.destroyed) return false;
+			if (c.destroyed) return false;
+			if (method == "OnEnable") c.OnEnabled();
+			if (!(c is MonoBehaviour)) return false;
 			MethodInfo m = FindMethod(c.GetType(), method);
 			if (m == null) return false;
 			ParameterInfo[] ps = m.GetParameters();
