@@ -27,7 +27,7 @@ public static class Program
 				string key = string.Join(" ", w.Skip(1));
 				Input.Press(key); Host.Step(); Input.Release(key); Host.Step();
 			}
-			else if (w[0] == "click" && w.Length == 3) { Host.Click(Num(w[1]), Num(w[2])); Host.Step(); }
+			else if (w[0] == "click" && w.Length == 3 && IsNum(w[1]) && IsNum(w[2])) { Host.Click(Num(w[1]), Num(w[2])); Host.Step(); }
 			else if (w[0] == "click" && w.Length == 2)
 			{
 				GameObject g = GameObject.Find(w[1]);
@@ -36,7 +36,7 @@ public static class Program
 				Host.Click(b.CB_PosXBouton + b.CB_LargeurBouton / 2f, b.CB_PosYBouton + b.CB_HauteurBouton / 2f);
 				Host.Step();
 			}
-			else if (w[0] == "wait" && w.Length == 2)
+			else if (w[0] == "wait" && w.Length == 2 && IsNum(w[1].TrimEnd('s')))
 			{
 				if (w[1].EndsWith("s")) Host.Run(Num(w[1].TrimEnd('s')));
 				else for (int i = 0; i < (int)Num(w[1]); i++) Host.Step();
@@ -47,6 +47,7 @@ public static class Program
 	}
 
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+	static bool IsNum(string s) { return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out _); }
 
 	static void Print()
 	{

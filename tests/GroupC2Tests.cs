@@ -281,6 +281,8 @@ public class GroupC2Tests : Scene
 		Assert.Equal(3f, n.CB_Glyphe.transform.position.y);
 		Assert.Null(nid.GetComponent<CB_Nid>());
 		Assert.Equal("FX/Flare", halo.material.shader.name);
+		nid.active = false; Box("Terrain", new Vector3(0, 1, 50)); Host.Step();
+		Assert.False(Drew("Nom : Nid de dinosaure"));
 		CB_ModeVision.CB_ModeJumelleActive = false;
 		Host.Step();
 		Assert.Null(halo.material.shader);

@@ -188,8 +188,8 @@ public class GroupDTests : Scene
 	{
 		Random.seed = 5;
 		At("CentreCage", 20, 0, 500);
-		Cage cage = Cage(At("Dino", 70, 0, 500), "CentreCage", 5, 20);
-		CagePromenade prom = Promenade(At("Herbivore", -70, 0, 500), "CentrePromenade", 5);
+		Cage cage = Cage(At("Dino", 20, 0, 550), "CentreCage", 5, 20);
+		CagePromenade prom = Promenade(At("Herbivore", -20, 0, 450), "CentrePromenade", 5);
 		prom.centre.transform.position = new Vector3(-20, 0, 500);
 		CB_RandomMove rm = RandomMove("Raptor", new Vector3(300, 0, 300), 6, 30);
 		rm.gameObject.AddComponent<f>();
@@ -199,10 +199,10 @@ public class GroupDTests : Scene
 		Assert.Equal(2 * 6f / 60, Vector3.Distance(p, rm.transform.position), 3); // f moves it once more a frame
 		Host.Run(2.2f);
 		Vector3 c1 = new Vector3(20, 0, 500), c2 = new Vector3(-20, 0, 500);
-		float a = Angle(cage.transform, c1), b = Angle(prom.transform, c2);
+		float a = Angle(cage.transform, c1);
 		Host.Run(0.5f);
-		Assert.True(Angle(cage.transform, c1) < a && Angle(prom.transform, c2) < b);
-		Assert.True(Farthest(20, 40, () => Mathf.Max(Mathf.Abs(cage.transform.position.x - 20), Mathf.Abs(prom.transform.position.x + 20), Flat(rm.transform.position, new Vector3(300, 0, 300)) / 2)) < 30);
+		Assert.True(Angle(cage.transform, c1) < a && Angle(prom.transform, c2) < 1);
+		Assert.True(Farthest(20, 40, () => Mathf.Max(Flat(cage.transform.position, c1), Flat(prom.transform.position, c2), Flat(rm.transform.position, new Vector3(300, 0, 300)) / 2)) < 30);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -256,7 +256,7 @@ public class GroupDTests : Scene
 		mh.enabled = false;
 		mh.firstTime = true;
 		Make<ScriptPoseCage>("TriggerPoseCage").enabled = false;
-		At("CentreCagePtero", 0, 100, 1000);
+		At("CentreCagePtero", 1000, 100, 0);
 		At("PrefabHelicoContainer", 50, 90, 50);
 	}
 
@@ -306,7 +306,7 @@ public class GroupDTests : Scene
 		Until(() => Vector3.Distance(ptero.transform.position, player.transform.position) < 25, 5);
 		Host.Step();
 		Assert.False(come.enabled);
-		Vector3 to = new Vector3(0, 100, 1000);
+		Vector3 to = new Vector3(1000, 100, 0);
 		float d = Vector3.Distance(ptero.transform.position, to);
 		Host.Run(10);
 		Assert.True(Vector3.Distance(ptero.transform.position, to) < d - 200);
@@ -319,14 +319,19 @@ public class GroupDTests : Scene
 	{
 		Random.seed = 2;
 		At("ZoneHelico", 0, 80, 300);
-		At("ChargementZone3", 400, 80, 300);
+		At("ChargementZone3", 0, 80, 700);
 		CB_DeplacementHelico h = Put<CB_DeplacementHelico>("Helico", 50, 80, 300);
 		h.nomCage = "ZoneHelico"; h.vitesse = 10; h.tailleZone = 60; h.delaiChgtDirection = 2;
 		Assert.True(Farthest(10, 50, () => Vector3.Distance(h.transform.position, new Vector3(0, 80, 300))) < 120);
 		Assert.Equal(80, h.transform.position.y, 0);
 		h.gameObject.SendMessage("ChangeCenter", "ChargementZone3");
+		Host.Run(2.1f);
+		Vector3 zone = new Vector3(0, 80, 700);
+		float d = Vector3.Distance(h.transform.position, zone);
+		Host.Step();
+		Assert.Equal(d - 10f / 60, Vector3.Distance(h.transform.position, zone), 3);
 		Host.Run(60);
-		Assert.True(Vector3.Distance(h.transform.position, new Vector3(400, 80, 300)) < 120);
+		Assert.True(Vector3.Distance(h.transform.position, zone) < 120);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -428,12 +433,12 @@ public class GroupDTests : Scene
 	{
 		Random.seed = 4;
 		Player(1000, 0);
-		CB_Oiseau bird = Put<CB_Oiseau>("Oiseau", 50, 30, 100);
+		CB_Oiseau bird = Put<CB_Oiseau>("Oiseau", 0, 30, 150);
 		bird.centre = At("CentreOiseau", 0, 30, 100); bird.vitesse = 8; bird.tailleZone = 20; bird.delaiChgtDirection = 2;
-		CB_Papillon pap = Put<CB_Papillon>("Papillon", 10, 1, 0);
+		CB_Papillon pap = Put<CB_Papillon>("Papillon", 0, 1, 10);
 		pap.centre = At("CentrePapillon", 0, 1, 0); pap.VitesseMax = 2; pap.tailleZone = 3; pap.delaiChgtDirection = 2;
 		Host.Run(2);
-		Assert.Equal(new Vector3(10, 1, 0), pap.transform.position);
+		Assert.Equal(new Vector3(0, 1, 10), pap.transform.position);
 		player.transform.position = Vector3.zero;
 		// the bird within 60 of its centre, the butterfly within 5 of its own
 		Assert.True(Farthest(10, 30, () => Mathf.Max(Vector3.Distance(bird.transform.position, bird.centre.transform.position) / 12, Vector3.Distance(pap.transform.position, pap.centre.transform.position))) < 5);
@@ -468,6 +473,7 @@ public class GroupDTests : Scene
 		Host.Run(0.6f);
 		Assert.True(para.animation.IsPlaying("Trotiner"));
 		Until(() => Flat(para.transform.position, Vector3.zero) < 0.2f, 5);
+		Until(() => Flat(para.transform.position, new Vector3(-20, 0, -20)) < 2.5f, 10);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -488,7 +494,7 @@ public class GroupDTests : Scene
 		Until(() => !deino.InCOllide, 3);
 		Vector3 p = deino.transform.position;
 		Host.Step();
-		Assert.True(Vector3.Distance(p, deino.transform.position) > 0.5f);
+		Assert.Equal(1f / 60, Flat(p, deino.transform.position), 4);
 		bool porte = false, porte2 = false;
 		for (int i = 0; i < 600; i++) { Host.Step(); porte |= door.animation.IsPlaying("Porte"); porte2 |= door.animation.IsPlaying("Porte2"); }
 		Assert.True(porte && porte2);

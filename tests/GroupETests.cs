@@ -408,6 +408,8 @@ public class GroupETests : Scene
 		Collider player = T("Landevik", "Player", typeof(CharacterController)).collider;
 		Step();
 		Trigger(cs, "OnTriggerEnter", player);
+		Trigger(cs, "OnTriggerEnter", player);
+		Empty(LevelRequests);
 		Trigger(js, "OnTriggerEnter", player);
 		Step();
 		Trigger(n.gameObject, "OnTriggerEnter", player);

@@ -131,8 +131,7 @@ public class GroupFTests : Scene
 		Assert.True(CamAtt.active);
 		Host.Run(1);
 		Assert.False(CamAtt.active);
-		// helico's Find("HelicoSplines") meets nothing once the splines are off: Unity logs it every frame
-		Assert.All(Host.Errors, e => Assert.StartsWith("helico.Update: NullReferenceException", e));
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
@@ -380,7 +379,7 @@ public class GroupFTests : Scene
 		t.transform.eulerAngles = V(0, 90, 0);
 		GameObject follow = Go("follow"); follow.AddComponent<SmoothFollow>().target = t.transform;
 		GameObject look = Go("look", 10, 0, 0); SmoothLookAt la = look.AddComponent<SmoothLookAt>(); la.target = t.transform; la.on = true;
-		GameObject me = Go("me"); FollowMe f = me.AddComponent<FollowMe>(); f.target = t.transform; f.on = true;
+		GameObject me = Go("me"); FollowMe f = me.AddComponent<FollowMe>(); f.target = t.transform; f.on = true; f.fSpeed = 20;
 		GameObject parent = Go("parent", 5, 5, 5); GameObject child = Go("child", 8, 8, 8); child.transform.parent = parent.transform; child.AddComponent<Refreshpos>();
 		Host.Run(3);
 		Assert.True(Vector3.Distance(V(-10, 5, 50), follow.transform.position) < 0.1f);

@@ -128,7 +128,7 @@ public class GroupGTests : Scene
 		Assert.True(tuto.renderer.material == tuto.Images[1] && neon.renderer.materials[1].mainTexture == neon.neon_bleu);
 		Hold("ia_droite_pince", () => GP.ActualStep == 0);
 		Assert.Equal(new Vector3(4, 0, 4), P(pince));
-		Assert.True(screen.Arrow.renderer.material == arrows[3] && screen.Arrow.renderer.material.color.a == 255);
+		Assert.True(screen.Arrow.renderer.material == arrows[3] && screen.Arrow.renderer.material.color.a == 1);
 		Until(() => P(baril).x >= 3.9f);
 		Host.Click(512, 738); Host.Step(); Host.Run(1);
 		Assert.True(Drew("Start tapis") && !F("Tapis_roulant").animation.isPlaying);
@@ -221,7 +221,7 @@ public class GroupGTests : Scene
 	{
 		Player_Controller.CanMove = true;
 		At(-180, 45, 47); A(pl);
-		GameObject cam = O("Camera", 0, 0, 0, "MainCamera"); W<Camera>(cam); W<Player_Camera>(cam).enabled = false;
+		GameObject cam = O("Camera", -185, 48, 45, "MainCamera"); W<Camera>(cam); W<Player_Camera>(cam).enabled = false;
 		O("PointDeVue", -190, 46, 50); O("GameOver", 0, 0, 500); O("Screen_Dumy", -190, 45, 45); A(O("megavetrop"), "cam");
 		dino = A(O("Scene_QTE_2_3_Dino_V2"), "Attack", "Snifing", "PCsucces", "porteOeil", "Pousser", "chargeAss", "portebouge");
 		dino.AddClip(new AnimationClip { length = 12 }, "DinoCasseVitre");
@@ -240,6 +240,7 @@ public class GroupGTests : Scene
 	public void G6_PromptsWonRunPCGlassInThreeStagesPushIronBar()
 	{
 		DeynoScene();
+		Assert.Equal(new Vector3(-185, 48, 45), Player_Camera.PosCamera_QTE);
 		Assert.True(P(pl) == new Vector3(-190, 45, 43.5f) && !Player_Controller.CanMove && Drew("qte") && F("QTE01_Piaf_v2").animation.wrapMode == WrapMode.Once);
 		Host.Click(512, 384); Step2();
 		Assert.True(dino.IsPlaying("PCsucces") && Player_Controller.CanMove);
@@ -329,13 +330,16 @@ public class GroupGTests : Scene
 		Rect full = new Rect(0, 0, Screen.width, Screen.height);
 		Assert.True(src.guiTexture.enabled && src.MovieSequence.isPlaying);
 		Assert.Equal(full, src.guiTexture.GetScreenRect());
-		Assert.True(web.guiTexture.enabled && ((MovieTexture)web.guiTexture.texture).isPlaying && web.guiTexture.texture.name == "Sequence01" && !jt.MovieSequence.isPlaying);
+		MovieTexture download = (MovieTexture)web.guiTexture.texture;
+		Assert.True(!web.guiTexture.enabled && !download.isPlaying && download.name == "Sequence01" && !jt.MovieSequence.isPlaying);
+		download.isReadyToPlay = true; Host.Step();
+		Assert.True(web.guiTexture.enabled && download.isPlaying);
 		jt.Active = true; Host.Step();
 		Assert.True(jt.MovieSequence.isPlaying && jt.guiTexture.enabled && !F("Hangar_Sol").audio.isPlaying && !On("Hangar"));
 		Assert.Equal(full, jt.guiTexture.GetScreenRect());
 		Assert.Contains("son_jt", Host.Sounds);
 		Host.Run(33.1f, 0.1f);
-		Assert.Equal(new[] { "./scgrp1.unity3d" }, Host.LevelRequests.Distinct());
+		Assert.Equal(new[] { "./scgrp1.unity3d" }, Host.LevelRequests);
 		Host.Run(121, 0.1f);
 		Assert.Contains("scLaboratoire", Host.LevelRequests);
 		Assert.Empty(Host.Errors);

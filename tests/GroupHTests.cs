@@ -189,6 +189,7 @@ public class GroupHTests : Scene
 		Assert.Contains(Host.Drawn, d => d.kind == "Label" && d.what == "Regarde !");
 		Host.Run(0.5f);
 		Assert.True(Aim(cinCam, target) < before - 1);
+		Assert.True(target.transform.rotation == Quaternion.identity);
 		Assert.True(Until(() => !ei.isRunning));
 		Assert.True(ei.hasBeenSucceed);
 		Assert.False(bulle.enabled);
@@ -263,6 +264,10 @@ public class GroupHTests : Scene
 		Vector3 p = helico.transform.position;
 		Host.Step();
 		Assert.Equal(p, helico.transform.position);
+		fly.spot[2].transform.position = new Vector3(40, 10, 60); s.NextStep = 2;
+		Host.Trigger(s.gameObject, "OnTriggerEnter", null);
+		Assert.True(Until(() => fly.lastSpot == 2));
+		Assert.True(Vector3.Distance(helico.transform.position, fly.spot[2].transform.position) < 3);
 		Host.Trigger(s.gameObject, "OnTriggerExit", null);
 		Host.Step();
 		Assert.DoesNotContain(Host.Drawn, d => d.kind == "Label");

@@ -27,7 +27,7 @@ public class Cage : MonoBehaviour {
 	
 	// Update is called frame
 	public void Update () {
-		insideZone = Vector2.Distance (transform.position, centre.transform.position) < tailleZone;	// verification de dispo pos
+		insideZone = Vector2.Distance (new Vector2(transform.position.x, transform.position.z), new Vector2(centre.transform.position.x, centre.transform.position.z)) < tailleZone;	// verification de dispo pos
 
 		if (Time.time > myTimer) {
 			if (insideZone == true) {
@@ -41,7 +41,7 @@ public class Cage : MonoBehaviour {
 		rotation = Quaternion.LookRotation (nextPos - this.transform.position);						// direction du dino
 		transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime);
 
-		transform.Translate (((nextPos.normalized) * (Time.deltaTime * vitesse)));					// avancee du dino
+		transform.Translate ((((nextPos - this.transform.position).normalized) * (Time.deltaTime * vitesse)), Space.World);					// avancee du dino
 	}
 
 	//===========================================================================================================

@@ -24,10 +24,10 @@ public class CageAerienne : MonoBehaviour {
 		notKicked = true;
 		katy = GameObject.FindWithTag("Player");
 		nextPos = centre.transform.position;
-		myTimer = Time.time + delaiChgtDirection;
 		
 		tailleZone = 300;
 		delaiChgtDirection = 7;
+		myTimer = Time.time + delaiChgtDirection;
 		vitesse = 30;
 		insideZone = false;
 	}
@@ -81,6 +81,6 @@ public class CageAerienne : MonoBehaviour {
 		
 		
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime);   //on elabore la transition vers la nouvelle direction
-		transform.Translate(nextPos.normalized * Time.deltaTime * vitesse);  //on déplace l'objet
+		transform.Translate((nextPos - transform.position).normalized * Time.deltaTime * vitesse, Space.World);  //on déplace l'objet
 	}	
 }

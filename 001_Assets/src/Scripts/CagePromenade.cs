@@ -28,7 +28,7 @@ public class CagePromenade : MonoBehaviour {
 		if (positionPrecedente != transform.position)
 			deplacementCourant = transform.position - positionPrecedente;
 		positionPrecedente = transform.position;
-		insideZone = Vector2.Distance(transform.position, centre.transform.position) < tailleZone; //on est dans la zone ?
+		insideZone = Vector2.Distance(new Vector2(transform.position.x, transform.position.z), new Vector2(centre.transform.position.x, centre.transform.position.z)) < tailleZone; //on est dans la zone ?
 		if (deplacementCourant.y > 0.1F || deplacementCourant.y < 0.2F * (-1))
 			insideZone = false;
 		
@@ -52,7 +52,7 @@ public class CagePromenade : MonoBehaviour {
 		}
 		
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime);   //on elabore la transition vers la nouvelle direction
-		transform.Translate(nextPos.normalized * Time.deltaTime * vitesse);  //on deplace l'objet
+		transform.Translate((nextPos - transform.position).normalized * Time.deltaTime * vitesse, Space.World);  //on deplace l'objet
 		
 	}
 }

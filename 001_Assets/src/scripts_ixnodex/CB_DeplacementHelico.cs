@@ -43,14 +43,14 @@ public class CB_DeplacementHelico : MonoBehaviour
 		Vector3 vector = transform.position;
 		vector.y = y;
 		transform.position = vector;
-		insideZone = Vector2.Distance(transform.position, centre.transform.position) < tailleZone;
+		insideZone = Vector2.Distance(new Vector2(transform.position.x, transform.position.z), new Vector2(centre.transform.position.x, centre.transform.position.z)) < tailleZone;
 		if (Time.time > myTimer)
 		{
 			if (insideZone) cB_DeplacementHelico.GenerateNewPosition(transform.position + UnityEngine.Random.insideUnitSphere * (float)500); else if (!insideZone) cB_DeplacementHelico.GenerateNewPosition(centre.transform.position);
 		}
 		rotation = Quaternion.LookRotation(nextPos - transform.position);
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime);
-		transform.Translate(nextPos.normalized * Time.deltaTime * vitesse);
+		transform.Translate((nextPos - transform.position).normalized * Time.deltaTime * vitesse, Space.World);
 	}
 
 	public void GenerateNewPosition(Vector3 NewPosition)

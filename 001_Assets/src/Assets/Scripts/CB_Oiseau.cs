@@ -24,7 +24,7 @@ public class CB_Oiseau : MonoBehaviour {
 
 	// Update is called frame
 	public void Update () {
-		insideZone = Vector2.Distance (transform.position, centre.transform.position) < tailleZone;	// verification de dispo pos
+		insideZone = Vector3.Distance (transform.position, centre.transform.position) < tailleZone;	// verification de dispo pos
 
 		if (insideZone == false) {
 			GenerateNewPosition(centre.transform.position);
@@ -35,7 +35,7 @@ public class CB_Oiseau : MonoBehaviour {
 		rotation = Quaternion.LookRotation (nextPos - this.transform.position);						// direction de l'oiseau
 		transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime);
 
-		transform.Translate (((nextPos.normalized) * (Time.deltaTime * vitesse)));					// avancee de l'oiseau
+		transform.Translate ((((nextPos - this.transform.position).normalized) * (Time.deltaTime * vitesse)), Space.World);					// avancee de l'oiseau
 	}
 
 	//===========================================================================================================

@@ -28,7 +28,7 @@ public class CB_Papillon : MonoBehaviour {
 	// Update is called frame
 	public void Update () {
 		if (Vector3.Distance (this.transform.position, CB_Player.transform.position) < 50) {
-			insideZone = Vector2.Distance (transform.position, centre.transform.position) < tailleZone;	// verification de dispo pos
+			insideZone = Vector3.Distance (transform.position, centre.transform.position) < tailleZone;	// verification de dispo pos
 
 			if (insideZone == false) {
 				GenerateNewPosition(centre.transform.position);

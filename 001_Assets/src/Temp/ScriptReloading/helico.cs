@@ -41,6 +41,7 @@ public class helico : global::UnityEngine.MonoBehaviour
         else
         {
             ((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("HelicoSplines")).SetActiveRecursively(((bool)((object)false)));
+            ((global::UnityEngine.Behaviour)this).enabled = ((bool)((object)false));
         }
     }
 

@@ -51,6 +51,6 @@ public class DeinoIA : MonoBehaviour
 			InCOllide = false;
 		}
 		
-		Controller.Move(transform.forward - Vector3.up * Speed * Time.deltaTime);
+		Controller.Move((transform.forward - Vector3.up) * Speed * Time.deltaTime);
 	}
 }

@@ -120,6 +120,7 @@ public class QTE2_3 : MonoBehaviour {
 	{
 		if ( Vector3.Distance(Player.transform.position, transform.position) <= 5 && TimeCamera == -1) {
 			Animation.animation.Play("Attack");
+			CameraPos = Camera.transform.position;
 			Player_Camera.LerpOnCamera = true;
 			Player_Camera.PosCamera_QTE = CameraPos;
 			Player_Camera.RotCamera_QTE = Quaternion.LookRotation(PointDeVue.transform.position - CameraPos);
@@ -173,6 +174,7 @@ public class QTE2_3 : MonoBehaviour {
 		
 		if ( Vector3.Distance(Player.transform.position, Screen.transform.position) <= 3.5 && !QTEActive)
 		{
+			CameraPos = Camera.transform.position;
 			Player_Camera.LerpOnCamera = true;
 			Player_Camera.RotCamera_QTE = Quaternion.LookRotation(PointDeVue.transform.position - Camera.transform.position);
 			Player_Camera.PosCamera_QTE = CameraPos;

@@ -32,6 +32,7 @@ public class IA_Parasaurolophus : MonoBehaviour {
 		{
 			transform.position = Save;
 			TargetMove = SaveGO;
+			NumberPoint = DinoType == 1 ? 'A' : 'I';
 			Destination = TargetMove.transform.position + Random.insideUnitSphere * TargetMove.GetComponent<SphereCollider>().radius ;
 		}
 		else

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class Load_Chasmo : MonoBehaviour {
 
@@ -8,9 +9,10 @@ public class Load_Chasmo : MonoBehaviour {
 	
 	}
 	
-	void OnTriggerEnter(){
-	
+	IEnumerator OnTriggerEnter(){
+		if(stream != null) yield break;
 		stream = new WWW("./scgrp2.unity3d");
+		yield return stream;
 		stream.LoadUnityWeb();
 	}
 	

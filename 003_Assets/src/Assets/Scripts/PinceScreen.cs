@@ -29,12 +29,12 @@ public class PinceScreen : MonoBehaviour {
 		if(GamePinceScript.bActiveBarils[3] == 1)
 		{
 			RedBaril.renderer.material = BarilsMaterials[3];
-			RedBaril.renderer.material.color = new Color(RedBaril.renderer.material.color.r,RedBaril.renderer.material.color.g,RedBaril.renderer.material.color.b,255);
+			RedBaril.renderer.sharedMaterial.color = new Color(RedBaril.renderer.sharedMaterial.color.r,RedBaril.renderer.sharedMaterial.color.g,RedBaril.renderer.sharedMaterial.color.b,1);
 		}
 		else if(GamePinceScript.bActiveBarils[3] == 0)
 		{
 			RedBaril.renderer.material = BarilsMaterials[3];
-			RedBaril.renderer.material.color = new Color(RedBaril.renderer.material.color.r,RedBaril.renderer.material.color.g,RedBaril.renderer.material.color.b,0);	
+			RedBaril.renderer.sharedMaterial.color = new Color(RedBaril.renderer.sharedMaterial.color.r,RedBaril.renderer.sharedMaterial.color.g,RedBaril.renderer.sharedMaterial.color.b,0);	
 		}
 		else
 		{
@@ -44,12 +44,12 @@ public class PinceScreen : MonoBehaviour {
 		if(GamePinceScript.bActiveBarils[2] == 1)
 		{
 			YellowBaril.renderer.material = BarilsMaterials[2];
-			YellowBaril.renderer.material.color = new Color(YellowBaril.renderer.material.color.r,YellowBaril.renderer.material.color.g,YellowBaril.renderer.material.color.b,255);
+			YellowBaril.renderer.sharedMaterial.color = new Color(YellowBaril.renderer.sharedMaterial.color.r,YellowBaril.renderer.sharedMaterial.color.g,YellowBaril.renderer.sharedMaterial.color.b,1);
 		}
 		else if(GamePinceScript.bActiveBarils[2] == 0)
 		{
 			YellowBaril.renderer.material = BarilsMaterials[2];
-			YellowBaril.renderer.material.color = new Color(YellowBaril.renderer.material.color.r,YellowBaril.renderer.material.color.g,YellowBaril.renderer.material.color.b,0);	
+			YellowBaril.renderer.sharedMaterial.color = new Color(YellowBaril.renderer.sharedMaterial.color.r,YellowBaril.renderer.sharedMaterial.color.g,YellowBaril.renderer.sharedMaterial.color.b,0);	
 		}
 		else
 		{
@@ -59,12 +59,12 @@ public class PinceScreen : MonoBehaviour {
 		if(GamePinceScript.bActiveBarils[1] == 1)
 		{
 			GreenBaril.renderer.material = BarilsMaterials[1];
-			GreenBaril.renderer.material.color = new Color(GreenBaril.renderer.material.color.r,GreenBaril.renderer.material.color.g,GreenBaril.renderer.material.color.b,255);
+			GreenBaril.renderer.sharedMaterial.color = new Color(GreenBaril.renderer.sharedMaterial.color.r,GreenBaril.renderer.sharedMaterial.color.g,GreenBaril.renderer.sharedMaterial.color.b,1);
 		}
 		else if(GamePinceScript.bActiveBarils[1] == 0)
 		{
 			GreenBaril.renderer.material = BarilsMaterials[1];
-			GreenBaril.renderer.material.color = new Color(GreenBaril.renderer.material.color.r,GreenBaril.renderer.material.color.g,GreenBaril.renderer.material.color.b,0);	
+			GreenBaril.renderer.sharedMaterial.color = new Color(GreenBaril.renderer.sharedMaterial.color.r,GreenBaril.renderer.sharedMaterial.color.g,GreenBaril.renderer.sharedMaterial.color.b,0);	
 		}
 		else
 		{
@@ -74,12 +74,12 @@ public class PinceScreen : MonoBehaviour {
 		if(GamePinceScript.bActiveBarils[0] == 1)
 		{
 			BlueBaril.renderer.material = BarilsMaterials[0];
-			BlueBaril.renderer.material.color = new Color(BlueBaril.renderer.material.color.r,BlueBaril.renderer.material.color.g,BlueBaril.renderer.material.color.b,255);
+			BlueBaril.renderer.sharedMaterial.color = new Color(BlueBaril.renderer.sharedMaterial.color.r,BlueBaril.renderer.sharedMaterial.color.g,BlueBaril.renderer.sharedMaterial.color.b,1);
 		}
 		else if(GamePinceScript.bActiveBarils[0] == 0)
 		{
 			BlueBaril.renderer.material = BarilsMaterials[0];
-			BlueBaril.renderer.material.color = new Color(BlueBaril.renderer.material.color.r,BlueBaril.renderer.material.color.g,BlueBaril.renderer.material.color.b,0);	
+			BlueBaril.renderer.sharedMaterial.color = new Color(BlueBaril.renderer.sharedMaterial.color.r,BlueBaril.renderer.sharedMaterial.color.g,BlueBaril.renderer.sharedMaterial.color.b,0);	
 		}
 		else
 		{
@@ -89,11 +89,11 @@ public class PinceScreen : MonoBehaviour {
 		if(GamePinceScript.ActualStep >= 0)
 		{
 			Arrow.renderer.material = ArrowMaterials[3-GamePinceScript.ActualStep];
-			Arrow.renderer.material.color = new Color(Arrow.renderer.material.color.r,Arrow.renderer.material.color.g,Arrow.renderer.material.color.b,255);
+			Arrow.renderer.sharedMaterial.color = new Color(Arrow.renderer.sharedMaterial.color.r,Arrow.renderer.sharedMaterial.color.g,Arrow.renderer.sharedMaterial.color.b,1);
 		}
 		else
 		{
-			Arrow.renderer.material.color = new Color(Arrow.renderer.material.color.r,Arrow.renderer.material.color.g,Arrow.renderer.material.color.b,0);
+			Arrow.renderer.sharedMaterial.color = new Color(Arrow.renderer.sharedMaterial.color.r,Arrow.renderer.sharedMaterial.color.g,Arrow.renderer.sharedMaterial.color.b,0);
 		}
 		
 	}

@@ -11,7 +11,7 @@ public class Movie : MonoBehaviour {
 	
 	void Update () {
 		
-		if(!MovieSequence.isReadyToPlay)
+		if(MovieSequence.isReadyToPlay)
 		{
 			MovieSequence.Play();
 			guiTexture.enabled = true;

@@ -22,7 +22,7 @@ public class MovieJT : MonoBehaviour {
 	}
 	
 	void Update () {
-		if(Input.GetKey (KeyCode.Escape)) {
+		if(Input.GetKeyDown (KeyCode.Escape)) {
 			WWW MovieN = new WWW ("./scgrp1.unity3d");
 			MovieN.LoadUnityWeb();
 		}
@@ -62,6 +62,7 @@ public class MovieJT : MonoBehaviour {
 			if(Time.time - time > 33 && Active) {
 				WWW MovieN = new WWW ("./scgrp1.unity3d");
 				MovieN.LoadUnityWeb();
+				enabled = false;
 			}
 		}
 	}

@@ -52,7 +52,7 @@ public class CB_RandomMove : MonoBehaviour
 			rotation = Quaternion.LookRotation(new Vector3(CB_X, transform.position.y, CB_Z) - transform.position);
 		}
 		transform.rotation = Quaternion.Slerp(transform.rotation, (Quaternion)rotation, Time.deltaTime);
-		transform.Translate(CB_Vector.normalized * Time.deltaTime * CB_fSpeed);
+		transform.Translate((new Vector3(CB_X, transform.position.y, CB_Z) - transform.position).normalized * Time.deltaTime * CB_fSpeed, Space.World);
 	}
 
 	public void Main()

@@ -15,7 +15,7 @@ public class FollowMe : UnityEngine.MonoBehaviour
 			UnityEngine.Vector3 x = transform.position;
 			UnityEngine.Vector3 y = target.transform.position;
 			UnityEngine.Vector3 z = y - x;
-			transform.Translate(z.normalized);
+			transform.Translate(z.normalized * fSpeed * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
 		}
 	}
 }

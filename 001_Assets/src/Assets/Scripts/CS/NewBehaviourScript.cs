@@ -24,6 +24,7 @@ public class NewBehaviourScript : UnityEngine.MonoBehaviour
 			{
 				((dynamic)trex.GetComponent("Charge")).nexxtime = UnityEngine.Time.time + 5;
 				((dynamic)trex.GetComponent("Charge")).on = false;
+				ok = 0;
 			}	
 		}
 		if (vie == 0)

@@ -24,6 +24,7 @@ public class QTE_Trex : UnityEngine.MonoBehaviour
 		{
 			((dynamic)DemoMeshTrex.GetComponent("SkinnedMeshRenderer")).enabled = false;
 			((dynamic)DemoMeshKati.GetComponent("SkinnedMeshRenderer")).enabled = false;
+			((dynamic)DemoMeshLunette.GetComponent("SkinnedMeshRenderer")).enabled = false;
 			((dynamic)DemoMeshFusil.GetComponent("SkinnedMeshRenderer")).enabled = false;
 			transform.active = false;
 		}
@@ -31,6 +32,7 @@ public class QTE_Trex : UnityEngine.MonoBehaviour
 		{
 			((dynamic)DemoMeshTrex.GetComponent("SkinnedMeshRenderer")).enabled = true;
 			((dynamic)DemoMeshKati.GetComponent("SkinnedMeshRenderer")).enabled = true;
+			((dynamic)DemoMeshLunette.GetComponent("SkinnedMeshRenderer")).enabled = true;
 			((dynamic)DemoMeshFusil.GetComponent("SkinnedMeshRenderer")).enabled = true;
 		}
 	}

@@ -29,6 +29,7 @@ public class Rename : UnityEngine.MonoBehaviour
 			ar[i] = t.name;
 			i++;
 		}
+		c = i;
 		i = 0;
 		foreach(UnityEngine.Transform t in lastbone)
 		{

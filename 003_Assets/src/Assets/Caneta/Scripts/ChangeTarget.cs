@@ -12,12 +12,10 @@ public class ChangeTarget : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void LateUpdate () {
-		Transform myObject = myTarget != null ? myTarget.transform : null;
 		if(on && myTarget!= null){
-			myObject.LookAt(myTarget as Transform);
 			if(smooth){
-				myObject.rotation = Quaternion.LookRotation(myTarget.position - transform.position);
-				transform.rotation = Quaternion.Slerp(transform.rotation, myObject.rotation, Time.deltaTime * myDamping);
+				Quaternion myRotation = Quaternion.LookRotation(myTarget.position - transform.position);
+				transform.rotation = Quaternion.Slerp(transform.rotation, myRotation, Time.deltaTime * myDamping);
 			}else{
 				transform.LookAt(myTarget as Transform);//gameObject you want to look or follow
 			}

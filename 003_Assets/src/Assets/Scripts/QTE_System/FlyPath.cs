@@ -34,7 +34,7 @@ public class FlyPath : MonoBehaviour {
 				speedRate = speedMax;
 			}
 		
-		if(Vector2.Distance((Vector2)item.transform.position, (Vector2)spot[currentSpot].transform.position) < 3)
+		if(Vector3.Distance(item.transform.position, spot[currentSpot].transform.position) < 3)
 		{
 			ChangeSpot(currentSpot);
 		}

@@ -29,7 +29,7 @@ public class AfficherTexte : MonoBehaviour {
          {
           if( this.CB_InHUD[ i ])
             {
-                GUI.TextField( new Rect( 175 , 20 + ( i * 20 ) + ( n * 20 ) , Screen.width , 20 ) , this.CB_String[ i ] , this.Style );
+                GUI.TextField( new Rect( 175 , 20 + ( i * 20 ) - ( n * 20 ) , Screen.width , 20 ) , this.CB_String[ i ] , this.Style );
             }
           else
             if( ! this.CB_InHUD[ i ])

@@ -165,6 +165,9 @@ public class CB_Jumelle : MonoBehaviour
 																												CB_Type = 1;
 																												ReferenceTRex();
 																											}
+																											else {
+																												AucuneReference();
+																											}
 																										}
 																									}
 																								}
