@@ -150,10 +150,12 @@ public class GroupETests : Scene
 		for (int i = 1; i < 4; i++) { CB_Tir.CB_Cible = pteros[i]; Step(); }
 		Run(0.2f);
 		Equal(4, p2.m_Etat);
+		foreach (Transform n in F("SplineHelicoPoseCageP2Noeuds").transform) n.rotation = Quaternion.Euler(0, 60, 0);
 		CB_Tir.CB_Cible = pteros[4];
 		Run(0.2f);
 		Equal(5, p2.compteurPtero);
 		Taken("CameraDemoPoseCageP2");
+		True(Vector3.Angle(InGame.HelicoInGame.transform.forward, Quaternion.Euler(0, 60, 0) * Vector3.forward) < 1); // heading of the helicopter's spline
 		Until(() => rec.enabled && !p2.enabled, 3);
 		Back();
 		Empty(Errors);

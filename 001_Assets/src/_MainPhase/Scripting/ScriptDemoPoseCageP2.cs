@@ -46,14 +46,14 @@ public class ScriptDemoPoseCageP2 : MonoBehaviour
 		{
 			InGame.ContainerInGame.transform.position = _SplineHelico.transform.position + new Vector3(4f, 1f, 3f);
 			InGame.HelicoInGame.transform.position = _SplineHelico.transform.position;
-			float y = _SplineHelico.transform.rotation.y;
-			Quaternion rotation = InGame.HelicoInGame.transform.rotation;
+			float y = _SplineHelico.transform.eulerAngles.y;
+			Vector3 rotation = InGame.HelicoInGame.transform.eulerAngles;
 			rotation.y = y;
-			InGame.HelicoInGame.transform.rotation = rotation;
-			float y2 = _SplineHelico.transform.rotation.y;
-			Quaternion rotation2 = InGame.ContainerInGame.transform.rotation;
+			InGame.HelicoInGame.transform.eulerAngles = rotation;
+			float y2 = _SplineHelico.transform.eulerAngles.y;
+			Vector3 rotation2 = InGame.ContainerInGame.transform.eulerAngles;
 			rotation2.y = y2;
-			InGame.ContainerInGame.transform.rotation = rotation2;
+			InGame.ContainerInGame.transform.eulerAngles = rotation2;
 			InGame.LandevikInGame.transform.position = _SplineHelico.transform.position + new Vector3(0f, 11.4f, 0f);
 			GameObject.Find("CameraDemoPoseCageP2").transform.position = _SplineCamera.transform.position;
 			GameObject.Find("CameraDemoPoseCageP2").transform.LookAt(InGame.LandevikInGame.transform);
