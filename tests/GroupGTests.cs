@@ -302,6 +302,8 @@ public class GroupGTests : Scene
 		Ascenceur cabine = W<Ascenceur>(O("Cabine", 20, 44, 0)); Make<Boutton>("Bouton");
 		O("DummyLift", 20, 44, 0, "DummyAscenceur").transform.parent = cabine.transform;
 		Host.Step();
+		At(20, 44, 1); Host.Run(1); // at the cabin before the doors ever closed: it stays up
+		Assert.True(P(cabine).y == 44); At(0, 44, 9);
 		Host.Click(512, 384); Step2();
 		Assert.True(!On("Dummyqte3") && Host.Sounds.Contains("moteur"));
 		Until(() => doors.IsPlaying("Open"));

@@ -29,7 +29,7 @@ public class TriggerPiege : MonoBehaviour
 	}
 	public void OnTriggerExit ( Collider other  )
 	{
-		if (other.tag == "Player")
+		if (other.gameObject.name == "TREX")
 		{
 			Etat = 0;
 		}

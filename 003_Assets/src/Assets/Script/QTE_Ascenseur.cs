@@ -44,7 +44,7 @@ public class QTE_Ascenseur : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (!GameObject.Find("Scene_QTE_2_3_Dino_V2").animation.isPlaying && Called) {
+		if (!GameObject.Find("Scene_QTE_2_3_Dino_V2").animation.isPlaying && Called && !isTop) {
 			GameObject.Find("Scene_QTE_2_3_Dino_V2").animation.Play("portebouge");
 			GameObject.Find("MoteurAscensseur").audio.Play();
 		}

@@ -117,6 +117,7 @@ public class Deyno_PCfail : MonoBehaviour {
 		else if( Sound == true )
 		{
 			audio.Stop() ;	
+			Sound = false ;
 		}
 		
 	}

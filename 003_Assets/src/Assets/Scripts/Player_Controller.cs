@@ -168,6 +168,8 @@ public class Player_Controller : MonoBehaviour {
 				if(Eau)
 				audio.clip = Eau;
 			}
+			else if(Sable)
+				audio.clip = Sable;
 		}
 		else
 		{

@@ -8,6 +8,7 @@ public class Ascenceur : MonoBehaviour {
 	// Use this for initialization
 	
 	bool Down ; // Variable de descente 
+	bool Ferme ; // La porte a commence a se fermer
 	
 	
 	
@@ -26,9 +27,11 @@ public class Ascenceur : MonoBehaviour {
 	
 	void Update () {
 		
+		if( GameObject.Find("Scene_QTE_2_3_Ascenseur_V2").animation.IsPlaying("Close") )
+			Ferme = true ;
 		
 		// On test si le player est suffisament proche et le QTE terminer 
-		if( Vector3.Distance(Dummy.transform.position,Player.transform.position) < 8
+		if( Vector3.Distance(Dummy.transform.position,Player.transform.position) < 8 && Ferme
 			&& GameObject.Find("Scene_QTE_2_3_Ascenseur_V2").animation.IsPlaying("Close") == false )
 		{
 			Down = true ; // bool pour indiquer d'aller vers le bas 
