@@ -27,12 +27,13 @@ public class Ascenceur : MonoBehaviour {
 	
 	void Update () {
 		
-		if( GameObject.Find("Scene_QTE_2_3_Ascenseur_V2").animation.IsPlaying("Close") )
+		bool Fermeture = GameObject.Find("Scene_QTE_2_3_Ascenseur_V2").animation.IsPlaying("Close") ;
+		if( Fermeture )
 			Ferme = true ;
 		
 		// On test si le player est suffisament proche et le QTE terminer 
 		if( Vector3.Distance(Dummy.transform.position,Player.transform.position) < 8 && Ferme
-			&& GameObject.Find("Scene_QTE_2_3_Ascenseur_V2").animation.IsPlaying("Close") == false )
+			&& Fermeture == false )
 		{
 			Down = true ; // bool pour indiquer d'aller vers le bas 
 		}
