@@ -15,22 +15,22 @@ public class CB_Retour : MonoBehaviour
 		
 		CB_photo.guiTexture.enabled = false;
 
-		CB_StartMenu.CB_Menu[0].active = true;
-		CB_StartMenu.CB_Menu[1].active = true;
-		CB_StartMenu.CB_Menu[2].active = true;
-		CB_StartMenu.CB_Menu[11].active = true;
-		CB_StartMenu.CB_Menu[4].active = false;
-		CB_StartMenu.CB_Menu[5].active = false;
-		CB_StartMenu.CB_Menu[6].active = false;
-		CB_StartMenu.CB_Menu[7].active = false;
-		CB_StartMenu.CB_Menu[8].active = false;
-		CB_StartMenu.CB_Menu[9].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBCHAPITRES].active = true;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBCREDITS].active = true;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBJOUER].active = true;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBVISIONEUSEPHOTO].active = true;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBCHAPITRE1].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBCHAPITRE2].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBCHAPITRE3].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBCHAPITRE4].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eCREDITS].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBRETOUR].active = false;
 		
 		
-		CB_StartMenu.CB_Menu[12].active = false;
-		CB_StartMenu.CB_Menu[13].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBDROITE].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.eBGAUCHE].active = false;
 		
-		CB_StartMenu.CB_Menu[14].active = false;
+		CB_StartMenu.CB_Menu[(int)CB_MENU.ePHOTO].active = false;
 		
 		CB_GOBoutonCredit.GetComponent<CREDIT>().Encours = false;
 		

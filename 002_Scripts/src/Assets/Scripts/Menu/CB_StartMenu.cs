@@ -20,38 +20,38 @@ public class CB_StartMenu : MonoBehaviour
 	{
 Screen.fullScreen = true;
 		CB_Menu = new GameObject[100];
-		CB_Menu[0] = GameObject.Find("GUI_BoutonChapitres");
-		CB_Menu[1] = GameObject.Find("GUI_BoutonCredits");
-		CB_Menu[2] = GameObject.Find("GUI_BoutonJouer");
-		CB_Menu[3] = GameObject.Find("GUI_BoutonOptions");
+		CB_Menu[(int)CB_MENU.eBCHAPITRES] = GameObject.Find("GUI_BoutonChapitres");
+		CB_Menu[(int)CB_MENU.eBCREDITS] = GameObject.Find("GUI_BoutonCredits");
+		CB_Menu[(int)CB_MENU.eBJOUER] = GameObject.Find("GUI_BoutonJouer");
+		CB_Menu[(int)CB_MENU.eBOPTIONS] = GameObject.Find("GUI_BoutonOptions");
 		
 		
-		CB_Menu[4] = GameObject.Find("GUI_BoutonChapitres1");
-		CB_Menu[5] = GameObject.Find("GUI_BoutonChapitres2");
-		CB_Menu[6] = GameObject.Find("GUI_BoutonChapitres3");
-		CB_Menu[7] = GameObject.Find("GUI_BoutonChapitres4");
+		CB_Menu[(int)CB_MENU.eBCHAPITRE1] = GameObject.Find("GUI_BoutonChapitres1");
+		CB_Menu[(int)CB_MENU.eBCHAPITRE2] = GameObject.Find("GUI_BoutonChapitres2");
+		CB_Menu[(int)CB_MENU.eBCHAPITRE3] = GameObject.Find("GUI_BoutonChapitres3");
+		CB_Menu[(int)CB_MENU.eBCHAPITRE4] = GameObject.Find("GUI_BoutonChapitres4");
 		
-		CB_Menu[9] = GameObject.Find("GUI_BoutonRetour");
-		CB_Menu[10] = GameObject.Find("GUI_BoutonExtra");
+		CB_Menu[(int)CB_MENU.eBRETOUR] = GameObject.Find("GUI_BoutonRetour");
+		CB_Menu[(int)CB_MENU.eBEXTRA] = GameObject.Find("GUI_BoutonExtra");
 		
-		CB_Menu[8] = GameObject.Find("GUI_Credits");
-		CB_Menu[11] = GameObject.Find("GUI_BoutonVisioneusePhoto");
+		CB_Menu[(int)CB_MENU.eCREDITS] = GameObject.Find("GUI_Credits");
+		CB_Menu[(int)CB_MENU.eBVISIONEUSEPHOTO] = GameObject.Find("GUI_BoutonVisioneusePhoto");
 		
-		CB_Menu[12] = GameObject.Find("GUI_BoutonDroit");
-		CB_Menu[13] = GameObject.Find("GUI_BoutonGauche");
+		CB_Menu[(int)CB_MENU.eBDROITE] = GameObject.Find("GUI_BoutonDroit");
+		CB_Menu[(int)CB_MENU.eBGAUCHE] = GameObject.Find("GUI_BoutonGauche");
 		
-		CB_Menu[14] = GameObject.Find("GUI_Photo");
+		CB_Menu[(int)CB_MENU.ePHOTO] = GameObject.Find("GUI_Photo");
 
-		CB_Menu[4].active = false;
-		CB_Menu[5].active = false;
-		CB_Menu[6].active = false;
-		CB_Menu[7].active = false;
-		CB_Menu[8].active = false;
-		CB_Menu[9].active = false;
-		CB_Menu[11].active = true;
-		CB_Menu[12].active = false;
-		CB_Menu[13].active = false;
-		CB_Menu[14].active = false;
+		CB_Menu[(int)CB_MENU.eBCHAPITRE1].active = false;
+		CB_Menu[(int)CB_MENU.eBCHAPITRE2].active = false;
+		CB_Menu[(int)CB_MENU.eBCHAPITRE3].active = false;
+		CB_Menu[(int)CB_MENU.eBCHAPITRE4].active = false;
+		CB_Menu[(int)CB_MENU.eCREDITS].active = false;
+		CB_Menu[(int)CB_MENU.eBRETOUR].active = false;
+		CB_Menu[(int)CB_MENU.eBVISIONEUSEPHOTO].active = true;
+		CB_Menu[(int)CB_MENU.eBDROITE].active = false;
+		CB_Menu[(int)CB_MENU.eBGAUCHE].active = false;
+		CB_Menu[(int)CB_MENU.ePHOTO].active = false;
 		
 		GameObject.Find("GUI_Chargement").active = false;
 		
