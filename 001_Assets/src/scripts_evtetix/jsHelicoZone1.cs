@@ -29,26 +29,15 @@ public class jsHelicoZone1 : MonoBehaviour
 	{
 		if (Physics.Raycast(helico.transform.position, -Vector3.up, out hit) && RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(hit.collider, "gameObject"), "name"), "Terrain"))
 		{
-			int value = 0;
-			Quaternion vector;
-			float x;
-			float value2 = x = value;
-			vector = transform.rotation;
-			vector.x = x;
-			Quaternion vector2;
-			transform.rotation = vector2 = (vector);
-			int value3 = 0;
-			vector = transform.rotation;
-			float y;
-			float value4 = y = value3;
-			vector.y = y;
-			transform.rotation = vector2 = (vector);
-			int value5 = 0;
-			vector = transform.rotation;
-			float z;
-			float value6 = z = value5;
-			vector.z = z;
-			transform.rotation = vector2 = (vector);
+			Quaternion rotation = transform.rotation;
+			rotation.x = 0;
+			transform.rotation = rotation;
+			rotation = transform.rotation;
+			rotation.y = 0;
+			transform.rotation = rotation;
+			rotation = transform.rotation;
+			rotation.z = 0;
+			transform.rotation = rotation;
 			transform.position = hit.point;
 			hauteur = helico.transform.position.y - hit.point.y;
 			if (hauteur > 47) particleEmitter.emit = false;
