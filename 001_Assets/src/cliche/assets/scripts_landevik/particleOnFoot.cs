@@ -28,13 +28,9 @@ public class particleOnFoot : MonoBehaviour
 		hauteur = base.transform.position.y - cible.transform.position.y;
 		if (hauteur < mini) mini = hauteur;
 		particle.transform.position = base.transform.position;
-		Vector3 vector;
-		float y;
-		float value = y = particle.transform.position.y - 0.7f;
-		vector = particle.transform.position;
-		vector.y = y;
-		Vector3 vector2;
-		particle.transform.position = vector2 = (vector);
+		Vector3 position = particle.transform.position;
+		position.y = particle.transform.position.y - 0.7f;
+		particle.transform.position = position;
 		particle.particleEmitter.maxSize = 0f;
 		if (hauteur < mini + 0.2f) particle.particleEmitter.maxSize = (float)2;
 	}
