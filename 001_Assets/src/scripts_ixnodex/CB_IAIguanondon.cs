@@ -13,7 +13,6 @@ public class CB_IAIguanondon : MonoBehaviour
 
 	public void Start()
 	{
-		bool flag = false;
 		CB_JoueurRepere = false;
 		CB_ChangementEtat = false;
 		CB_TimerChangementEtat = 0f;
@@ -22,9 +21,7 @@ public class CB_IAIguanondon : MonoBehaviour
 
 	public void CheckDistanceDinoPlayer()
 	{
-		CB_IAIguanondon cB_IAIguanondon;
-		cB_IAIguanondon = this;
-		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) cB_IAIguanondon.ParasaurolophusActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
+		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) ParasaurolophusActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
 		{
 			CB_JoueurRepere = false;
 			CB_ChangementEtat = true;
@@ -33,11 +30,9 @@ public class CB_IAIguanondon : MonoBehaviour
 
 	public void Update()
 	{
-		CB_IAIguanondon cB_IAIguanondon;
-		cB_IAIguanondon = this;
-		cB_IAIguanondon.CheckDistanceDinoPlayer();
-		cB_IAIguanondon.StopFuite();
-		cB_IAIguanondon.ShootIguanodon();
+		CheckDistanceDinoPlayer();
+		StopFuite();
+		ShootIguanodon();
 	}
 
 	public void ParasaurolophusActiveFuite()
@@ -64,9 +59,7 @@ public class CB_IAIguanondon : MonoBehaviour
 
 	public void ShootIguanodon()
 	{
-		CB_IAIguanondon cB_IAIguanondon;
-		cB_IAIguanondon = this;
-		if (CB_Tir.CB_Cible == transform.gameObject) cB_IAIguanondon.ParasaurolophusActiveFuite();
+		if (CB_Tir.CB_Cible == transform.gameObject) ParasaurolophusActiveFuite();
 	}
 
 	public void Main()

@@ -13,7 +13,6 @@ public class CB_IAParasaurolophus : MonoBehaviour
 
 	public void Start()
 	{
-		bool flag = false;
 		CB_JoueurRepere = false;
 		CB_ChangementEtat = false;
 		CB_TimerChangementEtat = 0f;
@@ -22,9 +21,7 @@ public class CB_IAParasaurolophus : MonoBehaviour
 
 	public void CheckDistanceDinoPlayer()
 	{
-		CB_IAParasaurolophus cB_IAParasaurolophus;
-		cB_IAParasaurolophus = this;
-		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) cB_IAParasaurolophus.ParasaurolophusActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
+		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) ParasaurolophusActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
 		{
 			CB_JoueurRepere = false;
 			CB_ChangementEtat = true;
@@ -33,11 +30,9 @@ public class CB_IAParasaurolophus : MonoBehaviour
 
 	public void Update()
 	{
-		CB_IAParasaurolophus cB_IAParasaurolophus;
-		cB_IAParasaurolophus = this;
-		cB_IAParasaurolophus.CheckDistanceDinoPlayer();
-		cB_IAParasaurolophus.StopFuite();
-		cB_IAParasaurolophus.ShootParasaurolophus();
+		CheckDistanceDinoPlayer();
+		StopFuite();
+		ShootParasaurolophus();
 	}
 
 	public void ParasaurolophusActiveFuite()
@@ -64,9 +59,7 @@ public class CB_IAParasaurolophus : MonoBehaviour
 
 	public void ShootParasaurolophus()
 	{
-		CB_IAParasaurolophus cB_IAParasaurolophus;
-		cB_IAParasaurolophus = this;
-		if (CB_Tir.CB_Cible == transform.gameObject) cB_IAParasaurolophus.ParasaurolophusActiveFuite();
+		if (CB_Tir.CB_Cible == transform.gameObject) ParasaurolophusActiveFuite();
 	}
 
 	public void Main()

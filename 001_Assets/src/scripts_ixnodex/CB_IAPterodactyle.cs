@@ -9,15 +9,13 @@ public class CB_IAPterodactyle : MonoBehaviour
 
 	public void Update()
 	{
-		CB_IAPterodactyle cB_IAPterodactyle;
-		cB_IAPterodactyle = this;
 		if (CB_ChangementEtat && !(CB_TimerChangementEtat < 3))
 		{
 			RuntimeServices.SetProperty(GetComponent("CB_RandomMove"), "CB_fSpeed", 100);
 			CB_TimerChangementEtat = 0f;
 			CB_ChangementEtat = false;
 		} else if (CB_ChangementEtat) CB_TimerChangementEtat += Time.deltaTime;
-		cB_IAPterodactyle.PteroShooted();
+		PteroShooted();
 	}
 
 	public void PteroShooted()

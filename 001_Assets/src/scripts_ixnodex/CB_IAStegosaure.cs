@@ -13,7 +13,6 @@ public class CB_IAStegosaure : MonoBehaviour
 
 	public void Start()
 	{
-		bool flag = false;
 		CB_JoueurRepere = false;
 		CB_ChangementEtat = false;
 		CB_TimerChangementEtat = 0f;
@@ -22,9 +21,7 @@ public class CB_IAStegosaure : MonoBehaviour
 
 	public void CheckDistanceDinoPlayer()
 	{
-		CB_IAStegosaure cB_IAStegosaure;
-		cB_IAStegosaure = this;
-		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) cB_IAStegosaure.StegosaureActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
+		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) StegosaureActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
 		{
 			CB_JoueurRepere = false;
 			CB_ChangementEtat = true;
@@ -33,11 +30,9 @@ public class CB_IAStegosaure : MonoBehaviour
 
 	public void Update()
 	{
-		CB_IAStegosaure cB_IAStegosaure;
-		cB_IAStegosaure = this;
-		cB_IAStegosaure.CheckDistanceDinoPlayer();
-		cB_IAStegosaure.StopFuite();
-		cB_IAStegosaure.ShootStegosaure();
+		CheckDistanceDinoPlayer();
+		StopFuite();
+		ShootStegosaure();
 	}
 
 	public void StegosaureActiveFuite()
@@ -64,9 +59,7 @@ public class CB_IAStegosaure : MonoBehaviour
 
 	public void ShootStegosaure()
 	{
-		CB_IAStegosaure cB_IAStegosaure;
-		cB_IAStegosaure = this;
-		if (CB_Tir.CB_Cible == transform.gameObject) cB_IAStegosaure.StegosaureActiveFuite();
+		if (CB_Tir.CB_Cible == transform.gameObject) StegosaureActiveFuite();
 	}
 
 	public void Main()
