@@ -27,26 +27,20 @@ public class CB_DeplacementHelico : MonoBehaviour
 
 	public void Start()
 	{
-		CB_DeplacementHelico cB_DeplacementHelico;
-		cB_DeplacementHelico = this;
 		centre = GameObject.Find(nomCage);
-		cB_DeplacementHelico.GenerateNewPosition(transform.position + UnityEngine.Random.insideUnitSphere * (float)500);
+		GenerateNewPosition(transform.position + UnityEngine.Random.insideUnitSphere * 500);
 		SavePosY = transform.position.y;
 	}
 
 	public void Update()
 	{
-		CB_DeplacementHelico cB_DeplacementHelico;
-		cB_DeplacementHelico = this;
-		float y;
-		float value2 = y = SavePosY;
-		Vector3 vector = transform.position;
-		vector.y = y;
-		transform.position = vector;
+		Vector3 position = transform.position;
+		position.y = SavePosY;
+		transform.position = position;
 		insideZone = Vector2.Distance(new Vector2(transform.position.x, transform.position.z), new Vector2(centre.transform.position.x, centre.transform.position.z)) < tailleZone;
 		if (Time.time > myTimer)
 		{
-			if (insideZone) cB_DeplacementHelico.GenerateNewPosition(transform.position + UnityEngine.Random.insideUnitSphere * (float)500); else if (!insideZone) cB_DeplacementHelico.GenerateNewPosition(centre.transform.position);
+			if (insideZone) GenerateNewPosition(transform.position + UnityEngine.Random.insideUnitSphere * 500); else if (!insideZone) GenerateNewPosition(centre.transform.position);
 		}
 		rotation = Quaternion.LookRotation(nextPos - transform.position);
 		transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime);
