@@ -42,7 +42,7 @@ public class CB_Eclair : MonoBehaviour
 		CB_Phase2 = false;
 		CB_Timer = 0;
 		CB_Player = GameObject.FindWithTag("Player");
-		CB_Pos = ((Component)(this)).transform.position - CB_Suivre.transform.position;
+		CB_Pos = transform.position - CB_Suivre.transform.position;
 	}
 
 	public virtual void Update()
@@ -53,10 +53,9 @@ public class CB_Eclair : MonoBehaviour
 		if ( CB_LookAt ) {
 			ad.transform.LookAt(CB_Player.transform);
 		}
-		Quaternion tmpquat216 = ad.transform.localRotation;
-		int tmpnum217 = 0;
-		tmpquat216.x = tmpnum217;
-		ad.transform.localRotation = tmpquat216;
+		Quaternion rotation = ad.transform.localRotation;
+		rotation.x = 0;
+		ad.transform.localRotation = rotation;
 		if ( CB_Phase1 ) {
 			if ( CB_Timer >= 0.2f ) {
 				CB_Phase1 = false;
@@ -70,10 +69,9 @@ public class CB_Eclair : MonoBehaviour
 		}
 		else {
 			if ( CB_Phase2 ) {
-				Vector3 tmpvector218 = ad.transform.localScale;
-				float tmpnum219 = ad.transform.localScale.x-0.4f;
-				tmpvector218.x = tmpnum219;
-				ad.transform.localScale = tmpvector218;
+				Vector3 echelle = ad.transform.localScale;
+				echelle.x -= 0.4f;
+				ad.transform.localScale = echelle;
 				if ( ad.transform.localScale.x <= 0 ) {
 					ReinitialisationEclair();
 				}
@@ -82,7 +80,7 @@ public class CB_Eclair : MonoBehaviour
 				}
 			}
 			else {
-				((Component)(this)).transform.position = CB_Suivre.transform.position + CB_Pos;
+				transform.position = CB_Suivre.transform.position + CB_Pos;
 			}
 		}
 	}
@@ -103,10 +101,9 @@ public class CB_Eclair : MonoBehaviour
 	{
 		CB_Phase1 = false;
 		CB_Phase2 = false;
-		Vector3 tmpvector220 = ad.transform.localScale;
-		float tmpnum221 = 0.5f;
-		tmpvector220.x = tmpnum221;
-		ad.transform.localScale = tmpvector220;
+		Vector3 echelle = ad.transform.localScale;
+		echelle.x = 0.5f;
+		ad.transform.localScale = echelle;
 		ad.renderer.material = CB_Material[0];
 		ad.renderer.enabled = false;
 		CB_Nuage.renderer.enabled = false;
