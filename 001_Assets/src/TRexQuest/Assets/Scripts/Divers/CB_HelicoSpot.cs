@@ -11,19 +11,17 @@ public class CB_HelicoSpot : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ( Physics.Raycast(((Component)(this)).transform.position, -Vector3.up, out Hit) ) {
+		if ( Physics.Raycast(transform.position, -Vector3.up, out Hit) ) {
 			if ( RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(Hit.collider, "gameObject"), "name"), "Terrain") ) {
-				float tmpnum173 = Hit.point.y+HeightLightDependingLand;
-				Vector3 tmpPosition = ((Component)(this)).transform.position;
-				tmpPosition.y = tmpnum173;
-				((Component)(this)).transform.position = tmpPosition;
+				Vector3 position = transform.position;
+				position.y = Hit.point.y+HeightLightDependingLand;
+				transform.position = position;
 			}
 		}
 		else {
-			float tmpnum174 = GameObject.Find("Landevik").transform.position.y+10;
-			Vector3 tmpPosition = ((Component)(this)).transform.position;
-			tmpPosition.y = tmpnum174;
-			((Component)(this)).transform.position = tmpPosition;
+			Vector3 position = transform.position;
+			position.y = GameObject.Find("Landevik").transform.position.y+10;
+			transform.position = position;
 		}
 	}
 
