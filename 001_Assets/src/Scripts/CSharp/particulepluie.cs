@@ -34,18 +34,15 @@ public class particulepluie : MonoBehaviour
 		{
 			if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(hit.collider, "gameObject"), "name"), "Terrain"))
 			{
-				var  n = 0;
-				var  x = transform.rotation;
-				x.x = n;
-				transform.rotation = x;
-				var  y = 0;
-				var  z = transform.rotation;
-				z.y = y;
-				transform.rotation = z;
-				var  r = 0;
-				var  t = transform.rotation;
-				t.z = r;
-				transform.rotation = t;
+				Quaternion rotation = transform.rotation;
+				rotation.x = 0;
+				transform.rotation = rotation;
+				rotation = transform.rotation;
+				rotation.y = 0;
+				transform.rotation = rotation;
+				rotation = transform.rotation;
+				rotation.z = 0;
+				transform.rotation = rotation;
 				transform.position = hit.point;
 				hauteur = pluie.transform.position.y - hit.point.y;
 			}
