@@ -27,9 +27,9 @@ public class CB_FindNearestCheckpoint : MonoBehaviour
 
 	public virtual void RecoverNearestCheckpoint()
 	{
-		foreach ( Transform CB_Enfant in ((IEnumerable)(transform)) ) {
-			if ( ((UnityEngine.Object)(CB_Enfant)).name == "Checkpoint" && ((bool)(RuntimeServices.ToBool(RuntimeServices.GetProperty(((Component)(CB_Enfant)).GetComponent( typeof(CB_Checkpoint) ), "CB_CheckpointActivate")))) && (Vector3.Distance(CB_Player.transform.position, CB_NearestCheckpoint.transform.position) > Vector3.Distance(CB_Player.transform.position, ((Component)(CB_Enfant)).transform.position)) ) {
-				CB_NearestCheckpoint = ((Component)(CB_Enfant)).gameObject;
+		foreach ( Transform CB_Enfant in transform ) {
+			if ( CB_Enfant.name == "Checkpoint" && RuntimeServices.ToBool(RuntimeServices.GetProperty(CB_Enfant.GetComponent( typeof(CB_Checkpoint) ), "CB_CheckpointActivate")) && (Vector3.Distance(CB_Player.transform.position, CB_NearestCheckpoint.transform.position) > Vector3.Distance(CB_Player.transform.position, CB_Enfant.transform.position)) ) {
+				CB_NearestCheckpoint = CB_Enfant.gameObject;
 			}
 		}
 	}

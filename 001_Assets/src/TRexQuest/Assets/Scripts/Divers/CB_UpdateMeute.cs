@@ -14,11 +14,11 @@ public class CB_UpdateMeute : MonoBehaviour
 
 	public virtual void OnTriggerExit( Collider other )
 	{
-		if ( ((Component)(other)).gameObject.tag == "Player" ) {
+		if ( other.gameObject.tag == "Player" ) {
 			CB_PlayerEscape = true;
-			foreach ( Transform CB_Dino_Enfant in ((IEnumerable)(transform)) ) {
-				if ( ((bool)(RuntimeServices.ToBool(((Component)(CB_Dino_Enfant)).GetComponent( typeof(CB_IACompsognathus) ))))	 ) {
-					((CB_IACompsognathus)(((Component)(CB_Dino_Enfant)).GetComponent( typeof(CB_IACompsognathus) ))).CB_ReinitialisationCompsognathus();
+			foreach ( Transform CB_Dino_Enfant in transform ) {
+				if ( RuntimeServices.ToBool(CB_Dino_Enfant.GetComponent( typeof(CB_IACompsognathus) )) ) {
+					((CB_IACompsognathus)(CB_Dino_Enfant.GetComponent( typeof(CB_IACompsognathus) ))).CB_ReinitialisationCompsognathus();
 				}
 			}
 		}
@@ -26,7 +26,7 @@ public class CB_UpdateMeute : MonoBehaviour
 
 	public virtual void OnTriggerEnter( Collider other )
 	{
-		if ( ((Component)(other)).gameObject.tag == "Player" ) {
+		if ( other.gameObject.tag == "Player" ) {
 			CB_PlayerEscape = false;
 		}
 	}
