@@ -9,9 +9,9 @@ public class CB_DesynchronisationAnimation : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if ( (bool)(((Component)(this)).animation[CB_NomAnimation])	 ) {
-			((Component)(this)).animation[CB_NomAnimation].time = UnityEngine.Random.Range(0, ((Component)(this)).animation[CB_NomAnimation].length);
-			UnityEngine.Object.Destroy(((Component)(this)).GetComponent( typeof(CB_DesynchronisationAnimation) ));
+		if ( (bool)(animation[CB_NomAnimation])	 ) {
+			animation[CB_NomAnimation].time = UnityEngine.Random.Range(0, animation[CB_NomAnimation].length);
+			UnityEngine.Object.Destroy(GetComponent( typeof(CB_DesynchronisationAnimation) ));
 		}
 	}
 

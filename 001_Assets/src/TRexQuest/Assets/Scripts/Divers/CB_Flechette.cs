@@ -27,16 +27,16 @@ public class CB_Flechette : MonoBehaviour
 	public virtual void Start()
 	{
 		CB_TerrainFind = false;
-		CB_PositionBase = ((Component)(this)).transform.position;
+		CB_PositionBase = transform.position;
 		CB_Exception = false;
 		RaycastHit CB_Touch;
 		CB_Touch = default(RaycastHit);
 		for ( int i = 0; (i) < CB_NombreException; i++ ) {
-			if ( ((UnityEngine.Object)(CB_ObjectTouche)).name == CB_NomException[i] ) {
+			if ( CB_ObjectTouche.name == CB_NomException[i] ) {
 				CB_Exception = true;
 			}
 		}
-		if ( !(CB_Exception) && Physics.Raycast(((Component)(this)).transform.position, -Vector3.up, out CB_Touch) && ((UnityEngine.Object)(((Component)(CB_Touch.transform)).gameObject)).name == "Terrain" ) {
+		if ( !(CB_Exception) && Physics.Raycast(transform.position, -Vector3.up, out CB_Touch) && CB_Touch.transform.gameObject.name == "Terrain" ) {
 			CB_PositionSolSousFlechette = CB_Touch.point;
 			CB_PositionSolSousFlechette.y = CB_PositionSolSousFlechette.y + 0.1f;
 			CB_TerrainFind = true;
@@ -49,14 +49,14 @@ public class CB_Flechette : MonoBehaviour
 			if ( !(CB_TerrainFind) ) {
 				RaycastHit CB_Touch;
 				CB_Touch = default(RaycastHit);
-				if ( Physics.Raycast(((Component)(this)).transform.position, -Vector3.up, out CB_Touch) && ((UnityEngine.Object)(((Component)(CB_Touch.transform)).gameObject)).name == "Terrain" ) {
+				if ( Physics.Raycast(transform.position, -Vector3.up, out CB_Touch) && CB_Touch.transform.gameObject.name == "Terrain" ) {
 					CB_PositionSolSousFlechette = CB_Touch.point;
 					CB_PositionSolSousFlechette.y = CB_PositionSolSousFlechette.y + 0.1f;
 					CB_TerrainFind = true;
 				}
 			}
-			if ( ((UnityEngine.Object)(CB_ObjectTouche)).name != "Terrain" && CB_TerrainFind ) {
-				((Component)(this)).transform.position = Vector3.Lerp(((Component)(this)).transform.position, CB_PositionSolSousFlechette, 3 * Time.deltaTime);
+			if ( CB_ObjectTouche.name != "Terrain" && CB_TerrainFind ) {
+				transform.position = Vector3.Lerp(transform.position, CB_PositionSolSousFlechette, 3 * Time.deltaTime);
 			}
 		}
 	}

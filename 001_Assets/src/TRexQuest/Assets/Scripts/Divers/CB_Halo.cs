@@ -14,7 +14,7 @@ public class CB_Halo : MonoBehaviour
 	public virtual void Start()
 	{
 		CB_Player = GameObject.FindWithTag("Player");
-		CB_ShaderInitial = ((Component)(this)).renderer.material.shader;
+		CB_ShaderInitial = renderer.material.shader;
 		CB_Shader = Shader.Find("FX/Flare");
 	}
 
@@ -22,12 +22,12 @@ public class CB_Halo : MonoBehaviour
 	{
 		bool CB_jumelle;
 		CB_jumelle = true;
-		if ( CB_ModeVision.CB_ModeJumelleActive == CB_jumelle && (Shader)(((Component)(this)).renderer.material.shader) != (Shader)(CB_Shader) ) {
-			((Component)(this)).renderer.material.shader = CB_Shader;
+		if ( CB_ModeVision.CB_ModeJumelleActive == CB_jumelle && renderer.material.shader != CB_Shader ) {
+			renderer.material.shader = CB_Shader;
 		}
 		else {
 			if ( !(CB_ModeVision.CB_ModeJumelleActive) ) {
-				((Component)(this)).renderer.material.shader = CB_ShaderInitial;
+				renderer.material.shader = CB_ShaderInitial;
 			}
 		}
 	}
