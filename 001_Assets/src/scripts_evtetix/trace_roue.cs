@@ -21,8 +21,8 @@ public class trace_roue : MonoBehaviour
 		if (isEnable && Time.time > previousTime + delay)
 		{
 			previousTime = Time.time;
-			if (Physics.Raycast(roue_D.transform.position + new Vector3((float)0, (float)1, (float)0), -Vector3.up, out hit)) Instantiate(trace_de_roue, new Vector3(roue_D.transform.position.x, hit.point.y + 0.1f, roue_D.transform.position.z), roue_D.transform.rotation);
-			if (Physics.Raycast(roue_G.transform.position + new Vector3((float)0, (float)1, (float)0), -Vector3.up, out hit)) Instantiate(trace_de_roue, new Vector3(roue_G.transform.position.x, hit.point.y + 0.1f, roue_G.transform.position.z), roue_G.transform.rotation);
+			if (Physics.Raycast(roue_D.transform.position + new Vector3(0, 1, 0), -Vector3.up, out hit)) Instantiate(trace_de_roue, new Vector3(roue_D.transform.position.x, hit.point.y + 0.1f, roue_D.transform.position.z), roue_D.transform.rotation);
+			if (Physics.Raycast(roue_G.transform.position + new Vector3(0, 1, 0), -Vector3.up, out hit)) Instantiate(trace_de_roue, new Vector3(roue_G.transform.position.x, hit.point.y + 0.1f, roue_G.transform.position.z), roue_G.transform.rotation);
 		}
 	}
 
