@@ -16,11 +16,10 @@ public class Bezier : MonoBehaviour {
 	}
 	
 	public void Plot(Vector3 p0, Vector3 c0, Vector3 p1) {
-		Bezier self = this;
 		float t = 0.0f;
 		for (int i = 0; i < sections; i++) {
 			t = i/(sections-1);
-			lineRenderer.SetPosition(i, self.GetQuadraticCoordinates(t, p0, c0, p1));
+			lineRenderer.SetPosition(i, GetQuadraticCoordinates(t, p0, c0, p1));
 		}
 	}
 }
