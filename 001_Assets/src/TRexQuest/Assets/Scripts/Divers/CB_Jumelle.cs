@@ -220,11 +220,11 @@ public class CB_Jumelle : MonoBehaviour
 					if ( CB_Type == 2 ) {
 						GUI.TextField( new Rect(400, 600, Screen.width, 20), "Nom : " + CB_Nom, ((CB_HUDGeneral)(CB_HUD.GetComponent( typeof(CB_HUDGeneral) ))).CB_Style );
 						GUI.TextField( new Rect(50, 675, Screen.width, 20), "Descriptif : " + CB_Descriptif, ((CB_HUDGeneral)(CB_HUD.GetComponent( typeof(CB_HUDGeneral) ))).CB_Style );
-						CB_Poid = ((string)(null));
-						CB_Longueur = ((string)(null));
-						CB_Hauteur = ((string)(null));
-						CB_RegimeAlimentaire = ((string)(null));
-						CB_Attitude = ((string)(null));
+						CB_Poid = null;
+						CB_Longueur = null;
+						CB_Hauteur = null;
+						CB_RegimeAlimentaire = null;
+						CB_Attitude = null;
 					}
 				}
 			}
@@ -236,13 +236,13 @@ public class CB_Jumelle : MonoBehaviour
 	public virtual void AucuneReference()
 	{
 		CB_Type = 0;
-		CB_Nom = ((string)(null));
-		CB_Poid = ((string)(null));
-		CB_Longueur = ((string)(null));
-		CB_Hauteur = ((string)(null));
-		CB_RegimeAlimentaire = ((string)(null));
-		CB_Attitude = ((string)(null));
-		CB_Descriptif = ((string)(null));
+		CB_Nom = null;
+		CB_Poid = null;
+		CB_Longueur = null;
+		CB_Hauteur = null;
+		CB_RegimeAlimentaire = null;
+		CB_Attitude = null;
+		CB_Descriptif = null;
 	}
 
 	public virtual void ReferenceCompsognathus()
