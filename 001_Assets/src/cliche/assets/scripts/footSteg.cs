@@ -32,7 +32,6 @@ public class footSteg : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		hauteur = base.transform.position.y - cible.transform.position.y;
 		if (hauteur < mini) mini = hauteur;
 		particle.transform.position = base.transform.position;
@@ -40,7 +39,7 @@ public class footSteg : MonoBehaviour
 		position.y = particle.transform.position.y - 0.7f;
 		particle.transform.position = position;
 		particle.particleEmitter.maxSize = 0f;
-		if (Physics.Raycast(base.transform.position + vecteur, -Vector3.up, out hit) && RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(hit.collider, "gameObject"), "name"), "RIVIERE") && hauteur < mini + 0.2f && move == flag) particle.particleEmitter.maxSize = (float)2;
+		if (Physics.Raycast(base.transform.position + vecteur, -Vector3.up, out hit) && RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(hit.collider, "gameObject"), "name"), "RIVIERE") && hauteur < mini + 0.2f && move) particle.particleEmitter.maxSize = 2f;
 		pos = hauteur;
 	}
 
