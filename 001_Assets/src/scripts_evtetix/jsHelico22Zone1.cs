@@ -41,7 +41,7 @@ public class jsHelico22Zone1 : MonoBehaviour
 			transform.position = hit.point;
 			hauteur = helico.transform.position.y - hit.point.y;
 			particleEmitter.maxSize = 0f;
-			if (hauteur < 40) particleEmitter.maxSize = (float)15;
+			if (hauteur < 40) particleEmitter.maxSize = 15f;
 		}
 	}
 
