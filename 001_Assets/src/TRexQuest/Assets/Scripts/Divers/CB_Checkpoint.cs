@@ -18,7 +18,7 @@ public class CB_Checkpoint : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ( !(CB_CheckpointActivate) && !((bool)(CB_GlypheCheckpoint))	 ) {
+		if ( !(CB_CheckpointActivate) && !CB_GlypheCheckpoint ) {
 			CB_CheckpointActivate = true;
 		}
 	}
