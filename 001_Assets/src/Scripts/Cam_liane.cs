@@ -22,8 +22,8 @@ public class Cam_liane : MonoBehaviour {
 	 * A chaque tour d'update
 	 */
 	public void Update() {
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(on, true)) { //si on est actif
-			Boo.Lang.Runtime.RuntimeServices.SetProperty(transform.GetComponent("SplineInterpolator"), "enabled", true); //activer le SplineInterpolator
+		if (RuntimeServices.EqualityOperator(on, true)) { //si on est actif
+			RuntimeServices.SetProperty(transform.GetComponent("SplineInterpolator"), "enabled", true); //activer le SplineInterpolator
 		}
 	}	
 }
