@@ -21,7 +21,7 @@ public class CB_IAIguanondon : MonoBehaviour
 
 	public void CheckDistanceDinoPlayer()
 	{
-		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) ParasaurolophusActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
+		if (Vector3.Distance(CB_Player.transform.position, transform.position) < 15) IguanodonActiveFuite(); else if (!(Vector3.Distance(CB_Player.transform.position, transform.position) < 15) && CB_JoueurRepere)
 		{
 			CB_JoueurRepere = false;
 			CB_ChangementEtat = true;
@@ -35,7 +35,7 @@ public class CB_IAIguanondon : MonoBehaviour
 		ShootIguanodon();
 	}
 
-	public void ParasaurolophusActiveFuite()
+	public void IguanodonActiveFuite()
 	{
 		RuntimeServices.SetProperty(GetComponent("Cage"), "vitesse", 10);
 		GetComponentInChildren<Animation>().Play("Course");
@@ -59,7 +59,7 @@ public class CB_IAIguanondon : MonoBehaviour
 
 	public void ShootIguanodon()
 	{
-		if (CB_Tir.CB_Cible == transform.gameObject) ParasaurolophusActiveFuite();
+		if (CB_Tir.CB_Cible == transform.gameObject) IguanodonActiveFuite();
 	}
 
 	public void Main()
