@@ -3,9 +3,9 @@ using UnityEngine;
 public class MovieJT : MonoBehaviour {
 	public bool Active;
 	public MovieTexture MovieSequence;
-	GameObject tmp;
-	GameObject tmp2;
-	GameObject tmp3;
+	GameObject DesactiveDuringMovie;
+	GameObject Hangar;
+	GameObject ImportSeparation;
 	Vector3 transform_localScale = new Vector3(1, 1, 1);
 	Vector3 transform_position = new Vector3(0.5f, 0.5f, 0);
 	Rect guiTexture_pixelInset;
@@ -13,9 +13,9 @@ public class MovieJT : MonoBehaviour {
 	public bool begin;
 	void Start() {
 		audio.clip = MovieSequence.audioClip;
-		tmp = GameObject.Find("DesactiveDuringMovie");
-		tmp2 = (GameObject)GameObject.Find("Hangar");
-		tmp3 = (GameObject)GameObject.Find("Import_Separation");
+		DesactiveDuringMovie = GameObject.Find("DesactiveDuringMovie");
+		Hangar = GameObject.Find("Hangar");
+		ImportSeparation = GameObject.Find("Import_Separation");
 		if(begin) {
 			GameObject.Find("DesactiveDuringMovie").SetActiveRecursively(false);
 		}
@@ -53,9 +53,9 @@ public class MovieJT : MonoBehaviour {
 		if(begin) {
 			if((Time.time - time > 153 && Active) || Input.GetKey (KeyCode.Return)) {
 				GeneralLabo.StateGame = 1;
-				tmp.SetActiveRecursively(true);
-				tmp2.SetActiveRecursively(true);
-				tmp3.SetActiveRecursively(true);
+				DesactiveDuringMovie.SetActiveRecursively(true);
+				Hangar.SetActiveRecursively(true);
+				ImportSeparation.SetActiveRecursively(true);
 				Destroy(this.gameObject);
 			}
 		} else {
