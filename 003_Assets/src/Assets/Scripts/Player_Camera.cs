@@ -119,20 +119,18 @@ public partial class Player_Camera : MonoBehaviour {
 		
 		Quaternion _Rotation2 = Quaternion.Euler( 0, 0, 0);
 		
-		Vector3 cameraPosition = transform.position;
 	   
 		Vector3 playerAtCameraHeight = new Vector3(PlayerTarget.transform.position.x, transform.position.y, PlayerTarget.transform.position.z);
-		float C = Vector3.Distance(cameraPosition, playerAtCameraHeight); 
+		float horizontalDistance = Vector3.Distance(transform.position, playerAtCameraHeight); 
 		
 		
 		
-		Vector3 cameraPositionForHead = transform.position;
 	   	 
 		Vector3 playerHead = new Vector3 ( PlayerTarget.transform.position.x,
 			                        PlayerTarget.transform.position.y +4,
 			                        PlayerTarget.transform.position.z);
 		
-		float distanceToHead = Vector3.Distance(cameraPositionForHead,playerHead);
+		float distanceToHead = Vector3.Distance(transform.position,playerHead);
 		
 		
 		Vector3 greenLineStart = transform.position;
@@ -151,20 +149,19 @@ public partial class Player_Camera : MonoBehaviour {
 		
 		
 		
-		if(C < float.Epsilon && C > -1.401298E-45)
-		C = float.Epsilon ;
+		if(horizontalDistance < float.Epsilon && horizontalDistance > -float.Epsilon)
+		horizontalDistance = float.Epsilon ;
 		
-		float sin = Mathf.Acos(C/distanceToHead); 
-		sin = sin * 180/Mathf.PI;
-		Vector3 currentPosition = transform.position;
-		if(currentPosition.y < (PlayerTarget.transform.position.y + 4)) // si la hauteur de la caméra est plus petite que la hauteur du perso, on inverse le calcul pour la rotation de la camera en Y
+		float pitch = Mathf.Acos(horizontalDistance/distanceToHead); 
+		pitch = pitch * 180/Mathf.PI;
+		if(transform.position.y < (PlayerTarget.transform.position.y + 4)) // si la hauteur de la caméra est plus petite que la hauteur du perso, on inverse le calcul pour la rotation de la camera en Y
 		{
-			sin = sin * -1 ;
+			pitch = pitch * -1 ;
 		}
 		 
 		if(CameraType == 1)
 		{
-			_Rotation2 =  Quaternion.Euler( sin, AngleRotateOnPlayer*-1 ,0);
+			_Rotation2 =  Quaternion.Euler( pitch, AngleRotateOnPlayer*-1 ,0);
 		}
 		else if(CameraType == 2)
 		{
