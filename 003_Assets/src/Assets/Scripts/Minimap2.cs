@@ -42,7 +42,7 @@ public class Minimap2 : MonoBehaviour {
 	
 	
 	
-		angle *= 0.0174532925f ;// Angle mesuer en degre pour cause de la fonction Angle mais il est plus pratique de travailler avec des radiant venant du C ;)
+		angle *= Mathf.Deg2Rad ;// Angle mesuer en degre pour cause de la fonction Angle mais il est plus pratique de travailler avec des radiant venant du C ;)
 		
 						
 		if( PositionIconeObjectif.y <= SizeMinimap.y/2 )
