@@ -156,12 +156,12 @@ public class PinceScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//Distance  entre pince et perso
-		Vector3 my_action = transform.position;
+		Vector3 myposition = transform.position;
 		Vector3 hisposition = Player.transform.position;
 		Vector3 distance = Vector3.zero;
-		distance.x = my_action.x - hisposition.x;
-		distance.y = my_action.y - hisposition.y;
-		distance.z = my_action.z - hisposition.z;
+		distance.x = myposition.x - hisposition.x;
+		distance.y = myposition.y - hisposition.y;
+		distance.z = myposition.z - hisposition.z;
 		
 		left = false;
 		isMoving = false;
