@@ -12,8 +12,8 @@ public class QTE2_3 : MonoBehaviour {
 	GameObject Screen;
 	
 	public GameObject    VitreBriser;
-	GameObject			 tmpVitre;
-	GameObject			 tmpCamera;
+	GameObject			 VitreCassee;
+	GameObject			 CameraAnimee;
 	GameObject			 MovementCamera;
 	
 	GameObject			BarreDeFer;
@@ -73,7 +73,7 @@ public class QTE2_3 : MonoBehaviour {
 		
 		GlassType = 1;
 		
-		tmpCamera = GameObject.Find("megavetrop");
+		CameraAnimee = GameObject.Find("megavetrop");
 				
 		FieldOfWiew = 60;
 		TimeCamera  = -1;
@@ -109,8 +109,8 @@ public class QTE2_3 : MonoBehaviour {
 			
 			Player_Controller.CanMove = true;
 			
-			if (tmpVitre) {
-				Destroy(tmpVitre);
+			if (VitreCassee) {
+				Destroy(VitreCassee);
 			}
 			
 		}
@@ -258,7 +258,7 @@ public class QTE2_3 : MonoBehaviour {
 		}
 		
 		if (Player.transform.position.z > 53.0f && !AnimPlay) {
-			tmpVitre = (GameObject)Instantiate(VitreBriser, Vector3.zero, Quaternion.Euler(Vector3.zero));
+			VitreCassee = (GameObject)Instantiate(VitreBriser, Vector3.zero, Quaternion.Euler(Vector3.zero));
 		
 			Animation.animation.Play("porteOeil");
 			AnimPlay = true;
@@ -267,7 +267,7 @@ public class QTE2_3 : MonoBehaviour {
 			Player_Camera.LerpOnCamera  = true;
 			Player_Camera.Smooth        = 2.0f;
 	
-			tmpCamera.animation.Play();
+			CameraAnimee.animation.Play();
 
 			Player_Controller.CanMove = false;
 			
@@ -278,8 +278,8 @@ public class QTE2_3 : MonoBehaviour {
 		}
 		
 		if (AnimPlay) {
-			Player_Camera.RotCamera_QTE = tmpCamera.transform.rotation;
-			Player_Camera.PosCamera_QTE = tmpCamera.transform.position;
+			Player_Camera.RotCamera_QTE = CameraAnimee.transform.rotation;
+			Player_Camera.PosCamera_QTE = CameraAnimee.transform.position;
 							
 		}
 		
