@@ -204,13 +204,12 @@ public class GamePinceScript : MonoBehaviour {
 					
 					Vector3 CastRay = new Vector3(Pince.transform.position.x, Pince.transform.position.y +10  , Pince.transform.position.z) ;
 					
-					Vector3 npos = CastRay;
 					
 					Vector3 RayDir = new Vector3(0,-1,0);
 					
 					RaycastHit hit;
 					
-					if(Physics.Raycast(npos,RayDir,out hit,100,layerMask))
+					if(Physics.Raycast(CastRay,RayDir,out hit,100,layerMask))
 					{
 						ObjectCatched = GameObject.FindWithTag("bidon"+(i+1));
 						
@@ -541,11 +540,10 @@ public class GamePinceScript : MonoBehaviour {
 			
 			Vector3 CastRay = new Vector3(Pince.transform.position.x, Pince.transform.position.y +1  , Pince.transform.position.z) ;
 					
-			Vector3 npos = CastRay;
 			
 			Vector3 RayDir = new Vector3(0,1,0);
 					
-		    if (Physics.Raycast(npos, RayDir,out hit))
+		    if (Physics.Raycast(CastRay, RayDir,out hit))
 		    {
 		        if(hit.collider.gameObject.name == ObjectCatched.name)
 				{
