@@ -140,9 +140,9 @@ public class InGame : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-				if (((Component)child).gameObject.name != "Main Camera")
+				if (child.gameObject.name != "Main Camera")
 				{
-					((Component)child).active = false;
+					child.active = false;
 					UnityRuntimeServices.Update(enumerator, child);
 				}
 			}
@@ -152,7 +152,7 @@ public class InGame : MonoBehaviour
 			while (enumerator2.MoveNext())
 			{
 				Transform child2 = (Transform)RuntimeServices.Coerce(enumerator2.Current,typeof(Transform));
-				((Component)child2).active = false;
+				child2.active = false;
 				UnityRuntimeServices.Update(enumerator2, child2);
 			}
 		}
@@ -169,7 +169,7 @@ public class InGame : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-				Vector3 randPos = new Vector3(UnityEngine.Random.Range(((int)-80), ((int)80)), UnityEngine.Random.Range(((int)-80), ((int)80)), UnityEngine.Random.Range(((int)-80), ((int)80)));
+				Vector3 randPos = new Vector3(UnityEngine.Random.Range(-80, 80), UnityEngine.Random.Range(-80, 80), UnityEngine.Random.Range(-80, 80));
 				child.position = Cage2InGame.transform.position + randPos;
 				UnityRuntimeServices.Update(enumerator, child);
 			}
@@ -185,9 +185,9 @@ public class InGame : MonoBehaviour
 		}
 		GameObject.Find("PfBrachio1").transform.position = new Vector3(GameObject.Find("PfBrachio1").transform.position.x + 20, GameObject.Find("PfBrachio1").transform.position.y + 0, GameObject.Find("PfBrachio1").transform.position.z - 20);
 		GameObject.Find("PfBrachio2").transform.position = new Vector3(GameObject.Find("PfBrachio2").transform.position.x - 20, GameObject.Find("PfBrachio2").transform.position.y + 0, GameObject.Find("PfBrachio2").transform.position.z + 20);
-		RuntimeServices.SetProperty(GameObject.Find("PfBrachio1").GetComponent("GOInfo"), "m_Speed", ((object)5));
-		RuntimeServices.SetProperty(GameObject.Find("PfBrachio2").GetComponent("GOInfo"), "m_Speed", ((object)4));
-		RuntimeServices.SetProperty(GameObject.Find("PfBrachio3").GetComponent("GOInfo"), "m_Speed", ((object)5));
+		RuntimeServices.SetProperty(GameObject.Find("PfBrachio1").GetComponent("GOInfo"), "m_Speed", 5);
+		RuntimeServices.SetProperty(GameObject.Find("PfBrachio2").GetComponent("GOInfo"), "m_Speed", 4);
+		RuntimeServices.SetProperty(GameObject.Find("PfBrachio3").GetComponent("GOInfo"), "m_Speed", 5);
 		PlaySound("Son1", ListenerInGame, ListenerInGame, 0);
 		PlaySound("Son2", ListenerInGame, ListenerInGame, 0);
 		PlaySound("SonPluie", ListenerInGame, ListenerInGame, 0);
@@ -200,7 +200,7 @@ public class InGame : MonoBehaviour
             while (enumerator.MoveNext())
             {
                 Transform pl = (Transform)RuntimeServices.Coerce(enumerator.Current, typeof(Transform));
-                Cage3D(Cage2InGame, GameObject.Find(((Component)pl).gameObject.name));
+                Cage3D(Cage2InGame, GameObject.Find(pl.gameObject.name));
                 UnityRuntimeServices.Update(enumerator, pl);
             }
         }
@@ -209,7 +209,7 @@ public class InGame : MonoBehaviour
             while (enumerator2.MoveNext())
             {
                 Transform bra = (Transform)RuntimeServices.Coerce(enumerator2.Current, typeof(Transform));
-                Cage2D(CageBrachioInGame, GameObject.Find(((Component)bra).gameObject.name));
+                Cage2D(CageBrachioInGame, GameObject.Find(bra.gameObject.name));
                 UnityRuntimeServices.Update(enumerator2, bra);
             }
 
@@ -230,9 +230,9 @@ public class InGame : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-				if (((Component)child).gameObject != CurrentCamera)
+				if (child.gameObject != CurrentCamera)
 				{
-					((Component)child).active = false;
+					child.active = false;
 					UnityRuntimeServices.Update(enumerator, child);
 				}
 			}
@@ -254,8 +254,8 @@ public class InGame : MonoBehaviour
 
 	static public void ControlLandevikInGame(bool _show)
 	{
-		RuntimeServices.SetProperty(LandevikInGame.GetComponent("Player_Controller"), "enabled", ((object)_show));
-		RuntimeServices.SetProperty(LandevikInGame.GetComponent("CB_ModeVision"), "enabled", ((object)_show));
+		RuntimeServices.SetProperty(LandevikInGame.GetComponent("Player_Controller"), "enabled", _show);
+		RuntimeServices.SetProperty(LandevikInGame.GetComponent("CB_ModeVision"), "enabled", _show);
 	}
 
 	static public void ShowTrexInGame(bool _show)
@@ -272,64 +272,40 @@ public class InGame : MonoBehaviour
 	{
 		HelicoInGame.transform.position = HelicoSpline.transform.position;
 		HelicoInGame.transform.rotation = HelicoSpline.transform.rotation;
-		float num = HelicoInGame.transform.position.x + _source.transform.position.x;
 		Vector3 position = HelicoInGame.transform.position;
-		float num2;
-		position.x = num2 = num;
-		Vector3 vector;
-		HelicoInGame.transform.position = vector = position;
-		float num3 = HelicoInGame.transform.position.z + _source.transform.position.z;
+		position.x += _source.transform.position.x;
+		HelicoInGame.transform.position = position;
 		Vector3 position2 = HelicoInGame.transform.position;
-		float num4;
-		position2.z = num4 = num3;
-		Vector3 vector2;
-		HelicoInGame.transform.position = vector2 = position2;
+		position2.z += _source.transform.position.z;
+		HelicoInGame.transform.position = position2;
 	}
 
 	static public void HelicoFollowWithY(GameObject _source, float _value)
 	{
 		HelicoInGame.transform.position = HelicoSpline.transform.position;
 		HelicoInGame.transform.rotation = HelicoSpline.transform.rotation;
-		float num = HelicoInGame.transform.position.x + _source.transform.position.x;
 		Vector3 position = HelicoInGame.transform.position;
-		float num2;
-		position.x = num2 = num;
-		Vector3 vector;
-		HelicoInGame.transform.position = vector = position;
-		float num3 = HelicoInGame.transform.position.z + _source.transform.position.z;
+		position.x += _source.transform.position.x;
+		HelicoInGame.transform.position = position;
 		Vector3 position2 = HelicoInGame.transform.position;
-		float num4;
-		position2.z = num4 = num3;
-		Vector3 vector2;
-		HelicoInGame.transform.position = vector2 = position2;
-		float num5 = _value;
+		position2.z += _source.transform.position.z;
+		HelicoInGame.transform.position = position2;
 		Vector3 position3 = HelicoInGame.transform.position;
-		float num6;
-		position3.y = num6 = num5;
-		Vector3 vector3;
-		HelicoInGame.transform.position = vector3 = position3;
+		position3.y = _value;
+		HelicoInGame.transform.position = position3;
 	}
 
 	static public void HelicoSpotFollow(GameObject _source)
 	{
-		float num = _source.transform.position.x;
 		Vector3 position = HelicoInGame.transform.position;
-		float num2;
-		position.x = num2 = num;
-		Vector3 vector;
-		HelicoInGame.transform.position = vector = position;
-		float num3 = _source.transform.position.z - 28;
+		position.x = _source.transform.position.x;
+		HelicoInGame.transform.position = position;
 		Vector3 position2 = HelicoInGame.transform.position;
-		float num4;
-		position2.z = num4 = num3;
-		Vector3 vector2;
-		HelicoInGame.transform.position = vector2 = position2;
-		float num5 = _source.transform.position.y + 120;
+		position2.z = _source.transform.position.z - 28;
+		HelicoInGame.transform.position = position2;
 		Vector3 position3 = HelicoInGame.transform.position;
-		float num6;
-		position3.y = num6 = num5;
-		Vector3 vector3;
-		HelicoInGame.transform.position = vector3 = position3;
+		position3.y = _source.transform.position.y + 120;
+		HelicoInGame.transform.position = position3;
 	}
 
 	static public void JouerAnim(GameObject _GO, string _szNom)
@@ -339,86 +315,80 @@ public class InGame : MonoBehaviour
 
 	static public int abs(object nb)
 	{
-		object obj;
-		if (RuntimeServices.ToBool(obj = RuntimeServices.InvokeBinaryOperator("op_LessThan", nb, 0)))
+		object resultat;
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", nb, 0)))
 		{
-			obj = RuntimeServices.InvokeBinaryOperator("op_Multiply", nb, (-1));
+			resultat = RuntimeServices.InvokeBinaryOperator("op_Multiply", nb, (-1));
 		}
 		else
 		{
-			obj = nb;
+			resultat = nb;
 		}
-		return RuntimeServices.UnboxInt32(obj);
+		return RuntimeServices.UnboxInt32(resultat);
 	}
 
 	static public void AutoMove(GameObject _GO, Vector3 _direction)
 	{
-		int num = 10;
-		Vector3 vector = Vector3.Normalize(_direction);
-		_GO.transform.position = ((Vector3)RuntimeServices.InvokeBinaryOperator("op_Addition", _GO.transform.position, RuntimeServices.InvokeBinaryOperator("op_Multiply", vector, RuntimeServices.InvokeBinaryOperator("op_Multiply", Time.deltaTime, GetSpeed(_GO)))));
+		Vector3 direction = Vector3.Normalize(_direction);
+		_GO.transform.position = ((Vector3)RuntimeServices.InvokeBinaryOperator("op_Addition", _GO.transform.position, RuntimeServices.InvokeBinaryOperator("op_Multiply", direction, RuntimeServices.InvokeBinaryOperator("op_Multiply", Time.deltaTime, GetSpeed(_GO)))));
 	}
 
 	static public void ChangeDirection(GameObject _GO, Vector3 _direction)
 	{
-		Vector3 vector = _GO.transform.position;
-		RuntimeServices.SetProperty(_GO.GetComponent("GOInfo"), "m_Direction", ((object)_direction));
+		RuntimeServices.SetProperty(_GO.GetComponent("GOInfo"), "m_Direction", _direction);
 	}
 
 	static public void RandDirection2D(GameObject _GO)
 	{
 		Vector3 direction = ((Vector3)RuntimeServices.GetProperty(_GO.GetComponent("GOInfo"), "m_Direction"));
-		Quaternion rotation = Quaternion.AngleAxis(UnityEngine.Random.Range(((int)-90), ((int)90)), new Vector3(((float)0), ((float)1), ((float)0)));
+		Quaternion rotation = Quaternion.AngleAxis(UnityEngine.Random.Range(-90, 90), new Vector3(0, 1, 0));
 		ChangeDirection(_GO, rotation * direction);
 	}
 
 	static public void RandDirection3D(GameObject _GO)
 	{
 		Vector3 direction = ((Vector3)GetDirection(_GO));
-		Vector3 vector = new Vector3(UnityEngine.Random.Range(((int)-10), ((int)10)), UnityEngine.Random.Range(((int)-10), ((int)10)), UnityEngine.Random.Range(((int)-10), ((int)10)));
-		vector = Vector3.Normalize(vector);
-		Quaternion rotation = Quaternion.AngleAxis(UnityEngine.Random.Range(((int)-90), ((int)90)), vector);
+		Vector3 axe = new Vector3(UnityEngine.Random.Range(-10, 10), UnityEngine.Random.Range(-10, 10), UnityEngine.Random.Range(-10, 10));
+		axe = Vector3.Normalize(axe);
+		Quaternion rotation = Quaternion.AngleAxis(UnityEngine.Random.Range(-90, 90), axe);
 		ChangeDirection(_GO, rotation * direction);
 	}
 
 	static public void Cage2D(GameObject _CageSource, GameObject _Prisonier)
 	{
-		Vector3 position = _CageSource.transform.position;
-		Vector3 position2 = _Prisonier.transform.position;
-		object property = RuntimeServices.GetProperty(_CageSource.GetComponent("SphereCollider"), "radius");
-		if (RuntimeServices.UnboxInt32(abs(RuntimeServices.InvokeBinaryOperator("op_Subtraction", Time.time, GetTimerCage(_Prisonier)))) > UnityEngine.Random.Range(((int)2), ((int)20)))
+		Vector3 positionCage = _CageSource.transform.position;
+		Vector3 positionPrisonnier = _Prisonier.transform.position;
+		object rayon = RuntimeServices.GetProperty(_CageSource.GetComponent("SphereCollider"), "radius");
+		if (RuntimeServices.UnboxInt32(abs(RuntimeServices.InvokeBinaryOperator("op_Subtraction", Time.time, GetTimerCage(_Prisonier)))) > UnityEngine.Random.Range(2, 20))
 		{
 			RandDirection2D(_Prisonier);
-			SetTimerCage(_Prisonier, ((object)Time.time));
+			SetTimerCage(_Prisonier, Time.time);
 		}
-		object obj = RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Vector3.Distance(position, position2), property);
-		if (RuntimeServices.ToBool(obj))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Vector3.Distance(positionCage, positionPrisonnier), rayon)))
 		{
-			Vector3 direction = new Vector3(position.x, position2.y, position.z) - position2;
+			Vector3 direction = new Vector3(positionCage.x, positionPrisonnier.y, positionCage.z) - positionPrisonnier;
 			ChangeDirection(_Prisonier, direction);
 		}
-		Vector3 direction2 = ((Vector3)GetDirection(_Prisonier));
-		AutoMove(_Prisonier, direction2);
+		AutoMove(_Prisonier, (Vector3)GetDirection(_Prisonier));
 	}
 
 	static public void Cage3D(GameObject _CageSource, GameObject _Prisonier)
 	{
-		Vector3 position = _CageSource.transform.position;
-		Vector3 position2 = _Prisonier.transform.position;
-		object property = RuntimeServices.GetProperty(_CageSource.GetComponent("SphereCollider"), "radius");
-		if (RuntimeServices.UnboxInt32(abs(RuntimeServices.InvokeBinaryOperator("op_Subtraction", Time.time, GetTimerCage(_Prisonier)))) > UnityEngine.Random.Range(((int)5), ((int)10)))
+		Vector3 positionCage = _CageSource.transform.position;
+		Vector3 positionPrisonnier = _Prisonier.transform.position;
+		object rayon = RuntimeServices.GetProperty(_CageSource.GetComponent("SphereCollider"), "radius");
+		if (RuntimeServices.UnboxInt32(abs(RuntimeServices.InvokeBinaryOperator("op_Subtraction", Time.time, GetTimerCage(_Prisonier)))) > UnityEngine.Random.Range(5, 10))
 		{
 			RandDirection3D(_Prisonier);
-			SetTimerCage(_Prisonier, ((object)Time.time));
+			SetTimerCage(_Prisonier, Time.time);
 		}
-		object obj = RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Vector3.Distance(position, position2), property);
-		if (RuntimeServices.ToBool(obj))
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Vector3.Distance(positionCage, positionPrisonnier), rayon)))
 		{
-			Vector3 direction = position - position2;
+			Vector3 direction = positionCage - positionPrisonnier;
 			ChangeDirection(_Prisonier, direction);
-			SetTimerCage(_Prisonier, ((object)Time.time));
+			SetTimerCage(_Prisonier, Time.time);
 		}
-		Vector3 direction2 = ((Vector3)GetDirection(_Prisonier));
-		AutoMove(_Prisonier, direction2);
+		AutoMove(_Prisonier, (Vector3)GetDirection(_Prisonier));
 	}
 
 	[DuckTyped]
@@ -467,7 +437,7 @@ public class InGame : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-				RuntimeServices.SetProperty(((Component)child).GetComponent("SetTexteEvent"), "enabled", ((object)false));
+				RuntimeServices.SetProperty(child.GetComponent("SetTexteEvent"), "enabled", false);
 				UnityRuntimeServices.Update(enumerator, child);
 			}
 		}
@@ -479,23 +449,23 @@ public class InGame : MonoBehaviour
 		while (enumerator.MoveNext())
 		{
 			Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-			if (((Component)child).gameObject.name == _nomSource)
+			if (child.gameObject.name == _nomSource)
 			{
-				float num = Vector3.Distance(_posSound.transform.position, _posListener.transform.position);
-				if (num < 5)
+				float distance = Vector3.Distance(_posSound.transform.position, _posListener.transform.position);
+				if (distance < 5)
 				{
-					num = 5;
+					distance = 5;
 				}
-				RuntimeServices.SetProperty(((Component)child).GetComponent("AudioSource"), "minVolume", ((object)((float)10 / num + _soundStrength)));
+				RuntimeServices.SetProperty(child.GetComponent("AudioSource"), "minVolume", 10 / distance + _soundStrength);
 				UnityRuntimeServices.Update(enumerator, child);
-				RuntimeServices.SetProperty(((Component)child).GetComponent("AudioSource"), "maxVolume", ((object)((float)10 / num + _soundStrength)));
+				RuntimeServices.SetProperty(child.GetComponent("AudioSource"), "maxVolume", 10 / distance + _soundStrength);
 				UnityRuntimeServices.Update(enumerator, child);
 				ListenerInGame.transform.rotation = _posListener.transform.rotation;
-				((Component)child).transform.position = ListenerInGame.transform.position + _posSound.transform.position - _posListener.transform.position;
+				child.transform.position = ListenerInGame.transform.position + _posSound.transform.position - _posListener.transform.position;
 				UnityRuntimeServices.Update(enumerator, child);
-				((Component)child).active = true;
+				child.active = true;
 				UnityRuntimeServices.Update(enumerator, child);
-				((AudioSource)((Component)child).GetComponent("AudioSource")).Play();
+				((AudioSource)child.GetComponent("AudioSource")).Play();
 				UnityRuntimeServices.Update(enumerator, child);
 			}
 		}
@@ -508,11 +478,11 @@ public class InGame : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-				if (((Component)child).gameObject.name == _str)
+				if (child.gameObject.name == _str)
 				{
-					((Component)child).active = true;
+					child.active = true;
 					UnityRuntimeServices.Update(enumerator, child);
-					CurrentCamera = ((Component)child).gameObject;
+					CurrentCamera = child.gameObject;
 					UnityRuntimeServices.Update(enumerator, child);
 					ChangementCam = true;
 				}
@@ -527,9 +497,9 @@ public class InGame : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-				if (((Component)child).gameObject.name == _str)
+				if (child.gameObject.name == _str)
 				{
-					((Component)child).active = false;
+					child.active = false;
 					UnityRuntimeServices.Update(enumerator, child);
 				}
 			}
@@ -544,9 +514,9 @@ public class InGame : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				Transform child = (Transform)RuntimeServices.Coerce(enumerator.Current,typeof(Transform));
-				if (((Component)child).gameObject.name == _str)
+				if (child.gameObject.name == _str)
 				{
-					RuntimeServices.SetProperty(((Component)child).GetComponent("SetTexteEvent"), "enabled", ((object)true));
+					RuntimeServices.SetProperty(child.GetComponent("SetTexteEvent"), "enabled", true);
 					UnityRuntimeServices.Update(enumerator, child);
 				}
 			}
@@ -555,13 +525,13 @@ public class InGame : MonoBehaviour
 
 	static public void TrexModeCharge()
 	{
-		SetSpeed(TrexInGame, ((object)20));
+		SetSpeed(TrexInGame, 20);
 		JouerAnim(TrexInGame, "Course");
 	}
 
 	static public void TrexModeTranquil()
 	{
-		SetSpeed(TrexInGame, ((object)5));
+		SetSpeed(TrexInGame, 5);
 		JouerAnim(TrexInGame, "Marche");
 	}
 
@@ -592,8 +562,8 @@ public class InGame : MonoBehaviour
 
 	static public void RandPosBoutonQTE()
 	{
-		RuntimeServices.SetProperty(GameObject.Find("BoutonQTE").GetComponent("CB_Bouton_trex"), "CB_PosXBouton", ((object)UnityEngine.Random.Range(((int)100), ((int)700))));
-		RuntimeServices.SetProperty(GameObject.Find("BoutonQTE").GetComponent("CB_Bouton_trex"), "CB_PosYBouton", ((object)UnityEngine.Random.Range(((int)100), ((int)500))));
+		RuntimeServices.SetProperty(GameObject.Find("BoutonQTE").GetComponent("CB_Bouton_trex"), "CB_PosXBouton", UnityEngine.Random.Range(100, 700));
+		RuntimeServices.SetProperty(GameObject.Find("BoutonQTE").GetComponent("CB_Bouton_trex"), "CB_PosYBouton", UnityEngine.Random.Range(100, 500));
 	}
 
 	public virtual void Main()
