@@ -120,9 +120,7 @@ public class CB_QTEChasmosaure : MonoBehaviour
 		GUI.backgroundColor = Color.clear;
 		if (CB_BoutonActive)
 		{
-			Animation animation = CB_AnimationQTE.animation;
-			string[] animationPhaseQTE = AnimationPhaseQTE;
-			if (!animation.IsPlaying(animationPhaseQTE[CB_QTECourant]))
+			if (!CB_AnimationQTE.animation.IsPlaying(AnimationPhaseQTE[CB_QTECourant]))
 			{
 				CB_AnimationQTE.animation.Stop();
 				CB_AnimationQTE.animation.Play(AnimationEchecQTE[CB_QTECourant]);
@@ -136,9 +134,7 @@ public class CB_QTEChasmosaure : MonoBehaviour
 		}
 		if (CB_BoutonActive && GUI.Button(new Rect(CB_PosXBouton, CB_PosYBouton, 200f, 200f), CB_TextureBouton))
 		{
-			Animation animationBouton = CB_AnimationQTE.animation;
-			string[] phasesBouton = AnimationPhaseQTE;
-			animationBouton[phasesBouton[CB_QTECourant]].speed = 1f;
+			CB_AnimationQTE.animation[AnimationPhaseQTE[CB_QTECourant]].speed = 1f;
 			CB_Son.pitch = 1f;
 			RuntimeServices.SetProperty(CB_CameraQTE.GetComponent("MotionBlur"), "blurAmount", 0);
 			NouvellePositionBouton();
@@ -149,9 +145,7 @@ public class CB_QTEChasmosaure : MonoBehaviour
 
 	public void Update()
 	{
-		Animation animation = CB_AnimationQTE.animation;
-		string[] horsPhaseQTE = AnimationHorsPhaseQTE;
-		if (animation[horsPhaseQTE[CB_QTECourant]].time > 0f && playSound1)
+		if (CB_AnimationQTE.animation[AnimationHorsPhaseQTE[CB_QTECourant]].time > 0f && playSound1)
 		{
 			playSound = true;
 			playSound1 = false;
@@ -165,9 +159,7 @@ public class CB_QTEChasmosaure : MonoBehaviour
 		{
 			if (CB_QTERater)
 			{
-				Animation animationEchec = CB_AnimationQTE.animation;
-				string[] animationEchecQTE = AnimationEchecQTE;
-				if (!animationEchec.IsPlaying(animationEchecQTE[CB_QTECourant]))
+				if (!CB_AnimationQTE.animation.IsPlaying(AnimationEchecQTE[CB_QTECourant]))
 				{
 					CB_AnimationQTE.animation.Stop();
 					CB_Son.Stop();
@@ -178,9 +170,7 @@ public class CB_QTEChasmosaure : MonoBehaviour
 			}
 			else
 			{
-				Animation animationHorsPhase = CB_AnimationQTE.animation;
-				string[] animationHorsPhaseQTE = AnimationHorsPhaseQTE;
-				if (!animationHorsPhase.IsPlaying(animationHorsPhaseQTE[CB_QTECourant]) && !CB_BoutonActive && !CB_Si_QTE_EnCour && CB_QTECourant != CB_NombresQTE)
+				if (!CB_AnimationQTE.animation.IsPlaying(AnimationHorsPhaseQTE[CB_QTECourant]) && !CB_BoutonActive && !CB_Si_QTE_EnCour && CB_QTECourant != CB_NombresQTE)
 				{
 					CB_AnimationQTE.animation.Stop();
 					CB_AnimationQTE.animation.Play(AnimationPhaseQTE[CB_QTECourant]);
@@ -192,9 +182,7 @@ public class CB_QTEChasmosaure : MonoBehaviour
 				}
 				if (CB_CheckQTE)
 				{
-					Animation animationPhase = CB_AnimationQTE.animation;
-					string[] phasesQTE = AnimationPhaseQTE;
-					if (!animationPhase.IsPlaying(phasesQTE[CB_QTECourant]))
+					if (!CB_AnimationQTE.animation.IsPlaying(AnimationPhaseQTE[CB_QTECourant]))
 					{
 						CB_QTECourant++;
 						CB_AnimationQTE.animation.Stop();
@@ -217,9 +205,7 @@ public class CB_QTEChasmosaure : MonoBehaviour
 
 	public void QTE_Reussit()
 	{
-		Animation animation = CB_AnimationQTE.animation;
-		string[] animationHorsPhaseQTE = AnimationHorsPhaseQTE;
-		if (!animation.IsPlaying(animationHorsPhaseQTE[CB_QTECourant]))
+		if (!CB_AnimationQTE.animation.IsPlaying(AnimationHorsPhaseQTE[CB_QTECourant]))
 		{
 			CB_QTE_Start = false;
 			CB_ChasmosaureCapture = true;
