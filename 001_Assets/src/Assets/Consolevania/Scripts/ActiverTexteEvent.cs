@@ -55,16 +55,13 @@ public class ActiverTexteEvent : MonoBehaviour
 				RuntimeServices.SetProperty(HUD.GetComponent("Minimap2"), "objectif", GameObject.Find(Objectif));
 				UnityRuntimeServices.Invoke(CB_Helico.GetComponent("CB_DeplacementHelico"), "ChangeCenter", new object[1] { Objectif }, typeof(MonoBehaviour));
 			}
-			for (int num = 0; num < Events.Length; num++)
+			for (int i = 0; i < Events.Length; i++)
 			{
-				Component[] events = Events;
-				if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(events[RuntimeServices.NormalizeArrayIndex(events, num)].GetComponent("ActiverTexteEvent"), "bActive"), false))
+				if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(Events[i].GetComponent("ActiverTexteEvent"), "bActive"), false))
 				{
-					Component[] events2 = Events;
-					if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(events2[RuntimeServices.NormalizeArrayIndex(events2, num)].GetComponent("SetTexteEvent"), "enabled"), true))
+					if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(Events[i].GetComponent("SetTexteEvent"), "enabled"), true))
 					{
-						Component[] events4 = Events;
-						RuntimeServices.SetProperty(events4[RuntimeServices.NormalizeArrayIndex(events4, num)].GetComponent("ActiverTexteEvent"), "bActive", true);
+						RuntimeServices.SetProperty(Events[i].GetComponent("ActiverTexteEvent"), "bActive", true);
 					}
 				}
 				bActive = false;
