@@ -38,22 +38,21 @@ public class EclairLocalise : MonoBehaviour
 		CB_Timer = 0f;
 		CB_Player = GameObject.FindWithTag("Player");
 		CB_Pos = base.transform.position;
-		Vector3 vector = (CB_Eclair.transform.localScale = new Vector3(0.3f, CB_Eclair.transform.localScale.y, CB_Eclair.transform.localScale.z));
+		CB_Eclair.transform.localScale = new Vector3(0.3f, CB_Eclair.transform.localScale.y, CB_Eclair.transform.localScale.z);
 	}
 
 	public void Update()
 	{
-		EclairLocalise eclairLocalise = this;
 		if (once)
 		{
-			eclairLocalise.ActivationEclair();
+			ActivationEclair();
 			once = false;
 		}
 		if (CB_LookAt)
 		{
 			CB_Eclair.transform.LookAt(CB_Player.transform);
 		}
-		Quaternion quaternion = (CB_Eclair.transform.localRotation = new Quaternion(0f, CB_Eclair.transform.localRotation.y, CB_Eclair.transform.localRotation.z, CB_Eclair.transform.localRotation.w));
+		CB_Eclair.transform.localRotation = new Quaternion(0f, CB_Eclair.transform.localRotation.y, CB_Eclair.transform.localRotation.z, CB_Eclair.transform.localRotation.w);
 		if (CB_Phase1)
 		{
 			if (CB_Timer >= 0.2f)
@@ -71,10 +70,10 @@ public class EclairLocalise : MonoBehaviour
 		else if (CB_Phase2)
 		{
 			float x = CB_Eclair.transform.localScale.x - 0.4f;
-			Vector3 vector = (CB_Eclair.transform.localScale = new Vector3(x, CB_Eclair.transform.localScale.y, CB_Eclair.transform.localScale.z));
+			CB_Eclair.transform.localScale = new Vector3(x, CB_Eclair.transform.localScale.y, CB_Eclair.transform.localScale.z);
 			if (CB_Eclair.transform.localScale.x <= 0f)
 			{
-				eclairLocalise.ReinitialisationEclair();
+				ReinitialisationEclair();
 			}
 			else
 			{
@@ -90,8 +89,6 @@ public class EclairLocalise : MonoBehaviour
 	public void ActivationEclair()
 	{
 		CB_Phase1 = true;
-		Vector3 position = base.transform.position;
-		Vector3 position2 = base.transform.position;
 		CB_Eclair.renderer.enabled = true;
 		CB_Nuage.renderer.enabled = true;
 		CB_Flash.GetComponent<Light>().enabled = true;
@@ -106,7 +103,7 @@ public class EclairLocalise : MonoBehaviour
 	{
 		CB_Phase1 = false;
 		CB_Phase2 = false;
-		Vector3 vector = (CB_Eclair.transform.localScale = new Vector3(0.2f, CB_Eclair.transform.localScale.y, CB_Eclair.transform.localScale.z));
+		CB_Eclair.transform.localScale = new Vector3(0.2f, CB_Eclair.transform.localScale.y, CB_Eclair.transform.localScale.z);
 		CB_Eclair.renderer.material = CB_Material[0];
 		CB_Eclair.renderer.enabled = false;
 		CB_Nuage.renderer.enabled = false;

@@ -31,12 +31,11 @@ public class GOInfo : MonoBehaviour
 
 	public void Update()
 	{
-		GOInfo gOInfo = this;
 		m_Direction = Vector3.Normalize(m_Direction);
 		m_LookDirection = Vector3.Normalize(m_LookDirection);
-		if ((float)gOInfo.abs(Vector3.Angle(m_Direction, m_LookDirection)) > 0.5f)
+		if ((float)abs(Vector3.Angle(m_Direction, m_LookDirection)) > 0.5f)
 		{
-			m_LookDirection = gOInfo.InterP(m_Direction, m_LookDirection);
+			m_LookDirection = InterP(m_Direction, m_LookDirection);
 			base.transform.LookAt(base.transform.position + m_LookDirection);
 			m_IsInterpol = true;
 		}
@@ -48,17 +47,14 @@ public class GOInfo : MonoBehaviour
 
 	public Vector3 InterP(Vector3 _V1, Vector3 _V2)
 	{
-		int num = 5;
 		Quaternion quaternion = Quaternion.AngleAxis(1f, _V1);
 		Quaternion quaternion2 = Quaternion.AngleAxis(1f, _V2);
-		Quaternion quaternion3 = Quaternion.Slerp(quaternion2, quaternion, Time.deltaTime * (float)num);
+		Quaternion quaternion3 = Quaternion.Slerp(quaternion2, quaternion, Time.deltaTime * 5f);
 		return Vector3.Normalize(new Vector3(quaternion3.x, quaternion3.y, quaternion3.z));
 	}
 
 	public int abs(object nb)
 	{
-		int result = 0;
-		result = ((!(Convert.ToDouble(nb) < 0)) ? Convert.ToInt32(nb) : (Convert.ToInt32(nb) * -1));
-		return result;
+		return (!(Convert.ToDouble(nb) < 0)) ? Convert.ToInt32(nb) : (Convert.ToInt32(nb) * -1);
 	}
 }

@@ -45,7 +45,6 @@ public class CB_ModeVision : MonoBehaviour
 
 	public virtual void Update()
 	{
-		CB_ModeVision cB_ModeVision = this;
 		if (Input.GetKeyDown(CB_ToucheJumelle) || Input.GetKeyDown(CB_ToucheViseur) || booleenTRex)
 		{
 			if (CB_ModeVisionActive && !booleenTRex)
@@ -87,7 +86,7 @@ public class CB_ModeVision : MonoBehaviour
 		}
 		if (CB_ModeShootActive || CB_ModeJumelleActive)
 		{
-			cB_ModeVision.ActiveZoom();
+			ActiveZoom();
 		}
 	}
 
