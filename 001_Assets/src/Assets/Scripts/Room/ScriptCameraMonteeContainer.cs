@@ -15,19 +15,16 @@ public class ScriptCameraMonteeContainer : MonoBehaviour
 	public void  Update (){
 		if(timer==0){
 			timer=Time.time+5;
-			float x = 1237.14f;
 			var pos = GameObject.Find("PfMonteeContainer").transform.position;
-			pos.x = x;
+			pos.x = 1237.14f;
 			GameObject.Find("PfMonteeContainer").transform.position = pos;
 		
-			x = 156.27f;
 			pos = GameObject.Find("PfMonteeContainer").transform.position;
-			pos.y = x;
+			pos.y = 156.27f;
 			GameObject.Find("PfMonteeContainer").transform.position = pos;
 		
-			x = 701.34f;
 			pos = GameObject.Find("PfMonteeContainer").transform.position;
-			pos.z = x;
+			pos.z = 701.34f;
 			GameObject.Find("PfMonteeContainer").transform.position = pos;
 
 			((Animation)GameObject.Find("PfMonteeContainer").transform.GetComponent("Animation")).Play("idle");
@@ -40,18 +37,15 @@ public class ScriptCameraMonteeContainer : MonoBehaviour
 			active=false;
 			
 			var posX = GameObject.Find("PfMonteeContainer").transform.position;
-			var pos34X = 0;
-			posX.x = pos34X;
+			posX.x = 0;
 			GameObject.Find("PfMonteeContainer").transform.position = posX;
 		
 			var posY = GameObject.Find("PfMonteeContainer").transform.position;
-			var pos34Y = -1178;
-			posY.y = pos34Y;
+			posY.y = -1178;
 			GameObject.Find("PfMonteeContainer").transform.position = posY;
 		
 			var posZ = GameObject.Find("PfMonteeContainer").transform.position;
-			var pos34Z = 0;
-			posZ.z = pos34Z;
+			posZ.z = 0;
 			GameObject.Find("PfMonteeContainer").transform.position = posZ;
 		}
 	}
