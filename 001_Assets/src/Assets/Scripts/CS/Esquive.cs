@@ -40,32 +40,31 @@ public class Esquive : UnityEngine.MonoBehaviour
 
 	public void Update()
 	{
-		bool b = true;
-		dynamic x, y, z, o, p, q, r, s;
+		dynamic base1On, base2On, base3On;
         if (on)
         {
             ((dynamic)UnityEngine.GameObject.FindWithTag("BouleQTE").transform.GetComponent("CB_Bouton_trex")).enabled = false;
             ((dynamic)target.GetComponent("Attaque")).on = false;
 
-            x = ((dynamic)UnityEngine.GameObject.FindWithTag("base1").transform.GetComponent("BaseOn")).IsOn;
-            y = ((dynamic)UnityEngine.GameObject.FindWithTag("base2").transform.GetComponent("BaseOn")).IsOn;
-            z = ((dynamic)UnityEngine.GameObject.FindWithTag("base3").transform.GetComponent("BaseOn")).IsOn;
-			if (x)
+            base1On = ((dynamic)UnityEngine.GameObject.FindWithTag("base1").transform.GetComponent("BaseOn")).IsOn;
+            base2On = ((dynamic)UnityEngine.GameObject.FindWithTag("base2").transform.GetComponent("BaseOn")).IsOn;
+            base3On = ((dynamic)UnityEngine.GameObject.FindWithTag("base3").transform.GetComponent("BaseOn")).IsOn;
+			if (base1On)
             {
                 BaseToGo = UnityEngine.GameObject.FindWithTag("base1").transform;
                 Respaw = UnityEngine.GameObject.Find("Resp1").transform;
             }
-            else if (y)
+            else if (base2On)
             {
                 BaseToGo = UnityEngine.GameObject.FindWithTag("base2").transform;
                 Respaw = UnityEngine.GameObject.Find("Resp2").transform;
             }
-            else if (z)
+            else if (base3On)
             {
                 BaseToGo = UnityEngine.GameObject.FindWithTag("base3").transform;
                 Respaw = UnityEngine.GameObject.Find("Resp3").transform;
             }
-            IsOn = (x ? x : (y ? y : z));
+            IsOn = (base1On ? base1On : (base2On ? base2On : base3On));
 
             if (abs(transform.position.x - target.transform.position.x) < 20)
             {
@@ -76,14 +75,11 @@ public class Esquive : UnityEngine.MonoBehaviour
                     {
                         Cam.SetActiveRecursively(true);
 
-                        o = CamEbouli.transform.position;
-                        Cam.transform.position = o;
-                        p = CamEbouli.transform.rotation;
-                        Cam.transform.rotation = p;
+                        Cam.transform.position = CamEbouli.transform.position;
+                        Cam.transform.rotation = CamEbouli.transform.rotation;
 
                         Cam.transform.GetComponent("GestionCam").on = true;
-                        q = Cam.transform.GetComponent("GestionCam").rate;
-                        Cam.transform.GetComponent("GestionCam").nexttime = (int)(UnityEngine.Time.time + q);
+                        Cam.transform.GetComponent("GestionCam").nexttime = (int)(UnityEngine.Time.time + Cam.transform.GetComponent("GestionCam").rate);
 
                         ((dynamic)target.transform.GetComponent("Animation")).Play("Course_Croque_Chute");
                         ((dynamic)target.transform.GetComponent("SmoothLookAt")).enabled = false;
@@ -108,7 +104,6 @@ public class Esquive : UnityEngine.MonoBehaviour
 
                         esquive = false;
                     }
-                    z = this.transform.GetComponent("CharacterController");
                     ((dynamic)transform.GetComponent("Player_Controller")).enabled = false;
                     ((dynamic)transform.GetComponent("Animation")).Play("esquive_2");
                     ((dynamic)target.transform.GetComponent("Charge")).enabled = false;
@@ -118,7 +113,7 @@ public class Esquive : UnityEngine.MonoBehaviour
         }
         else if (esquive == true)
         {
-            if (target.animation.isPlaying == b)
+            if (target.animation.isPlaying)
             {
                 target.transform.position = UnityEngine.Vector3.Lerp(target.transform.position, BaseToGo.position, 0.02f);
                 transform.position = Respaw.position;
@@ -128,10 +123,8 @@ public class Esquive : UnityEngine.MonoBehaviour
                 if (ebouliPlayed == false)
                 {
                     EbouliOn.SetActiveRecursively(true);
-                    r = Ebouli.transform.position;
-                    EbouliOn.transform.position = r;
-                    s = Ebouli.transform.rotation;
-                    EbouliOn.transform.rotation = s;
+                    EbouliOn.transform.position = Ebouli.transform.position;
+                    EbouliOn.transform.rotation = Ebouli.transform.rotation;
 
                     EbouliOn.transform.animation.Play("chute");
                     ((dynamic)transform.GetComponent("Player_Controller")).enabled = true;
