@@ -35,8 +35,7 @@ public class CB_Tir : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (CB_ModeVision.CB_ModeShootActive == flag)
+		if (CB_ModeVision.CB_ModeShootActive)
 		{
 			CB_Cible = null;
 			if (Input.GetKeyUp(KeyCode.E) || Input.GetMouseButtonDown(0))

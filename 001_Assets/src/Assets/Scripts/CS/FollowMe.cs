@@ -9,13 +9,10 @@ public class FollowMe : UnityEngine.MonoBehaviour
 
 	public void Update ()
 	{
-		bool b = true;
-		if(on == b)
+		if(on)
 		{
-			UnityEngine.Vector3 x = transform.position;
-			UnityEngine.Vector3 y = target.transform.position;
-			UnityEngine.Vector3 z = y - x;
-			transform.Translate(z.normalized * fSpeed * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
+			UnityEngine.Vector3 direction = target.transform.position - transform.position;
+			transform.Translate(direction.normalized * fSpeed * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
 		}
 	}
 }

@@ -22,8 +22,7 @@ public class SmoothLookAt : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		bool flag = true;
-		if (on == flag && ((bool)target))
+		if (on && ((bool)target))
 		{
 			if (!smooth)
 			{
