@@ -29,12 +29,9 @@ public class CB_DegatCompsognathus : MonoBehaviour
 		{
 			for (int i = 0; i < CB_CompteurNombreMorsure; i++)
 			{
-				Texture2D[] textures = CB_TextureDegat;
-				if (textures[i] != null)
+				if (CB_TextureDegat[i] != null)
 				{
-					Rect position = new Rect(0f, 0f, Screen.width, Screen.height);
-					Texture2D[] texturesAffichage = CB_TextureDegat;
-					GUI.DrawTexture(position, texturesAffichage[i]);
+					GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), CB_TextureDegat[i]);
 				}
 			}
 		}

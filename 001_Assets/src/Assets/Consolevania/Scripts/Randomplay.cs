@@ -47,10 +47,8 @@ public class Randomplay : MonoBehaviour
 			}
 			TimerRand = UnityEngine.Random.Range(0, 20);
 			Timer = 0f;
-			AudioClip[] array = Son;
-			AudioClip clip = array[RuntimeServices.NormalizeArrayIndex(array, Rand)];
-			float[] array2 = VolumeSon;
-			AudioSource.PlayClipAtPoint(clip, position, array2[RuntimeServices.NormalizeArrayIndex(array2, Rand)]);
+			AudioClip clip = Son[RuntimeServices.NormalizeArrayIndex(Son, Rand)];
+			AudioSource.PlayClipAtPoint(clip, position, VolumeSon[RuntimeServices.NormalizeArrayIndex(VolumeSon, Rand)]);
 		}
 		Timer += Time.deltaTime;
 	}

@@ -16,7 +16,7 @@ public class LastPos : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		m_LastPosition = ((Component)this).transform.position;
+		m_LastPosition = transform.position;
 	}
 
 	public virtual void Main()
