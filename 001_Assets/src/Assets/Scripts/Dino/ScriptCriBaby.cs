@@ -4,9 +4,9 @@ using UnityEngine;
 [Serializable]
 public class ScriptCriBaby : MonoBehaviour
 {
-	public float monTimer;//quand il √† peur
+	public float monTimer;//quand il à peur
 	public float monTimer2;//quand pas peur!
-	public float delaiCri;//dur√©e du regard dans le vide
+	public float delaiCri;//durée du regard dans le vide
 	public float tempsCri;
 		
 	//pour le son
@@ -44,7 +44,7 @@ public class ScriptCriBaby : MonoBehaviour
 					((ComeToMe)mamanTRex.GetComponent("ComeToMe")).posVerrouillee=false;
 			}
 			
-			//qd il est arriv√© eet que sa maman vient le rejoindre il s' arrette de crier
+			//qd il est arrivé eet que sa maman vient le rejoindre il s' arrette de crier
 			if(abs(transform.position.x - mamanTRex.transform.position.x)<15 ){
 				if(abs(transform.position.z - mamanTRex.transform.position.z)<15 ){
 					((Behaviour)GetComponent("CagePromenade")).enabled=true;
