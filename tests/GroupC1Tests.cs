@@ -7,7 +7,7 @@ public class GroupC1Tests : Scene
 {
 	public GroupC1Tests()
 	{
-		Player_Controller.CanMove = true; Player_Controller.StopAnimatio = false;
+		Player_Controller.CanMove = true; Player_Controller.StopAnimation = false;
 		Player_Camera.CameraType = 1; Player_Camera.AngleRotateOnPlayer = 0; Player_Camera.LerpOnCamera = true; Player_Camera.Smooth = 20;
 		Player_Camera.ActiveMouseForRotate = true; Player_Camera.DirectFirstPersonne = Vector3.zero;
 		CB_ModeVision.CB_ModeVisionActive = CB_ModeVision.CB_ModeShootActive = CB_ModeVision.CB_ModeJumelleActive = CB_ModeVision.booleenTRex = false;

@@ -299,7 +299,7 @@ public class QTE2_3 : MonoBehaviour {
 			transform.GetComponent<QTE_Generique>().Launch();
 			transform.GetComponent<QTE_Generique>().CompteARebour = 200;
 			
-			Player_Controller.StopAnimatio = true;
+			Player_Controller.StopAnimation = true;
 			Player.animation.Stop();
 		
 			QTEActive = true;
@@ -309,7 +309,7 @@ public class QTE2_3 : MonoBehaviour {
 			(transform.GetComponent<QTE_Generique>().enabled == true ) &&
 			!QTE1End)
 		{
-			Player_Controller.StopAnimatio = false;
+			Player_Controller.StopAnimation = false;
 			
 			Animation.animation.Play("Pousser");
 			Player_Controller.PlayerStatAnim = Player_Controller.PlayerStat.Pousse;

@@ -82,7 +82,7 @@ public class Player_Controller : MonoBehaviour {
 	public AudioClip Sable;
 	public AudioClip Eau;
 
-	public static bool StopAnimatio = false;
+	public static bool StopAnimation = false;
 	
 	
 	
@@ -104,7 +104,7 @@ public class Player_Controller : MonoBehaviour {
 		AutoAnimation = true;
 		TimeStand = Time.time;
 		NextTimeStand = 30;
-		StopAnimatio = false;
+		StopAnimation = false;
 	}
 	
 	void AudioController()
@@ -595,7 +595,7 @@ public class Player_Controller : MonoBehaviour {
 	void Update () {
 		
 		if(CanMove) MouvementPlayer();
-		if(!StopAnimatio) AnimationPLayer();
+		if(!StopAnimation) AnimationPLayer();
 
 		AudioController();	
 	}
