@@ -1,19 +1,20 @@
 using System;
 using Boo.Lang.Runtime;
+using UnityEngine;
 using UnityScript.Lang;
 
 [global::System.Serializable]
-public class TrexLandevikLiane : global::UnityEngine.MonoBehaviour
+public class TrexLandevikLiane : MonoBehaviour
 {
-    public global::UnityEngine.Transform Cam_1;
+    public Transform Cam_1;
 
-    public global::UnityEngine.Transform Cam_2;
+    public Transform Cam_2;
 
-    public global::UnityEngine.Transform Cam_3;
+    public Transform Cam_3;
 
-    public global::UnityEngine.Transform Cam_4;
+    public Transform Cam_4;
 
-    public global::UnityEngine.Transform Cam_5;
+    public Transform Cam_5;
 
     public object Cam_1_Done;
 
@@ -41,21 +42,21 @@ public class TrexLandevikLiane : global::UnityEngine.MonoBehaviour
 
     public int _Etat;
 
-    public global::UnityEngine.Transform LandevikInGameMesh;
+    public Transform LandevikInGameMesh;
 
-    public global::UnityEngine.Transform TrexInGameMesh;
+    public Transform TrexInGameMesh;
 
-    public global::UnityEngine.Transform LunetteInGameMesh;
+    public Transform LunetteInGameMesh;
 
-    public global::UnityEngine.Transform FusilInGameMesh;
+    public Transform FusilInGameMesh;
 
-    public global::UnityEngine.GameObject TrexMeshDem;
+    public GameObject TrexMeshDem;
 
-    public global::UnityEngine.Transform LandevikMesh;
+    public Transform LandevikMesh;
 
-    public global::UnityEngine.Transform TrexMesh;
+    public Transform TrexMesh;
 
-    public global::UnityEngine.Transform ContenerMesh;
+    public Transform ContenerMesh;
 
     public object on;
 
@@ -67,123 +68,123 @@ public class TrexLandevikLiane : global::UnityEngine.MonoBehaviour
 
     public virtual void Awake()
     {
-        this.Cam_1 = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("CameraLiane_1")).transform);
-        this.Cam_2 = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("CameraLiane_2")).transform);
-        this.Cam_3 = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("CameraLiane_3")).transform);
-        this.Cam_4 = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("CameraLiane_4")).transform);
-        this.Cam_5 = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("CameraLiane_5")).transform);
-        this.Cam_1_Done = ((object)false);
-        this.Cam_2_Done = ((object)false);
-        this.Cam_3_Done = ((object)false);
-        this.Cam_4_Done = ((object)false);
-        this.Cam_5_Done = ((object)false);
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_1)).gameObject.active = ((bool)((object)false));
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_2)).gameObject.active = ((bool)((object)false));
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_3)).gameObject.active = ((bool)((object)false));
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_4)).gameObject.active = ((bool)((object)false));
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_5)).gameObject.active = ((bool)((object)false));
-        this.TrexMeshDem = global::UnityEngine.GameObject.FindWithTag("TrexDemo2");
+        this.Cam_1 = GameObject.Find("CameraLiane_1").transform;
+        this.Cam_2 = GameObject.Find("CameraLiane_2").transform;
+        this.Cam_3 = GameObject.Find("CameraLiane_3").transform;
+        this.Cam_4 = GameObject.Find("CameraLiane_4").transform;
+        this.Cam_5 = GameObject.Find("CameraLiane_5").transform;
+        this.Cam_1_Done = false;
+        this.Cam_2_Done = false;
+        this.Cam_3_Done = false;
+        this.Cam_4_Done = false;
+        this.Cam_5_Done = false;
+        this.Cam_1.gameObject.active = false;
+        this.Cam_2.gameObject.active = false;
+        this.Cam_3.gameObject.active = false;
+        this.Cam_4.gameObject.active = false;
+        this.Cam_5.gameObject.active = false;
+        this.TrexMeshDem = GameObject.FindWithTag("TrexDemo2");
     }
 
     public virtual void Start()
     {
-        RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)false)));
-        global::UnityEngine.Vector3 vector = ((global::UnityEngine.Vector3)global::UnityEngine.GameObject.Find("TroncArene").transform.position);
-        vector.y = ((float)72.85194);
-        global::UnityEngine.GameObject.Find("TroncArene").transform.position = vector;
-        this.on = ((object)true);
+        RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "enabled", false);
+        Vector3 positionTronc = GameObject.Find("TroncArene").transform.position;
+        positionTronc.y = 72.85194f;
+        GameObject.Find("TroncArene").transform.position = positionTronc;
+        this.on = true;
         this._Etat = 0;
-        this.LandevikMesh = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.FindWithTag("LandevikMeshLiane")).transform);
-        this.TrexMesh = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.FindWithTag("TrexMeshLiane")).transform);
-        this.ContenerMesh = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.FindWithTag("ContenerMeshLiane")).transform);
-        this.TrexMeshDem.active = ((bool)((object)false));
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.LandevikMesh)).gameObject.active = ((bool)((object)false));
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.TrexMesh)).gameObject.active = ((bool)((object)false));
-        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.ContenerMesh)).gameObject.active = ((bool)((object)false));
-        this.Time_Cam_1 = ((object)((float)7.670000076293945));
-        this.Time_Cam_2 = ((object)((int)15));
-        this.Time_Cam_3 = ((object)((float)25));
-        this.Time_Cam_4 = ((object)((int)35));
-        this.Time_Cam_5 = ((object)((int)47));
-        this.InitTime = ((object)true);
-        this._once = ((bool)true);
-        this._animfinie = ((bool)false);
+        this.LandevikMesh = GameObject.FindWithTag("LandevikMeshLiane").transform;
+        this.TrexMesh = GameObject.FindWithTag("TrexMeshLiane").transform;
+        this.ContenerMesh = GameObject.FindWithTag("ContenerMeshLiane").transform;
+        this.TrexMeshDem.active = false;
+        this.LandevikMesh.gameObject.active = false;
+        this.TrexMesh.gameObject.active = false;
+        this.ContenerMesh.gameObject.active = false;
+        this.Time_Cam_1 = 7.67f;
+        this.Time_Cam_2 = 15;
+        this.Time_Cam_3 = 25f;
+        this.Time_Cam_4 = 35;
+        this.Time_Cam_5 = 47;
+        this.InitTime = true;
+        this._once = true;
+        this._animfinie = false;
     }
 
     public virtual void Update()
     {
-        bool onceExpected = ((bool)true);
+        bool onceExpected = true;
         if (RuntimeServices.ToBool(this.on))
         {
             if (RuntimeServices.ToBool(this.InitTime))
             {
-                this.Time_Cam_1 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_1, ((object)global::UnityEngine.Time.time));
-                this.Time_Cam_2 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_2, ((object)global::UnityEngine.Time.time));
-                this.Time_Cam_3 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_3, ((object)global::UnityEngine.Time.time));
-                this.Time_Cam_4 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_4, ((object)global::UnityEngine.Time.time));
-                this.Time_Cam_5 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_5, ((object)global::UnityEngine.Time.time));
-                ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.LandevikMesh)).gameObject.active = ((bool)((object)true));
-                ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.TrexMesh)).gameObject.active = ((bool)((object)true));
-                ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.ContenerMesh)).gameObject.active = ((bool)((object)true));
-                this.InitTime = ((object)false);
-                UnityRuntimeServices.Invoke(((global::UnityEngine.Transform)((global::UnityEngine.Component)this).transform).GetComponent("Animation"), "" + ((object)"Play"), new System.Object[] {
-                    ((object)"Anim")}, typeof(global::UnityEngine.MonoBehaviour));
+                this.Time_Cam_1 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_1, Time.time);
+                this.Time_Cam_2 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_2, Time.time);
+                this.Time_Cam_3 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_3, Time.time);
+                this.Time_Cam_4 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_4, Time.time);
+                this.Time_Cam_5 = RuntimeServices.InvokeBinaryOperator("op_Addition", this.Time_Cam_5, Time.time);
+                this.LandevikMesh.gameObject.active = true;
+                this.TrexMesh.gameObject.active = true;
+                this.ContenerMesh.gameObject.active = true;
+                this.InitTime = false;
+                UnityRuntimeServices.Invoke(this.transform.GetComponent("Animation"), "Play", new System.Object[] {
+                    "Anim"}, typeof(MonoBehaviour));
             }
             if (this._Etat == 0)
             {
-                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", ((object)global::UnityEngine.Time.time), this.Time_Cam_1)) && RuntimeServices.EqualityOperator(this.Cam_1_Done, ((object)((bool)false))))
+                if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", Time.time, this.Time_Cam_1)) && RuntimeServices.EqualityOperator(this.Cam_1_Done, false))
                 {
-                    ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_1)).gameObject.active = ((bool)((object)true));
-                    if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", ((object)global::UnityEngine.Time.time), this.Time_Cam_1)))
+                    this.Cam_1.gameObject.active = true;
+                    if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Time.time, this.Time_Cam_1)))
                     {
-                        this.Cam_1_Done = ((object)((bool)true));
+                        this.Cam_1_Done = true;
                     }
                 }
                 else
                 {
-                    if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", ((object)global::UnityEngine.Time.time), this.Time_Cam_2)) && RuntimeServices.EqualityOperator(this.Cam_2_Done, ((object)((bool)false))))
+                    if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", Time.time, this.Time_Cam_2)) && RuntimeServices.EqualityOperator(this.Cam_2_Done, false))
                     {
-                        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_1)).gameObject.active = ((bool)((object)false));
-                        ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_2)).gameObject.active = ((bool)((object)true));
-                        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", ((object)global::UnityEngine.Time.time), this.Time_Cam_2)))
+                        this.Cam_1.gameObject.active = false;
+                        this.Cam_2.gameObject.active = true;
+                        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", Time.time, this.Time_Cam_2)))
                         {
-                            this.Cam_2_Done = ((object)((bool)true));
+                            this.Cam_2_Done = true;
                         }
                     }
                     else
                     {
-                        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", ((object)global::UnityEngine.Time.time), this.Time_Cam_3)) && RuntimeServices.EqualityOperator(this.Cam_3_Done, ((object)((bool)false))))
+                        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", Time.time, this.Time_Cam_3)) && RuntimeServices.EqualityOperator(this.Cam_3_Done, false))
                         {
-                            this.Time_Cam_3 = ((object)(global::UnityEngine.Time.time + 1));
+                            this.Time_Cam_3 = Time.time + 1;
                             if (this._once == onceExpected)
                             {
-                                InGame.ShowText("" + ((object)"Text_5"));
-                                this._once = ((bool)false);
+                                InGame.ShowText("Text_5");
+                                this._once = false;
                             }
-                            if (global::UnityEngine.Input.GetKeyDown(global::UnityEngine.KeyCode.Return) && !this._once)
+                            if (Input.GetKeyDown(KeyCode.Return) && !this._once)
                             {
                                 InGame.CleanText();
-                                ((global::UnityEngine.Component)((global::UnityEngine.Transform)this.Cam_2)).gameObject.active = ((bool)((object)false));
-                                UnityRuntimeServices.Invoke(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("Anim_liane")).GetComponent("Animation"), "" + ((object)"Stop"), new System.Object[] {
-                                }, typeof(global::UnityEngine.MonoBehaviour));
-                                InGame.ActiveCam("" + ((object)"CameraAnimFin"));
-                                UnityRuntimeServices.Invoke(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("anime_liane")).GetComponent("Animation"), "" + ((object)"Play"), new System.Object[] {
-                                    ((object)"Anim")}, typeof(global::UnityEngine.MonoBehaviour));
-                                this.TrexMeshDem.active = ((bool)((object)true));
-                                this._Etat = ((int)1);
+                                this.Cam_2.gameObject.active = false;
+                                UnityRuntimeServices.Invoke(GameObject.Find("Anim_liane").GetComponent("Animation"), "Stop", new System.Object[] {
+                                }, typeof(MonoBehaviour));
+                                InGame.ActiveCam("CameraAnimFin");
+                                UnityRuntimeServices.Invoke(GameObject.Find("anime_liane").GetComponent("Animation"), "Play", new System.Object[] {
+                                    "Anim"}, typeof(MonoBehaviour));
+                                this.TrexMeshDem.active = true;
+                                this._Etat = 1;
                             }
                         }
                     }
                 }
             }
-            if (this._Etat == 1 && RuntimeServices.EqualityOperator(RuntimeServices.Invoke(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("anime_liane")).GetComponent("Animation"), "" + ((object)"IsPlaying"), new System.Object[] {
-                ((object)"Anim")}), ((object)false)))
+            if (this._Etat == 1 && RuntimeServices.EqualityOperator(RuntimeServices.Invoke(GameObject.Find("anime_liane").GetComponent("Animation"), "IsPlaying", new System.Object[] {
+                "Anim"}), false))
             {
-                RuntimeServices.SetProperty(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("DemoDebutFin")).GetComponent("DemoDebutFin"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
-                ((global::UnityEngine.Behaviour)this).enabled = ((bool)((object)false));
-                ((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("Anim_liane")).active = ((bool)((object)false));
+                RuntimeServices.SetProperty(GameObject.Find("DemoDebutFin").GetComponent("DemoDebutFin"), "enabled", true);
+                this.enabled = false;
+                GameObject.Find("Anim_liane").active = false;
                 CB_DegatCompsognathus.CB_CompteurNombreMorsure = 0;
-                RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
+                RuntimeServices.SetProperty(InGame.LandevikInGame.GetComponent("CB_DegatCompsognathus"), "enabled", true);
             }
         }
     }
