@@ -1,47 +1,48 @@
 using Boo.Lang.Runtime;
+using UnityEngine;
 using UnityScript.Lang;
 
 [global::System.Serializable]
-public class helico : global::UnityEngine.MonoBehaviour
+public class helico : MonoBehaviour
 {
-    public global::UnityEngine.Transform target;
+    public Transform target;
 
     public bool on;
 
     public helico()
     {
-        this.on = ((bool)true);
+        this.on = true;
     }
 
     public virtual void Start()
     {
-        this.target = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.FindWithTag("Player")).transform);
-        this.on = ((bool)((object)true));
+        this.target = GameObject.FindWithTag("Player").transform;
+        this.on = true;
     }
 
     public virtual void Update()
     {
-        if (RuntimeServices.ToBool(this.on))
+        if (this.on)
         {
-            global::UnityEngine.Transform child = null;
-            System.Collections.IEnumerator children = UnityRuntimeServices.GetEnumerator(((global::UnityEngine.Transform)((global::UnityEngine.Component)this).transform));
+            Transform child = null;
+            System.Collections.IEnumerator children = UnityRuntimeServices.GetEnumerator(this.transform);
             while (children.MoveNext())
             {
-                child = ((global::UnityEngine.Transform)RuntimeServices.Coerce(children.Current, typeof(global::UnityEngine.Transform)));
-                ((global::UnityEngine.Component)((global::UnityEngine.Transform)child)).gameObject.active = ((bool)((object)true));
-                UnityRuntimeServices.Update(children, ((object)child));
-                UnityRuntimeServices.Invoke(((global::UnityEngine.Component)((global::UnityEngine.Transform)child)).GetComponent("helicosp"), "" + ((object)"Start"), new System.Object[] {
-                }, typeof(global::UnityEngine.MonoBehaviour));
-                UnityRuntimeServices.Update(children, ((object)child));
-                ((global::UnityEngine.Component)((global::UnityEngine.Transform)child)).transform.position = ((global::UnityEngine.Vector3)this.target.position);
-                UnityRuntimeServices.Update(children, ((object)child));
+                child = (Transform)RuntimeServices.Coerce(children.Current, typeof(Transform));
+                child.gameObject.active = true;
+                UnityRuntimeServices.Update(children, child);
+                UnityRuntimeServices.Invoke(child.GetComponent("helicosp"), "Start", new System.Object[] {
+                }, typeof(MonoBehaviour));
+                UnityRuntimeServices.Update(children, child);
+                child.position = this.target.position;
+                UnityRuntimeServices.Update(children, child);
             }
-            this.on = ((bool)((object)false));
+            this.on = false;
         }
         else
         {
-            ((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("HelicoSplines")).SetActiveRecursively(((bool)((object)false)));
-            ((global::UnityEngine.Behaviour)this).enabled = ((bool)((object)false));
+            GameObject.Find("HelicoSplines").SetActiveRecursively(false);
+            this.enabled = false;
         }
     }
 

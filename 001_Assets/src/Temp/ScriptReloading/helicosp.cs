@@ -1,22 +1,23 @@
 using Boo.Lang.Runtime;
+using UnityEngine;
 using UnityScript.Lang;
 
 [global::System.Serializable]
-public class helicosp : global::UnityEngine.MonoBehaviour
+public class helicosp : MonoBehaviour
 {
-    public global::UnityEngine.Transform target;
+    public Transform target;
 
-    public global::UnityEngine.Transform spline;
+    public Transform spline;
 
-    public global::UnityEngine.Vector3 posOrigine;
+    public Vector3 posOrigine;
 
-    public global::UnityEngine.GameObject helicoContainer;
+    public GameObject helicoContainer;
 
     public bool atterrissage;
 
     public bool firstTime;
 
-    public global::UnityEngine.GameObject camAtterrissage;
+    public GameObject camAtterrissage;
 
     public helicosp()
     {
@@ -24,71 +25,71 @@ public class helicosp : global::UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.helicoContainer = ((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("PrefabHelicoContainer"));
-        this.target = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.FindWithTag("Player")).transform);
-        this.posOrigine = ((global::UnityEngine.Vector3)this.target.position);
-        this.atterrissage = ((bool)((object)false));
-        this.firstTime = ((bool)((object)true));
+        this.helicoContainer = GameObject.Find("PrefabHelicoContainer");
+        this.target = GameObject.FindWithTag("Player").transform;
+        this.posOrigine = this.target.position;
+        this.atterrissage = false;
+        this.firstTime = true;
     }
 
     public virtual void Update()
     {
-        if (RuntimeServices.ToBool(this.atterrissage))
+        if (this.atterrissage)
         {
-            ((global::UnityEngine.Component)this).transform.position = ((global::UnityEngine.Vector3)new global::UnityEngine.Vector3(((float)0), ((float)0), ((float)0)));
-            this.spline = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("AtterrissagePath")).transform);
-            if (RuntimeServices.ToBool(this.firstTime))
+            this.transform.position = new Vector3(0, 0, 0);
+            this.spline = GameObject.Find("AtterrissagePath").transform;
+            if (this.firstTime)
             {
-                RuntimeServices.SetProperty(((global::UnityEngine.GameObject)this.camAtterrissage).GetComponent("ScriptCameraAtterrissage"), "" + ((object)"timer"), ((object)(global::UnityEngine.Time.time + 10)));
-                ((global::UnityEngine.GameObject)this.camAtterrissage).active = ((bool)((object)true));
-                this.firstTime = ((bool)((object)false));
+                RuntimeServices.SetProperty(this.camAtterrissage.GetComponent("ScriptCameraAtterrissage"), "timer", Time.time + 10);
+                this.camAtterrissage.active = true;
+                this.firstTime = false;
             }
-            global::UnityEngine.Vector3 vector = ((global::UnityEngine.Vector3)((global::UnityEngine.GameObject)this.helicoContainer).transform.position);
-            vector.y = ((float)((global::UnityEngine.Transform)this.spline).position.y);
-            ((global::UnityEngine.GameObject)this.helicoContainer).transform.position = vector;
-            global::UnityEngine.Vector3 vector2 = ((global::UnityEngine.Vector3)((global::UnityEngine.GameObject)this.helicoContainer).transform.position);
-            vector2.x = ((float)((global::UnityEngine.Transform)this.spline).position.x);
-            ((global::UnityEngine.GameObject)this.helicoContainer).transform.position = vector2;
-            global::UnityEngine.Vector3 vector3 = ((global::UnityEngine.Vector3)((global::UnityEngine.GameObject)this.helicoContainer).transform.position);
-            vector3.z = ((float)((global::UnityEngine.Transform)this.spline).position.z);
-            ((global::UnityEngine.GameObject)this.helicoContainer).transform.position = vector3;
-            RuntimeServices.SetProperty(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("AtterrissagePath")).GetComponent("SplineInterpolator"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
-            RuntimeServices.SetProperty(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("AtterrissagePath")).GetComponent("SplineController"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
+            Vector3 posContainer = this.helicoContainer.transform.position;
+            posContainer.y = this.spline.position.y;
+            this.helicoContainer.transform.position = posContainer;
+            posContainer = this.helicoContainer.transform.position;
+            posContainer.x = this.spline.position.x;
+            this.helicoContainer.transform.position = posContainer;
+            posContainer = this.helicoContainer.transform.position;
+            posContainer.z = this.spline.position.z;
+            this.helicoContainer.transform.position = posContainer;
+            RuntimeServices.SetProperty(GameObject.Find("AtterrissagePath").GetComponent("SplineInterpolator"), "enabled", true);
+            RuntimeServices.SetProperty(GameObject.Find("AtterrissagePath").GetComponent("SplineController"), "enabled", true);
         }
         else
         {
-            this.spline = ((global::UnityEngine.Transform)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("HelicoPath")).transform);
-            global::UnityEngine.Vector3 vector4 = ((global::UnityEngine.Vector3)((global::UnityEngine.Component)this).transform.position);
-            vector4.y = ((float)((global::UnityEngine.Transform)this.spline).position.y);
-            ((global::UnityEngine.Component)this).transform.position = vector4;
-            global::UnityEngine.Vector3 vector5 = ((global::UnityEngine.Vector3)((global::UnityEngine.Component)this).transform.position);
-            vector5.x = ((float)((global::UnityEngine.Transform)this.spline).position.x);
-            ((global::UnityEngine.Component)this).transform.position = vector5;
-            global::UnityEngine.Vector3 vector6 = ((global::UnityEngine.Vector3)((global::UnityEngine.Component)this).transform.position);
-            vector6.z = ((float)((global::UnityEngine.Transform)this.spline).position.z);
-            ((global::UnityEngine.Component)this).transform.position = vector6;
-            ((global::UnityEngine.Component)this).transform.rotation = ((global::UnityEngine.Transform)this.spline).rotation;
-            global::UnityEngine.Vector3 vector7 = ((global::UnityEngine.Vector3)((global::UnityEngine.Component)this).transform.position);
-            vector7.x = ((float)(((global::UnityEngine.Component)this).transform.position.x + (this.target.position.x - this.posOrigine.x)));
-            ((global::UnityEngine.Component)this).transform.position = vector7;
-            global::UnityEngine.Vector3 vector8 = ((global::UnityEngine.Vector3)((global::UnityEngine.Component)this).transform.position);
-            vector8.z = ((float)(((global::UnityEngine.Component)this).transform.position.z + (this.target.position.z - this.posOrigine.z)));
-            ((global::UnityEngine.Component)this).transform.position = vector8;
+            this.spline = GameObject.Find("HelicoPath").transform;
+            Vector3 pos = this.transform.position;
+            pos.y = this.spline.position.y;
+            this.transform.position = pos;
+            pos = this.transform.position;
+            pos.x = this.spline.position.x;
+            this.transform.position = pos;
+            pos = this.transform.position;
+            pos.z = this.spline.position.z;
+            this.transform.position = pos;
+            this.transform.rotation = this.spline.rotation;
+            pos = this.transform.position;
+            pos.x = this.transform.position.x + (this.target.position.x - this.posOrigine.x);
+            this.transform.position = pos;
+            pos = this.transform.position;
+            pos.z = this.transform.position.z + (this.target.position.z - this.posOrigine.z);
+            this.transform.position = pos;
         }
     }
 
     public virtual int abs(object nb)
     {
         int result = 0;
-        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", nb, ((object)0))))
+        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", nb, 0)))
         {
-            result = ((int)RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Multiply", nb, ((object)(((int)-1))))));
+            result = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Multiply", nb, -1));
         }
         else
         {
-            result = ((int)RuntimeServices.UnboxInt32(nb));
+            result = RuntimeServices.UnboxInt32(nb);
         }
-        return ((int)result);
+        return result;
     }
 
     public virtual void Main()
