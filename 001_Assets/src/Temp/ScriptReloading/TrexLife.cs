@@ -1,8 +1,9 @@
 using Boo.Lang.Runtime;
+using UnityEngine;
 using UnityScript.Lang;
 
 [global::System.Serializable]
-public class TrexLife : global::UnityEngine.MonoBehaviour
+public class TrexLife : MonoBehaviour
 {
     public object vie;
 
@@ -14,16 +15,16 @@ public class TrexLife : global::UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.vie = ((object)3);
-        this.JeuFini = ((object)((bool)false));
+        this.vie = 3;
+        this.JeuFini = false;
     }
 
     public virtual void Update()
     {
-        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", this.vie, ((object)0))))
+        if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", this.vie, 0)))
         {
-            this.JeuFini = ((object)((bool)true));
-            global::UnityEngine.Application.LoadLevel("" + ((object)"scMovie"));
+            this.JeuFini = true;
+            Application.LoadLevel("scMovie");
         }
     }
 

@@ -1,7 +1,8 @@
+using UnityEngine;
 using UnityScript.Lang;
 
 [global::System.Serializable]
-public class UnLight : global::UnityEngine.MonoBehaviour
+public class UnLight : MonoBehaviour
 {
     public UnLight()
     {
@@ -9,7 +10,7 @@ public class UnLight : global::UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        ((global::UnityEngine.Component)this).gameObject.active = ((bool)((object)false));
+        this.gameObject.active = false;
     }
 
     public virtual void Main()

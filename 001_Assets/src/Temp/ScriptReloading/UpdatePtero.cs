@@ -1,13 +1,14 @@
 using System;
 using Boo.Lang.Runtime;
+using UnityEngine;
 using UnityScript.Lang;
 
 [global::System.Serializable]
-public class UpdatePtero : global::UnityEngine.MonoBehaviour
+public class UpdatePtero : MonoBehaviour
 {
     public bool Shooted;
 
-    public global::UnityEngine.GameObject katy;
+    public GameObject katy;
 
     public UpdatePtero()
     {
@@ -15,21 +16,21 @@ public class UpdatePtero : global::UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.katy = global::UnityEngine.GameObject.FindWithTag("" + ((object)"Player"));
+        this.katy = GameObject.FindWithTag("Player");
     }
 
     public virtual void Update()
     {
         if (this.Shooted)
         {
-            RuntimeServices.SetProperty(((global::UnityEngine.Component)this).GetComponent("ComeToMe"), "" + ((object)"nom"), ((object)"Landevik"));
-            RuntimeServices.SetProperty(((global::UnityEngine.Component)this).GetComponent("ComeToMe"), "" + ((object)"enabled"), RuntimeServices.ToBool(((object)true)));
-            RuntimeServices.SetProperty(((global::UnityEngine.Component)this).GetComponent("ComeToMe"), "" + ((object)"target"), ((object)(((global::UnityEngine.Component)this).transform.position - 2 * (((global::UnityEngine.GameObject)this.katy).transform.position - ((global::UnityEngine.Component)this).transform.position))));
-            this.Shooted = ((bool)((object)false));
+            RuntimeServices.SetProperty(this.GetComponent("ComeToMe"), "nom", "Landevik");
+            RuntimeServices.SetProperty(this.GetComponent("ComeToMe"), "enabled", true);
+            RuntimeServices.SetProperty(this.GetComponent("ComeToMe"), "target", this.transform.position - 2 * (this.katy.transform.position - this.transform.position));
+            this.Shooted = false;
         }
-        if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(((global::UnityEngine.GameObject)global::UnityEngine.GameObject.FindWithTag("" + ((object)"Player"))).GetComponent("CB_Tir"), "" + ((object)"CB_Cible")), ((object)((global::UnityEngine.Component)((global::UnityEngine.Transform)((global::UnityEngine.Component)this).transform)).gameObject)) && !this.Shooted)
+        if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(GameObject.FindWithTag("Player").GetComponent("CB_Tir"), "CB_Cible"), this.gameObject) && !this.Shooted)
         {
-            this.Shooted = ((bool)((object)true));
+            this.Shooted = true;
         }
     }
 

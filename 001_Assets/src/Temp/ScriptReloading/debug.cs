@@ -1,7 +1,8 @@
+using UnityEngine;
 using UnityScript.Lang;
 
 [global::System.Serializable]
-public class debug : global::UnityEngine.MonoBehaviour
+public class debug : MonoBehaviour
 {
     public debug()
     {
@@ -9,9 +10,9 @@ public class debug : global::UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        if (global::UnityEngine.Input.GetKey(global::UnityEngine.KeyCode.N))
+        if (Input.GetKey(KeyCode.N))
         {
-            ((global::UnityEngine.Transform)((global::UnityEngine.Component)this).transform).position = ((global::UnityEngine.Vector3)((global::UnityEngine.GameObject)global::UnityEngine.GameObject.Find("Respawn")).transform.position);
+            this.transform.position = GameObject.Find("Respawn").transform.position;
         }
     }
 

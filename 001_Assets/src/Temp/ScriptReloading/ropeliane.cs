@@ -1,12 +1,13 @@
+using UnityEngine;
 using UnityScript.Lang;
 
 // La corde de la liane : un trait de la tete de liane (cet objet) jusqu'a sa cible (le perso qui s'y tient, ou la liane).
 [global::System.Serializable]
-public class ropeliane : global::UnityEngine.MonoBehaviour
+public class ropeliane : MonoBehaviour
 {
-    public global::UnityEngine.Transform target;
+    public Transform target;
 
-    private global::UnityEngine.LineRenderer rope;
+    private LineRenderer rope;
 
     public ropeliane()
     {
@@ -14,10 +15,10 @@ public class ropeliane : global::UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.rope = ((global::UnityEngine.LineRenderer)((global::UnityEngine.Component)this).GetComponent(typeof(global::UnityEngine.LineRenderer)));
+        this.rope = (LineRenderer)this.GetComponent(typeof(LineRenderer));
         if (this.rope == null)
         {
-            this.rope = ((global::UnityEngine.LineRenderer)((global::UnityEngine.Component)this).gameObject.AddComponent(typeof(global::UnityEngine.LineRenderer)));
+            this.rope = (LineRenderer)this.gameObject.AddComponent(typeof(LineRenderer));
         }
         this.rope.SetVertexCount(2);
     }
@@ -26,7 +27,7 @@ public class ropeliane : global::UnityEngine.MonoBehaviour
     {
         if (this.rope != null && this.target != null)
         {
-            this.rope.SetPosition(0, ((global::UnityEngine.Component)this).transform.position);
+            this.rope.SetPosition(0, this.transform.position);
             this.rope.SetPosition(1, this.target.position);
         }
     }
@@ -35,7 +36,7 @@ public class ropeliane : global::UnityEngine.MonoBehaviour
     {
         if (this.rope != null)
         {
-            global::UnityEngine.Object.Destroy(this.rope);
+            Object.Destroy(this.rope);
         }
         this.rope = null;
         this.target = null;
