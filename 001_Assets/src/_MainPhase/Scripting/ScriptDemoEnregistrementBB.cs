@@ -44,7 +44,6 @@ public class ScriptDemoEnregistrementBB : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		if (once && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", timerCri, Time.time)))
 		{
 			InGame.PlaySound("SourceCriBB", InGame.ListenerInGame, InGame.ListenerInGame, 50);
@@ -60,7 +59,7 @@ public class ScriptDemoEnregistrementBB : MonoBehaviour
 		}
 		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(_SplineCamera.GetComponent("SplineInterpolator"), "IsStopped"), false))
 		{
-			if (once3 == flag)
+			if (once3)
 			{
 				once3 = false;
 				InGame.ActiveCam("CameraDemoEnregistrementBB");

@@ -20,10 +20,9 @@ public class ScriptDemoFuiteBB : MonoBehaviour
 		Etat = 0;
 		once = true;
 		RuntimeServices.SetProperty(GameObject.Find("EclairDemo").GetComponent("EclairLocalise"), "enabled", false);
-		GameObject gameObject = null;
-		gameObject = GameObject.FindWithTag("RacineDemo");
-		RuntimeServices.SetProperty(gameObject.GetComponent("MeshParticleEmitter"), "enabled", false);
-		RuntimeServices.SetProperty(gameObject.GetComponent("ParticleRenderer"), "enabled", false);
+		GameObject racine = GameObject.FindWithTag("RacineDemo");
+		RuntimeServices.SetProperty(racine.GetComponent("MeshParticleEmitter"), "enabled", false);
+		RuntimeServices.SetProperty(racine.GetComponent("ParticleRenderer"), "enabled", false);
 	}
 
 	public void Start()
@@ -45,10 +44,9 @@ public class ScriptDemoFuiteBB : MonoBehaviour
 		{
 			GameObject.Find("CameraDemoFuiteBB").transform.LookAt(GameObject.Find("EclairDemo").transform);
 			RuntimeServices.SetProperty(GameObject.Find("EclairDemo").GetComponent("EclairLocalise"), "enabled", true);
-			GameObject gameObject = null;
-			gameObject = GameObject.FindWithTag("RacineDemo");
-			RuntimeServices.SetProperty(gameObject.GetComponent("MeshParticleEmitter"), "enabled", true);
-			RuntimeServices.SetProperty(gameObject.GetComponent("ParticleRenderer"), "enabled", true);
+			GameObject racine = GameObject.FindWithTag("RacineDemo");
+			RuntimeServices.SetProperty(racine.GetComponent("MeshParticleEmitter"), "enabled", true);
+			RuntimeServices.SetProperty(racine.GetComponent("ParticleRenderer"), "enabled", true);
 			once = false;
 		}
 		if (!RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", Time.time + 2, timerFuite)))

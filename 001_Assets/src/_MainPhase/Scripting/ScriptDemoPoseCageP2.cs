@@ -46,14 +46,12 @@ public class ScriptDemoPoseCageP2 : MonoBehaviour
 		{
 			InGame.ContainerInGame.transform.position = _SplineHelico.transform.position + new Vector3(4f, 1f, 3f);
 			InGame.HelicoInGame.transform.position = _SplineHelico.transform.position;
-			float y = _SplineHelico.transform.eulerAngles.y;
-			Vector3 rotation = InGame.HelicoInGame.transform.eulerAngles;
-			rotation.y = y;
-			InGame.HelicoInGame.transform.eulerAngles = rotation;
-			float y2 = _SplineHelico.transform.eulerAngles.y;
-			Vector3 rotation2 = InGame.ContainerInGame.transform.eulerAngles;
-			rotation2.y = y2;
-			InGame.ContainerInGame.transform.eulerAngles = rotation2;
+			Vector3 angles = InGame.HelicoInGame.transform.eulerAngles;
+			angles.y = _SplineHelico.transform.eulerAngles.y;
+			InGame.HelicoInGame.transform.eulerAngles = angles;
+			angles = InGame.ContainerInGame.transform.eulerAngles;
+			angles.y = _SplineHelico.transform.eulerAngles.y;
+			InGame.ContainerInGame.transform.eulerAngles = angles;
 			InGame.LandevikInGame.transform.position = _SplineHelico.transform.position + new Vector3(0f, 11.4f, 0f);
 			GameObject.Find("CameraDemoPoseCageP2").transform.position = _SplineCamera.transform.position;
 			GameObject.Find("CameraDemoPoseCageP2").transform.LookAt(InGame.LandevikInGame.transform);

@@ -90,10 +90,9 @@ public class ScriptMainPhaseEnregistrement : MonoBehaviour
 			}
 			if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(_DemoEnregistrementBB.GetComponent("ScriptDemoEnregistrementBB"), "Etat"), 1))
 			{
-				GameObject gameObject = null;
-				gameObject = GameObject.FindWithTag("RacineDemo");
-				RuntimeServices.SetProperty(gameObject.GetComponent("MeshParticleEmitter"), "enabled", false);
-				RuntimeServices.SetProperty(gameObject.GetComponent("ParticleRenderer"), "enabled", false);
+				GameObject racine = GameObject.FindWithTag("RacineDemo");
+				RuntimeServices.SetProperty(racine.GetComponent("MeshParticleEmitter"), "enabled", false);
+				RuntimeServices.SetProperty(racine.GetComponent("ParticleRenderer"), "enabled", false);
 				RuntimeServices.SetProperty(_DemoEnregistrementBB.GetComponent("ScriptDemoEnregistrementBB"), "enabled", false);
 				RuntimeServices.SetProperty(GameObject.Find("Objectif").GetComponent("MiniMap"), "cible", InGame.TrexInGame);
 				RuntimeServices.SetProperty(GameObject.Find("HUD").GetComponent("Minimap2"), "objectif", InGame.TrexInGame);
