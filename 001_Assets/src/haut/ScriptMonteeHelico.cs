@@ -47,29 +47,23 @@ public class ScriptMonteeHelico : MonoBehaviour
         if (decollage)
         {
             spline = GameObject.Find("DecollagePath").transform;
-            float helicoY = spline.position.y;
             Vector3 helicoPosition = helicoContainer.transform.position;
-            helicoPosition.y = helicoY;
+            helicoPosition.y = spline.position.y;
             helicoContainer.transform.position = helicoPosition;
-            float helicoX = spline.position.x;
             helicoPosition = helicoContainer.transform.position;
-            helicoPosition.x = helicoX;
+            helicoPosition.x = spline.position.x;
             helicoContainer.transform.position = helicoPosition;
-            float helicoZ = spline.position.z;
             helicoPosition = helicoContainer.transform.position;
-            helicoPosition.z = helicoZ;
+            helicoPosition.z = spline.position.z;
             helicoContainer.transform.position = helicoPosition;
-            float katyY = spline.position.y + 7;
             Vector3 katyPosition = katy.transform.position;
-            katyPosition.y = katyY;
+            katyPosition.y = spline.position.y + 7;
             katy.transform.position = katyPosition;
-            float katyX = spline.position.x;
             katyPosition = katy.transform.position;
-            katyPosition.x = katyX;
+            katyPosition.x = spline.position.x;
             katy.transform.position = katyPosition;
-            float katyZ = spline.position.z;
             katyPosition = katy.transform.position;
-            katyPosition.z = katyZ;
+            katyPosition.z = spline.position.z;
             katy.transform.position = katyPosition;
             (GameObject.Find("DecollagePath").GetComponent("SplineInterpolator") as dynamic).enabled = true;
             (GameObject.Find("DecollagePath").GetComponent("SplineController") as dynamic).enabled = true;

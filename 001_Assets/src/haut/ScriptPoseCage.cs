@@ -44,8 +44,8 @@ public class ScriptPoseCage : MonoBehaviour
         {
             if (compteurPtero >= 5 && ((katy.GetComponent("ScriptEnregistrement") as dynamic).phaseDeJeu == 1))
             {
-                GameObject n = GameObject.Find("Objectif");
-                (n.transform.GetComponent("MiniMap") as dynamic).cible = GameObject.Find("Objectif_3");
+                GameObject objectif = GameObject.Find("Objectif");
+                (objectif.transform.GetComponent("MiniMap") as dynamic).cible = GameObject.Find("Objectif_3");
                 baby.transform.position = GameObject.Find("DummyCentrePhase2").transform.position;
                 (GameObject.Find("TriggerExploration").GetComponent("ActiverTexteEvent") as dynamic).Objectif = "BabyTRex";
                 (triggerMonteeHelico.GetComponent("ScriptMonteeHelico") as dynamic).enabled = false;
@@ -58,29 +58,23 @@ public class ScriptPoseCage : MonoBehaviour
             if ((katy.GetComponent("ScriptEnregistrement") as dynamic).phaseDeJeu == 2)
             {
                 spline = GameObject.Find("PoseCagePath").transform;
-                float helicoY = spline.position.y;
                 Vector3 helicoPosition = helicoContainer.transform.position;
-                helicoPosition.y = helicoY;
+                helicoPosition.y = spline.position.y;
                 helicoContainer.transform.position = helicoPosition;
-                float helicoX = spline.position.x;
                 helicoPosition = helicoContainer.transform.position;
-                helicoPosition.x = helicoX;
+                helicoPosition.x = spline.position.x;
                 helicoContainer.transform.position = helicoPosition;
-                float helicoZ = spline.position.z;
                 helicoPosition = helicoContainer.transform.position;
-                helicoPosition.z = helicoZ;
+                helicoPosition.z = spline.position.z;
                 helicoContainer.transform.position = helicoPosition;
-                float katyY = spline.position.y + 7;
                 Vector3 katyPosition = katy.transform.position;
-                katyPosition.y = katyY;
+                katyPosition.y = spline.position.y + 7;
                 katy.transform.position = katyPosition;
-                float katyX = spline.position.x;
                 katyPosition = katy.transform.position;
-                katyPosition.x = katyX;
+                katyPosition.x = spline.position.x;
                 katy.transform.position = katyPosition;
-                float katyZ = spline.position.z;
                 katyPosition = katy.transform.position;
-                katyPosition.z = katyZ;
+                katyPosition.z = spline.position.z;
                 katy.transform.position = katyPosition;
                 (GameObject.Find("PoseCagePath").GetComponent("SplineInterpolator") as dynamic).enabled = true;
                 (GameObject.Find("PoseCagePath").GetComponent("SplineController") as dynamic).enabled = true;
@@ -91,17 +85,14 @@ public class ScriptPoseCage : MonoBehaviour
                     mesh_Lunette.active = true;
                     mesh_fusil.active = true;
                     CameraPoseCage.active = false;
-                    float piegeY = GameObject.Find("ObjectifPiege").transform.position.y + 10;
                     katyPosition = katy.transform.position;
-                    katyPosition.y = piegeY;
+                    katyPosition.y = GameObject.Find("ObjectifPiege").transform.position.y + 10;
                     katy.transform.position = katyPosition;
-                    float piegeX = GameObject.Find("ObjectifPiege").transform.position.x;
                     katyPosition = katy.transform.position;
-                    katyPosition.x = piegeX;
+                    katyPosition.x = GameObject.Find("ObjectifPiege").transform.position.x;
                     katy.transform.position = katyPosition;
-                    float piegeZ = GameObject.Find("ObjectifPiege").transform.position.z;
                     katyPosition = katy.transform.position;
-                    katyPosition.z = piegeZ;
+                    katyPosition.z = GameObject.Find("ObjectifPiege").transform.position.z;
                     katy.transform.position = katyPosition;
                 }
             }
