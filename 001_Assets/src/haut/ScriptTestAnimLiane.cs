@@ -14,8 +14,7 @@ public class ScriptTestAnimLiane : MonoBehaviour
 
     public void OnTriggerEnter()
     {
-        GameObject go = null;
-        go = GameObject.Find("scene_contrex_test1");
+        GameObject go = GameObject.Find("scene_contrex_test1");
         (go.GetComponent<Animation>() as dynamic).Play("animLiane");
         (GameObject.Find("CameraONE").GetComponent("Camera") as dynamic).enabled = true;
     }

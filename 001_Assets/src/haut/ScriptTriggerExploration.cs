@@ -31,8 +31,8 @@ public class ScriptTriggerExploration : MonoBehaviour
         if (((other.tag == "Player") && firstTime))
         {
             coTimer = Time.time + 10;
-            GameObject n = GameObject.Find("Objectif");
-            (n.transform.GetComponent("MiniMap") as dynamic).cible = GameObject.Find("Objectif_2");
+            GameObject objectif = GameObject.Find("Objectif");
+            (objectif.transform.GetComponent("MiniMap") as dynamic).cible = GameObject.Find("Objectif_2");
             Timer = Time.time + 7;
             camHelico.active = true;
             (camHelico.GetComponent("ScriptCameraExploration") as dynamic).myTime = Time.time;

@@ -23,11 +23,10 @@ public class ScriptEnregistrement : MonoBehaviour
 	
 
 	public void  Start (){
-		int n = 0;
 		baby = GameObject.Find("BabyTRex");
 		mamanTRex = GameObject.Find("MamanTRex");
-		estEnregistre = n;
-		enLecture = n ;
+		estEnregistre = 0;
+		enLecture = 0 ;
 		timerLecture = Time.time;
 	}
 
@@ -36,8 +35,8 @@ public class ScriptEnregistrement : MonoBehaviour
 		{
 			estEnregistre=1;
 			phaseDeJeu = 3 ;
-			GameObject Objectif_2 = GameObject.Find("Objectif");
-			((MiniMap)Objectif_2.transform.GetComponent("MiniMap")).cible = GameObject.Find("Objectif_4");
+			GameObject objectif = GameObject.Find("Objectif");
+			((MiniMap)objectif.transform.GetComponent("MiniMap")).cible = GameObject.Find("Objectif_4");
 			GameObject.Find("PrefabHelicoContainer").transform.position = new Vector3( 0, 0, 0 );
 		}
 		else if(estEnregistre==1 && Input.GetMouseButtonDown(0) && CB_ModeVision.CB_ModeShootActive == false)
