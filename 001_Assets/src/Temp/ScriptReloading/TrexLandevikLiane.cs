@@ -113,7 +113,6 @@ public class TrexLandevikLiane : MonoBehaviour
 
     public virtual void Update()
     {
-        bool onceExpected = true;
         if (RuntimeServices.ToBool(this.on))
         {
             if (RuntimeServices.ToBool(this.InitTime))
@@ -156,7 +155,7 @@ public class TrexLandevikLiane : MonoBehaviour
                         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", Time.time, this.Time_Cam_3)) && RuntimeServices.EqualityOperator(this.Cam_3_Done, false))
                         {
                             this.Time_Cam_3 = Time.time + 1;
-                            if (this._once == onceExpected)
+                            if (this._once)
                             {
                                 InGame.ShowText("Text_5");
                                 this._once = false;
