@@ -5,13 +5,13 @@ using UnityEngine;
 public class ScriptContactHelico : MonoBehaviour
 {
 
-	//Les 4 Textes affich√©s par l'hologramme
+	//Les 4 Textes affichés par l'hologramme
 	public GameObject TexteHelico1;
 	public GameObject TexteHelico2;
 	public GameObject TexteHelico3;
 	public GameObject TexteHelico4;
 	
-	//Timer de la vid√©o Helico
+	//Timer de la vidéo Helico
 	public bool isContacted;
 	public float fTimer;
 	public bool  @bool ;
