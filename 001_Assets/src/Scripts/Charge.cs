@@ -23,7 +23,6 @@ public class Charge : MonoBehaviour {
 	}
 	
 	public void Update() {
-		bool bc = true;
 		
 		PlayerIsIn = RuntimeServices.UnboxInt32(RuntimeServices.GetProperty(GameObject.FindWithTag("Arene").GetComponent("IsIn"), "PlayerIn"));
 		
@@ -34,7 +33,7 @@ public class Charge : MonoBehaviour {
 			once = 1;
 		}
 		
-		if (on == bc)
+		if (on)
 			if (target)	{
 			    if (abs(transform.position.x - target.position.x) > 30 && abs(transform.position.z - target.position.z) > 30) {
 					((Animation)transform.GetComponent("Animation")).Play("Course");

@@ -20,9 +20,7 @@ public class CB_Halo : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool CB_jumelle;
-		CB_jumelle = true;
-		if ( CB_ModeVision.CB_ModeJumelleActive == CB_jumelle && renderer.material.shader != CB_Shader ) {
+		if ( CB_ModeVision.CB_ModeJumelleActive && renderer.material.shader != CB_Shader ) {
 			renderer.material.shader = CB_Shader;
 		}
 		else {

@@ -39,9 +39,7 @@ public class CB_Jumelle : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool CB_jumelle;
-		CB_jumelle = true;
-		if ( CB_ModeVision.CB_ModeJumelleActive == CB_jumelle ) {
+		if ( CB_ModeVision.CB_ModeJumelleActive ) {
 			CB_Ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width/2, Screen.height/2));
 			if ( Physics.Raycast(CB_Ray, out CB_RaycastHit) ) {
 				CB_DistancePlayerHit = Vector3.Distance(CB_Player.transform.position, CB_RaycastHit.point);
@@ -200,10 +198,8 @@ public class CB_Jumelle : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool CB_jumelle;
-		CB_jumelle = true;
 		GUI.depth = 0;
-		if ( CB_ModeVision.CB_ModeJumelleActive == CB_jumelle ) {
+		if ( CB_ModeVision.CB_ModeJumelleActive ) {
 			if ( CB_Type == 0 ) {
 			}
 			else {
