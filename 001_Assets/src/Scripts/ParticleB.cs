@@ -9,13 +9,13 @@ using UnityEngine;
 	public	float _time;
 	public RaycastHit	hit;
 
-private float haster;
+private float hauteur;
 private float mini;
 private Vector3 vecteur;
 
 public void	Start()
 {
-	haster	= 0;
+	hauteur	= 0;
 	mini	= 100000;
 	vecteur.x	= 0.0f;
 	vecteur.y	= 10.0f;
@@ -26,15 +26,15 @@ public void	Start()
 
 public void Update()
 {
-	haster	= transform.position.y - cible.transform.position.y;
-	if(haster < mini)
-		mini = haster;
+	hauteur	= transform.position.y - cible.transform.position.y;
+	if(hauteur < mini)
+		mini = hauteur;
 	particle.transform.position = transform.position;
 	particle.transform.position -= new Vector3(0, 0.7f, 0);
 	particle.particleEmitter.maxSize = 0;
-	if(!(haster > mini + 0.1f) && !(mini == _time))
+	if(!(hauteur > mini + 0.1f) && !(mini == _time))
 		particle.particleEmitter.maxSize = 2;
-	_time = haster;
-	print(haster);
+	_time = hauteur;
+	print(hauteur);
 }
 }
