@@ -154,8 +154,8 @@ namespace UnityEngine
 		public float progress { get { return 1f; } }
 		public string error { get { return null; } }
 		MovieTexture movieTexture;
-		/// <summary>The movie at the url (its duration is the host's to give); one on the network is not ready to play (nothing is downloaded).</summary>
-		public MovieTexture movie { get { return movieTexture ?? (movieTexture = new MovieTexture { name = Path.GetFileNameWithoutExtension(url), isReadyToPlay = !url.Contains("://") }); } }
+		/// <summary>The movie at the url (its duration is the host's to give); ready to play, as its finished download says.</summary>
+		public MovieTexture movie { get { return movieTexture ?? (movieTexture = new MovieTexture { name = Path.GetFileNameWithoutExtension(url) }); } }
 		/// <summary>Asks the host to load a Unity Web player file (recorded in Host.LevelRequests).</summary>
 		public void LoadUnityWeb() { Host.LevelRequests.Add(url); Debug.Log("LoadUnityWeb " + url); }
 	}

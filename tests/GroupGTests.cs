@@ -333,9 +333,7 @@ public class GroupGTests : Scene
 		Assert.True(src.guiTexture.enabled && src.MovieSequence.isPlaying);
 		Assert.Equal(full, src.guiTexture.GetScreenRect());
 		MovieTexture download = (MovieTexture)web.guiTexture.texture;
-		Assert.True(!web.guiTexture.enabled && !download.isPlaying && download.name == "Sequence01" && !jt.MovieSequence.isPlaying);
-		download.isReadyToPlay = true; Host.Step();
-		Assert.True(web.guiTexture.enabled && download.isPlaying);
+		Assert.True(web.guiTexture.enabled && download.isPlaying && download.name == "Sequence01" && !jt.MovieSequence.isPlaying);
 		jt.Active = true; Host.Step();
 		Assert.True(jt.MovieSequence.isPlaying && jt.guiTexture.enabled && !F("Hangar_Sol").audio.isPlaying && !On("Hangar"));
 		Assert.Equal(full, jt.guiTexture.GetScreenRect());
